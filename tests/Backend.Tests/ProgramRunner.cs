@@ -1,0 +1,43 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Backend.Tests
+{
+    /// <summary>Runs a program of the build under Mono, as its start command does.</summary>
+    internal static class ProgramRunner
+    {
+        public static string BinPath(string file)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+        }
+
+        public static Process Start(string command, string arguments, string tempDir = null)
+        {
+            var info = new ProcessStartInfo(command, arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            };
+            if (tempDir != null)
+            {
+                info.EnvironmentVariables["TMPDIR"] = tempDir;
+            }
+            var process = Process.Start(info);
+            process.OutputDataReceived += delegate { };
+            process.ErrorDataReceived += delegate { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        public static string NewTempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "backend-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+}
