@@ -46,7 +46,7 @@ namespace UccAPI
 
             // Only user keys carry a user state from the server. Other key types get a default
             // state so UserState is never null.
-            if( UccFunctionKeyType.USER == KeyType )
+            if( UccFunctionKeyType.TypeBusyLampField == KeyType )
             {
                 UserState = new UccUserState( funcKey.getUserState() );
 
@@ -85,7 +85,7 @@ namespace UccAPI
                 Phone = string.Empty;
             }
 
-            if( UccFunctionKeyType.USER == KeyType )
+            if( UccFunctionKeyType.TypeBusyLampField == KeyType )
             {
                 UserState = new UccUserState( funcKey.getUserState() );
 
@@ -772,7 +772,7 @@ namespace UccAPI
                         {
                             // Only user keys have avatars. Loading is synchronous, so the search
                             // returns only after all images are fetched.
-                            if( UccFunctionKeyType.USER == key.KeyType )
+                            if( UccFunctionKeyType.TypeBusyLampField == key.KeyType )
                             {
                                 GetAvatarFromCacheOrServer( key );
                             }
@@ -892,7 +892,7 @@ namespace UccAPI
                 
 			        // The avatar is refetched only when the image hash changed, to avoid a server
 			        // round trip on every state change.
-			        if( UccFunctionKeyType.USER  == uccKey.KeyType
+			        if( UccFunctionKeyType.TypeBusyLampField  == uccKey.KeyType
 				        && oldImageHash != uccKey.ImageHash )
 			        {
 				        GetAvatarFromCacheOrServer( uccKey );
@@ -904,7 +904,7 @@ namespace UccAPI
                     // unchanged.
                     uccKey = new UccFunctionKey( functionKey );
 
-			        if( UccFunctionKeyType.USER == uccKey.KeyType )
+			        if( UccFunctionKeyType.TypeBusyLampField == uccKey.KeyType )
 			        {
 				        GetAvatarFromCacheOrServer( uccKey );
 			        }
@@ -943,7 +943,7 @@ namespace UccAPI
                         
                         UccFunctionKey uccKey = new UccFunctionKey( functionKey );
 
-                        if( UccFunctionKeyType.USER == uccKey.KeyType )
+                        if( UccFunctionKeyType.TypeBusyLampField == uccKey.KeyType )
                         {
                             GetAvatarFromCacheOrServer( uccKey );
                         }

@@ -22,43 +22,11 @@ namespace UccAPI
 {
 	public partial class UccPhoneClient : UciCallEvents, UciVoicemailListEvents, UciConferenceCallEvents, UciCdrDataEvents, UciGroupEvents, UciFaxListEvents, UciFaxEvents, UciRedirectEvents, UciPhoneEvents, UciCcbsCallEvents
 	{
-		private UccServerConnection m_serverConnection;
-		private UciProxy m_proxy;
-		bool m_allRequestsInitialized;
-		private UciPhoneRequests m_phoneRequests;
-		private bool m_registeredPhoneEvents;
-
-		private UciCallRequests m_callRequests;
-		private UciCcbsCallRequests m_ccbsCallRequests;
-		private UciConferenceCallRequests m_conferenceCallRequests;
-		private UciVoicemailListRequests m_voicemailListRequests;
-		private UciMonitorListRequests m_monitorListRequests;
-		private UciCallListRequests m_callListRequests;
-		private UciFaxListRequests m_faxListRequests;
-		private UciFaxRequests m_faxRequests;
-		private UciGroupRequests m_groupRequests;
-		private UciRedirectRequests m_redirectRequests;
-
 		private System.Timers.Timer m_cdrRefreshTimer = new System.Timers.Timer(2000);
-		private bool m_cdrRefreshTimerRunning;
-		private int m_newCdrEventsCount = 0;
 		private DateTime m_oldestNewCdrEntryStartDate = DateTime.MaxValue;
 
-		private UccSipClient m_sipClient;
-
 		private BusyLightWrapper m_busyLightWrapper = new BusyLightWrapper();
-		private JabraDeviceServiceWrapper m_jabraDeviceServiceWrapper;
 
-		private UccSoundPlayer m_ringingSoundPlayer;
-		private string m_ringingSound;
-		private bool m_isRinging;
-
-		private UccSoundPlayer m_voicemailRecordingsPlayer;
-		private UccSoundPlayer m_notificationSoundPlayer;
-		private Dictionary<string, string> m_downloadedRecordings;
-		private Dictionary<string, string> m_downloadedFaxes;
-
-		private string m_currentVoicemailPlaybackFile = "";
 		private UccRecordingFileType m_currentVoicemailPlaybackFileType = UccRecordingFileType.None;
 		private TimeSpan m_currentVoicemailPlaybackTotalTime = new TimeSpan();
 		private TimeSpan m_currentVoicemailPlaybackCurrentTime = new TimeSpan();
@@ -66,45 +34,12 @@ namespace UccAPI
 
 		private System.Timers.Timer m_AudioLinkDelayTimer = new System.Timers.Timer();
 
-		private List<UccCallInternal> m_activeUciCalls;
-		private Dictionary<string, UccCallInternal> m_uciCallIdDictionary;
-
-		private List<UccSipCallInfo> m_activeSipCalls;
-		private Dictionary<string, UccSipCallInfo> m_sipCallId2SipCallInfoDictionary;
-		private Dictionary<string, UccSipCallInfo> m_uciCallId2SipCallInfoDictionary;
-
 		private int m_longestRingingCallId = -1;
 		private int m_longestRingingAccountId = -1;
 		private String m_longestRingingSipCallId = String.Empty;
 
-		private List<UccConferenceRoomInternal> m_conferenceRooms;
-		private Dictionary<string, UccConferenceRoomInternal> m_conferenceRoomDictionary;
-
-		private List<UccMailbox> m_mailboxInfos;
-		private List<UccGroupSetting> m_groupSettings;
-		private HashSet<Int32> m_groupIds;
-		private Dictionary<string, string> m_groupNameDictionary;
-		private List<RedirectSetting> m_redirections;
-
-		private List<UccCallListEntry> m_cdrs;
-		private List<UccRedialInfo> m_redialList;
-		private HashSet<string> m_redialNumbersMap = new HashSet<string>();
-
-		private List<UccVoicemailListEntry> m_voicemails = new List<UccVoicemailListEntry>();
-		private HashSet<string> m_voicemailBoxesToCache = new HashSet<string>();
 		private System.Timers.Timer m_voicemailListRefreshTimer = new System.Timers.Timer(2000);
 		private object m_voicemailListLoadCritSection = new object();
-		private bool m_voicemailListRefreshTimerRunning = false;
-
-		private List<UccFaxListEntry> m_faxes;
-		private List<UccMonitorListEntry> m_monitorings;
-		private Dictionary<string, UccFax> m_sentFaxes;
-
-		private Dictionary<string, string> m_tempFaxPdfFiles;
-		private Dictionary<string, string> m_tempFaxTextFiles;
-
-		private string m_primaryPhone;
-		private List<string> m_phoneIds;
 
 		/// <summary>
 		/// Default dial parameters until SetDialParameters is called with the server's values.
@@ -113,12 +48,10 @@ namespace UccAPI
 
 		private object m_activeCallsLock = new Object();
 
-		private static Logger m_logger;
+		private static Logger m_logger = LogManager.GetCurrentClassLogger();
 
 		public UccPhoneClient(UccServerConnection serverConnection, int logLevel, bool logSipMessages, bool recordAudio, string applicationName, Version applicationVersion)
 		{
-			// The logger is static and is not assigned in this file; it must be set before the
-			// first instance is created.
 			m_logger.Trace( "");
 			m_serverConnection = serverConnection;
 			m_jabraDeviceServiceWrapper = new JabraDeviceServiceWrapper( applicationName, applicationVersion);

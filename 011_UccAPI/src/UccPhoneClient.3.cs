@@ -628,13 +628,13 @@ namespace UccAPI
                 {
                     // A copy is returned under the lock so callers can iterate it while other
                     // threads change the list.
-                    Monitor.Enter(m_redialList, ref hasLock);
+                    System.Threading.Monitor.Enter(m_redialList, ref hasLock);
                     return new List<UccRedialInfo>(m_redialList);
                 }
                 finally
                 {
                     if (hasLock == true)
-                        Monitor.Exit(m_redialList);
+                        System.Threading.Monitor.Exit(m_redialList);
                 }
             }
         }
@@ -755,7 +755,7 @@ namespace UccAPI
             bool hasLock = false;
             try
             {
-                Monitor.Enter(m_cdrs, ref hasLock);
+                System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                 m_logger.Trace("Direction: {0}, result: {1}, group id: {2}, days: {3}, max count: {4}, no duplicates: {5}", direction, callResult, groupId, days, maxCount, noDuplicates);
                 m_logger.Trace("Count in cache: {0}", m_cdrs.Count);
                 foreach (UccCallListEntry entry in m_cdrs)
@@ -839,7 +839,7 @@ namespace UccAPI
             finally
             {
                 if (hasLock == true)
-                    Monitor.Exit(m_cdrs);
+                    System.Threading.Monitor.Exit(m_cdrs);
             }
             // Tracing happens after the lock is released, so the long output does not block the
             // cache.
@@ -856,7 +856,7 @@ namespace UccAPI
             bool hasLock = false;
             try
             {
-                Monitor.Enter(m_cdrs, ref hasLock);
+                System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                 m_logger.Trace("");
                 // The event is queued while the lock is still held, so it is queued before any
                 // later change to the cache.
@@ -867,7 +867,7 @@ namespace UccAPI
             finally
             {
                 if (hasLock == true)
-                    Monitor.Exit(m_cdrs);
+                    System.Threading.Monitor.Exit(m_cdrs);
             }
         }
 
@@ -884,7 +884,7 @@ namespace UccAPI
             bool hasLock = false;
             try
             {
-                Monitor.Enter(m_redialList, ref hasLock);
+                System.Threading.Monitor.Enter(m_redialList, ref hasLock);
                 m_redialList.Clear();
                 m_redialNumbersMap.Clear();
 
@@ -896,7 +896,7 @@ namespace UccAPI
             finally
             {
                 if (hasLock == true)
-                    Monitor.Exit(m_redialList);
+                    System.Threading.Monitor.Exit(m_redialList);
             }
         }
 
@@ -968,7 +968,7 @@ namespace UccAPI
             bool hasLock = false;
             try
             {
-                Monitor.Enter(m_cdrs, ref hasLock);
+                System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                 m_logger.Trace("Clear list");
                 // The cache is cleared before paging starts. Readers may see a partial list until
                 // the final event is raised.
@@ -977,7 +977,7 @@ namespace UccAPI
             finally
             {
                 if (hasLock == true)
-                    Monitor.Exit(m_cdrs);
+                    System.Threading.Monitor.Exit(m_cdrs);
             }
 
             while (true)
@@ -998,7 +998,7 @@ namespace UccAPI
                     hasLock = false;
                     try
                     {
-                        Monitor.Enter(m_cdrs, ref hasLock);
+                        System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                         // Every page is merged and sorted under the lock, so readers always see a
                         // sorted cache, even one that is not yet complete.
                         m_cdrs.AddRange(callList);
@@ -1009,7 +1009,7 @@ namespace UccAPI
                     finally
                     {
                         if (hasLock == true)
-                            Monitor.Exit(m_cdrs);
+                            System.Threading.Monitor.Exit(m_cdrs);
                     }
 
                     /// check if this was the last bunch
@@ -1071,7 +1071,7 @@ namespace UccAPI
                     try
                     {
                         /// find all new entries
-                        Monitor.Enter(m_cdrs, ref hasLock);
+                        System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                         m_logger.Trace("Find new entries");
                         foreach (UccCallListEntry newEntry in callList)
                         {
@@ -1099,7 +1099,7 @@ namespace UccAPI
                     finally
                     {
                         if (hasLock == true)
-                            Monitor.Exit(m_cdrs);
+                            System.Threading.Monitor.Exit(m_cdrs);
                     }
 
                     /// check for more, continue if available
@@ -1120,7 +1120,7 @@ namespace UccAPI
                 bool hasLock = false;
                 try
                 {
-                    Monitor.Enter(m_cdrs, ref hasLock);
+                    System.Threading.Monitor.Enter(m_cdrs, ref hasLock);
                     m_cdrs.AddRange(newEntries);
                     m_cdrs.Sort(CompareCallListEntries);
                     m_logger.Trace("Add count: {0}, total count: {1}", newEntries.Count, m_cdrs.Count);
@@ -1128,7 +1128,7 @@ namespace UccAPI
                 finally
                 {
                     if (hasLock == true)
-                        Monitor.Exit(m_cdrs);
+                        System.Threading.Monitor.Exit(m_cdrs);
                 }
 
                 UccEventQueue.Enqueue(new UccCdrListChangedEvent());

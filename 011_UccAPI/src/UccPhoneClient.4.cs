@@ -9,7 +9,7 @@ using javax.sip.message;
 using NLog;
 using org.jivesoftware.smack;
 using org.jivesoftware.smackx.packet;
-using UccAPI.UccSettingsUtils;
+using UccSettingsUtils;
 using UccSipPhone;
 using de.cyteren.integration.uci.java.v30;
 using de.cyteren.integration.uci.java.v30.messages;

@@ -9,7 +9,6 @@ using System.Threading;
 using System.ServiceModel;
 using System.Drawing;
 
-using Jabra;
 using UccSipPhone;
 
 using System.Linq;
@@ -17,6 +16,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using LogManager = NLog.LogManager;
+using static UccAPI.UccPhoneNumberConverter;
 
 namespace UccAPI
 {
@@ -826,7 +826,7 @@ namespace UccAPI
 
         private Dictionary<string, string> m_downloadedFaxes;
 
-        private string m_currentVoicemailPlaybackFile;
+        private string m_currentVoicemailPlaybackFile = "";
 
         private string m_currentVoicemailPlaybackEntryId;
 
@@ -882,7 +882,7 @@ namespace UccAPI
 
         private List<UccRedialInfo> m_redialList;
 
-        private HashSet<String> m_redialNumbersMap;
+        private HashSet<String> m_redialNumbersMap = new HashSet<String>();
 
         #endregion
 

@@ -382,7 +382,7 @@ namespace UccAPI {
                         newRedirSetting.GroupId == redir.getGroupId () &&
                         newRedirSetting.CalledNumber == redir.getCalledNumber ()) {
                         var newType = de.cyteren.integration.uci.java.v30.values.RedirectSettingDestinationType.PHONENUMBER;
-                        if (newRedirSetting.DestinationType == UccRedirectSettingDestinationType.VOICEMAIL) {
+                        if (newRedirSetting.DestinationType == UccRedirectSettingDestinationType.Voicemail) {
                             newType = de.cyteren.integration.uci.java.v30.values.RedirectSettingDestinationType.VOICEMAIL;
                         }
                         redir.setDestinationType (newType);

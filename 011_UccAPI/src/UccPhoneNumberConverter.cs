@@ -18,18 +18,18 @@ namespace UccAPI
     /// Each regex matches the characters to strip, not to keep. This one removes everything except
     /// digits, '*', '#', brackets and '+'.
     /// </summary>
-    private static Regex NoDtmfDigitsAndBracketsAndPlus = new Regex(@"[^0-9\*\#\(\)\+]");
+    internal static Regex NoDtmfDigitsAndBracketsAndPlus = new Regex(@"[^0-9\*\#\(\)\+]");
     /// <summary>
     /// Same as above without '+'. It is applied after the leading '+' has been consumed, so any
     /// later '+' is dropped.
     /// </summary>
-    private static Regex NoDtmfDigitsAndBrackets = new Regex(@"[^0-9\*\#\(\)]");
-    private static Regex NoDigits = new Regex(@"[^0-9]");
+    internal static Regex NoDtmfDigitsAndBrackets = new Regex(@"[^0-9\*\#\(\)]");
+    internal static Regex NoDigits = new Regex(@"[^0-9]");
     /// <summary>
     /// Keeps the DTMF characters '*' and '#'. Only sources other than IsFromUnknownSource get this
     /// one; the rest are reduced to digits.
     /// </summary>
-    private static Regex NoDtmfDigits = new Regex(@"[^0-9\*\#]");
+    internal static Regex NoDtmfDigits = new Regex(@"[^0-9\*\#]");
     private static Logger m_logger = LogManager.GetCurrentClassLogger();
     /// <summary>
     /// Built once by the first constructor and never rebuilt. A code shared by several table

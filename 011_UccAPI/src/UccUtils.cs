@@ -10,7 +10,6 @@ using System.Resources;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
-using java = java;
 using cln_uci = de.cyteren.integration.uci.java.v30;
 using cln_types = de.cyteren.integration.uci.java.v30.types;
 using cln_val = de.cyteren.integration.uci.java.v30.values;
