@@ -501,5 +501,47 @@ namespace de.cyteren.integration.uci.v22.client.impl
         {
             UcpConnectionManager.log = LogFactory.getLog(ikvm.@internal.ClassLiteral<UcpConnectionManager>.Value);
         }
+
+        /// <summary>
+        /// Runs on the reconnect timer: probes the link and reattaches when it is down.
+        /// </summary>
+        internal sealed class ReconnectTimerTask : TimerTask
+        {
+            private UcpConnectionManager manager;
+
+            internal ReconnectTimerTask(UcpConnectionManager manager)
+            {
+                this.manager = manager;
+            }
+
+            public override void run()
+            {
+                UcpConnectionManager.accessOnReconnectTimer(this.manager);
+            }
+        }
+
+        /// <summary>
+        /// Hears of every failed request on the transport. A failure that is no UciException
+        /// comes from the RPC transport, so the link counts as down until the next probe
+        /// reattaches it; UCI errors of a request leave the connection state alone.
+        /// </summary>
+        internal sealed class UcpTransportEventsListener : global::java.lang.Object, UcpTransportEvents
+        {
+            private UcpConnectionManager manager;
+
+            internal UcpTransportEventsListener(UcpConnectionManager manager)
+            {
+                this.manager = manager;
+            }
+
+            public void ucpRequestFailed(System.Exception t, global::java.lang.Class c, global::java.lang.reflect.Method m)
+            {
+                if (!(t is de.cyteren.integration.uci.java.v22.exceptions.UciException))
+                {
+                    UcpConnectionManager.accessLog().debug("ucpRequestFailed: Request " + m.getName() + " failed in the transport.", t);
+                    UcpConnectionManager.accessSetConnectionState(this.manager, false);
+                }
+            }
+        }
     }
 }

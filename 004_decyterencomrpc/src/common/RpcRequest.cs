@@ -5,7 +5,6 @@ namespace de.cyteren.com.rpc.common
 	using IKVM.Attributes;
 	using org.apache.commons.lang;
 	using Method = java.lang.reflect.Method;
-	using Signature = IKVM.Attributes.SignatureAttribute;
 
 	[Signature("<TransportToken::Lde/cyteren/com/rpc/common/RpcTransportToken;>Ljava/lang/Object;")]
 	public class RpcRequest : java.lang.Object

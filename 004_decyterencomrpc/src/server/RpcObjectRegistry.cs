@@ -9,7 +9,6 @@ using de.cyteren.com.rpc.annotation;
 using de.cyteren.com.rpc.common;
 using de.cyteren.com.rpc.common.authentication;
 using de.cyteren.com.rpc.services;
-using de.cyteren.com.rpc.api;
 
 using java.util;
 

@@ -4,30 +4,8 @@ using IKVM.Attributes;
 using IKVM.Runtime;
 using de.cyteren.com.rpc;
 using de.cyteren.com.rpc.annotation;
-using de.cyteren.com.rpc.bean;
-using de.cyteren.com.rpc.call;
 using de.cyteren.com.rpc.client;
-using de.cyteren.com.rpc.client.converter;
-using de.cyteren.com.rpc.client.proxy;
-using de.cyteren.com.rpc.client.server;
-using de.cyteren.com.rpc.logging;
-using de.cyteren.com.rpc.message;
-using de.cyteren.com.rpc.platform;
-using de.cyteren.com.rpc.platform.dotnet;
-using de.cyteren.com.rpc.platform.dotnet.smack;
-using de.cyteren.com.rpc.platform.ikvmc;
-using de.cyteren.com.rpc.platform.java;
-using de.cyteren.com.rpc.platform.java.smack;
 using de.cyteren.com.rpc.server;
-using de.cyteren.com.rpc.server.converter;
-using de.cyteren.com.rpc.server.invoker;
-using de.cyteren.com.rpc.transport;
-using de.cyteren.com.rpc.transport.xmpp;
-using de.cyteren.com.rpc.types;
-using de.cyteren.com.rpc.types.list;
-using de.cyteren.com.rpc.types.map;
-using de.cyteren.com.rpc.util;
-using de.cyteren.com.rpc.util.i18n;
 using ikvm.@internal;
 using java.lang;
 using java.lang.annotation;
@@ -109,17 +87,16 @@ namespace de.cyteren.com.rpc.annotation
 			public static class __Fields
 			{
 				/// <summary>
-				/// Copies the interface constant so .NET callers can read it as a plain static
-				/// field.
+				/// The interface constant, held here as .NET interfaces cannot hold fields; the
+				/// level of a call without RpcLogging, as value()'s default.
 				/// </summary>
 				static __Fields()
 				{
-					DEFAULT_LOG_LEVEL = DefaultValues.DEFAULT_LOG_LEVEL;
+					DEFAULT_LOG_LEVEL = RpcLoggingLevel.DEBUG;
 				}
 
 				public static readonly RpcLoggingLevel DEFAULT_LOG_LEVEL;
 			}
-			public static readonly RpcLoggingLevel DEFAULT_LOG_LEVEL;
 		}
 	}
 }

@@ -65,7 +65,7 @@ namespace de.cyteren.com.rpc.direct {
 
         [LineNumberTable((ushort)88)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual DirectTransportToken getServerAddress() {
+        public override RpcTransportToken getServerAddress() {
             // The address is just the server name; clients use it to find the registered factory.
             return new DirectTransportToken(this.serverName);
         }

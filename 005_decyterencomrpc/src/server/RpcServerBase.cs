@@ -118,6 +118,11 @@ namespace de.cyteren.com.rpc.server
 			return log;
 		}
 		
+		// Called by subclasses' static initializers so this class is initialized first.
+		internal static void du()
+		{
+		}
+		
 		static RpcServerBase()
 		{
 			log = global::org.apache.commons.logging.LogFactory.getLog(ikvm.@internal.ClassLiteral<global::de.cyteren.com.rpc.server.RpcServerBase>.Value);

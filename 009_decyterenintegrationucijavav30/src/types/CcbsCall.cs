@@ -14,7 +14,7 @@ namespace de.cyteren.integration.uci.java.v30.types
 	[Serializable]
 	[Implements(new string[] { "java.io.Serializable" })]
 	[RpcValueObject(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValueObject;" })]
-	public class CcbsCall : global::java.lang.Object, java.io.Serializable.__Interface, global::System.Runtime.Serialization.ISerializable
+	public class CcbsCall : global::java.lang.Object, global::java.io.Serializable.__Interface, global::System.Runtime.Serialization.ISerializable
 	{
 		// Version tag for the Java serialization stream. Changing it stops streams written with
 		// value 1 from being read back.

@@ -3,6 +3,10 @@ namespace de.cyteren.integration.uci.v22.client.transport.direct
 {
 	public partial class DirectUcpTransportFactory : UcpTransportFactory
 	{
+		public const string APPLICATION_NAME_PROPERTY = "directUcpTransportFactory.applicationName";
+
+		private string applicationName;
+
 		/// <summary>
 		/// Builds transports that run in-process, all carrying one validated application name.
 		/// </summary>
@@ -39,11 +43,10 @@ namespace de.cyteren.integration.uci.v22.client.transport.direct
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{17, 107, 139})]
-		public virtual DirectUcpTransport createUcpTransport(System.String loginId, System.String password)
+		public override UcpTransport createUcpTransport(System.String loginId, System.String password)
 		{
 			global::org.apache.commons.lang.Validate.notEmpty(loginId, "loginId=empty");
 			global::org.apache.commons.lang.Validate.notNull(password, "password=null");
-			DirectUcpTransport.at();
 			return new DirectUcpTransport(applicationName, loginId, password);
 		}
 		

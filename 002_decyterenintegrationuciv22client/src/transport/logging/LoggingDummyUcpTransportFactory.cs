@@ -11,7 +11,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.logging
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{159, 182, 139})]
-		public virtual LoggingDummyUcpTransport createUcpTransport(System.String loginId, System.String password)
+		public override UcpTransport createUcpTransport(System.String loginId, System.String password)
 		{
 			global::org.apache.commons.lang.Validate.notEmpty(loginId, "loginId=empty");
 			return new LoggingDummyUcpTransport(loginId);

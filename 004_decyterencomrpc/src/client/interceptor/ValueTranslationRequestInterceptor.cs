@@ -27,7 +27,7 @@ namespace de.cyteren.com.rpc.client.interceptor
 
 			if (valueTranslator == null)
 			{
-				return NoOperationRequestInterceptor.cy;
+				return NoOperationRequestInterceptor.INSTANCE;
 			}
 			return new ValueTranslationRequestInterceptor(valueTranslator);
 		}

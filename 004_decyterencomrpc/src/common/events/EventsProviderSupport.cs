@@ -6,7 +6,6 @@ using java.lang.reflect;
 using java.util;
 using java.util.concurrent;
 using java.lang;
-using java.lang.@ref;
 
 namespace de.cyteren.com.rpc.common.events
 {

@@ -18,6 +18,11 @@ namespace de.cyteren.com.rpc.common.interceptor
         private List /* <RpcRequestInterceptor<Request>> */ interceptors;
         private /* RequestProcessor<Request> */ RequestProcessor finalProcessor;
 
+        // Called before the first chain is built (IKVM's class initialization call).
+        public static void cq()
+        {
+        }
+
         public RequestInterceptorChain(/* Request */ RpcRequest request, /* RequestProcessor<Request> */ RequestProcessor finalProcessor, List /* <RpcRequestInterceptor<Request>> */ interceptors)
         {
             // Copied so later changes to the caller's list do not affect this chain.

@@ -187,7 +187,7 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 		public virtual object javaValueToRpcValue(object javaValue, Type javaValueType)
 		{
 			// With no wire type given, the type is chosen from the Java type alone.
-			return this.javaValueToRpcValue(javaValue, javaValueType, RpcValueType.AUTOMATIC);
+			return this.javaValueToRpcValue(javaValue, javaValueType, RpcValueType.Automatic);
 		}
 
 		public ValueTranslator(int version)
@@ -229,39 +229,39 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 			// through to the exception below.
 			if (javaValueClass != null)
 			{
-				if (rpcValueType == RpcValueType.AUTOMATIC)
+				if (rpcValueType == RpcValueType.Automatic)
 				{
 					return this.javaValueToRpcAutomatic(javaValue, javaValueType, parameterizedType, javaValueClass);
 				}
-				if (rpcValueType == RpcValueType.STRING)
+				if (rpcValueType == RpcValueType.String)
 				{
 					return this.javaValueToRpcString(javaValue, javaValueClass);
 				}
-				if (rpcValueType == RpcValueType.INT)
+				if (rpcValueType == RpcValueType.Integer)
 				{
 					return ValueTranslator.objectToJavaInteger(javaValue);
 				}
-				if (rpcValueType == RpcValueType.BOOLEAN)
+				if (rpcValueType == RpcValueType.Boolean)
 				{
 					return ValueTranslator.objectToJavaBoolean(javaValue);
 				}
-				if (rpcValueType == RpcValueType.DOUBLE)
+				if (rpcValueType == RpcValueType.Double)
 				{
 					return ValueTranslator.objectToJavaDouble(javaValue);
 				}
-				if (rpcValueType == RpcValueType.DATE_TIME)
+				if (rpcValueType == RpcValueType.DateTime)
 				{
 					return ValueTranslator.objectToJavaDate(javaValue);
 				}
-				if (rpcValueType == RpcValueType.BASE64)
+				if (rpcValueType == RpcValueType.Base64)
 				{
 					return ValueTranslator.objectToJavaByteArray(javaValue);
 				}
-				if (rpcValueType == RpcValueType.STRUCT)
+				if (rpcValueType == RpcValueType.Struct)
 				{
 					return this.javaValueToRpcMap(javaValue, parameterizedType, javaValueClass);
 				}
-				if (rpcValueType == RpcValueType.ARRAY)
+				if (rpcValueType == RpcValueType.Array)
 				{
 					return this.javaValueToRpcList(javaValue, parameterizedType, javaValueClass);
 				}

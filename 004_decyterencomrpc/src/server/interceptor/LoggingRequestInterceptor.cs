@@ -24,7 +24,7 @@ namespace de.cyteren.com.rpc.server.interceptor
 					return rpcLogging.value();
 				}
 			}
-			return global::de.cyteren.com.rpc.annotation.RpcLogging.DefaultValues.DEFAULT_LOG_LEVEL;
+			return global::de.cyteren.com.rpc.annotation.RpcLogging.DefaultValues.__Fields.DEFAULT_LOG_LEVEL;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -24,12 +24,12 @@ namespace de.cyteren.com.rpc.services.filetransfer
 		{
 		}
 		
-		public virtual void addEventListener(global::de.cyteren.com.rpc.services.filetransfer.service.FileTransferEventListener listener)
+		public virtual void addEventListener(global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener listener)
 		{
 			fileUpload.addEventListener(listener);
 		}
 		
-		public virtual void removeEventListener(global::de.cyteren.com.rpc.services.filetransfer.service.FileTransferEventListener listener)
+		public virtual void removeEventListener(global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener listener)
 		{
 			fileUpload.removeEventListener(listener);
 		}

@@ -28,7 +28,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 		// Set by cancel, timeout or failure. Once set, initialize and signalProgress report it and
 		// rethrow it, so later steps stop.
 		private global::de.cyteren.com.rpc.services.filetransfer.FileTransferFailedException failedException;
-		private global::de.cyteren.com.rpc.services.filetransfer.common.RpcFile rpcFile;
+		private global::de.cyteren.com.rpc.services.filetransfer.RpcFile rpcFile;
 		// Called on every abort path while the lock is held. It must release or delete whatever
 		// the subclass wrote so far.
 		protected internal abstract void cleanUpOnAbort();
@@ -147,7 +147,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 		{
 			// Outside RUNNING no progress event is sent and any stored failure is not rethrown
 			// here.
-			if (this.state == global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.RUNNING)
+			if (this.state == global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.IN_PROGRESS)
 			{
 				this.eventListener.fileTransferProgress(this);
 				// The listener may have caused a failure during the progress call; it is reported
@@ -233,7 +233,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 		})]
 		private int getCancelFromServerFailedEventCode()
 		{
-			if (this.state == global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.PENDING)
+			if (this.state == global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.NEW)
 			{
 				// Cancelled before the transfer started gives code 1; cancelled while running or
 				// later gives code 3.
@@ -296,7 +296,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 		public virtual void timeout()
 		{
 			// Unlike the cancel methods, this notifies the listener at once but does not throw.
-			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMED_OUT;
+			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMEOUT;
 			this.cleanUpOnAbort();
 			this.failedException = new global::de.cyteren.com.rpc.services.filetransfer.FileTransferFailedException(7, this, "The client has timed out during the file transfer.");
 			this.eventListener.fileTransferFailed(this.failedException);
@@ -323,10 +323,10 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 			205,
 			135
 		})]
-		public FileTransferBase(string id, global::de.cyteren.com.rpc.services.filetransfer.common.RpcFile rpcFile, global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod hashMethod, global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener eventListener, bool isServerFile)
+		public FileTransferBase(string id, global::de.cyteren.com.rpc.services.filetransfer.RpcFile rpcFile, global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod hashMethod, global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener eventListener, bool isServerFile)
 		{
 			this.transferredBytes = 0L;
-			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.PENDING;
+			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.NEW;
 			global::org.apache.commons.lang.Validate.notNull(rpcFile, "rpcFile=null");
 			global::org.apache.commons.lang.Validate.notNull(eventListener, "eventListener=null");
 			global::org.apache.commons.lang.Validate.notEmpty(id, "id=empty");
@@ -387,7 +387,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 			this.eventListener.fileTransferInitialized(this);
 			this.signalExceptionIfSet();
 			this.throwExceptionIfSet();
-			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.RUNNING;
+			this.state = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.IN_PROGRESS;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[]
@@ -442,14 +442,14 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 		{
 			return this.hashMethod;
 		}
-		public virtual global::de.cyteren.com.rpc.services.filetransfer.common.RpcFile getRpcFile()
+		public virtual global::de.cyteren.com.rpc.services.filetransfer.RpcFile getRpcFile()
 		{
 			return this.rpcFile;
 		}
 		[global::IKVM.Attributes.LineNumberTable(34)]
 		static FileTransferBase()
 		{
-			global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferBase.DEFAULT_HASH_METHOD = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod.fn;
+			global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferBase.DEFAULT_HASH_METHOD = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod.MD5;
 		}
 		// Maps State ordinals to switch cases: CANCELLED=1, TIMED_OUT=2, FAILED=3, any other state
 		// 0 (default). A missing constant leaves its slot at 0.
@@ -468,7 +468,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 				}
 				try
 				{
-					global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferBase.StateSwitchMap.stateIndexes[global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMED_OUT.ordinal()] = 2;
+					global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferBase.StateSwitchMap.stateIndexes[global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMEOUT.ordinal()] = 2;
 				}
 				catch (global::java.lang.NoSuchFieldError)
 				{

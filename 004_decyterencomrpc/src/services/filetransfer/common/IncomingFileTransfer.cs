@@ -4,10 +4,14 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 	public partial class IncomingFileTransfer : global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferBase
 	{
 		/// <summary>
-		/// Only read in the code shown, never assigned.
+		/// Created with the transfer; initializeFileIO opens it.
 		/// </summary>
 		private global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFile incomingFile;
 		private global::java.security.MessageDigest transferDigest;
+		public IncomingFileTransfer(string id, global::de.cyteren.com.rpc.services.filetransfer.RpcFile rpcFile, global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod hashMethod, global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener eventListener, bool isServerFile) : base(id, rpcFile, hashMethod, eventListener, isServerFile)
+		{
+			this.incomingFile = new global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFile();
+		}
 		[MethodImpl(MethodImplOptions.Synchronized | MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Throws(new string[]
 		{

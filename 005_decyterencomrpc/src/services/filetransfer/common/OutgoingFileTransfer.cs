@@ -10,6 +10,14 @@ namespace de.cyteren.com.rpc.services.filetransfer.common
 	[Modifiers(Modifiers.Public)]
 	public class OutgoingFileTransfer : FileTransferBase
 	{
+		// Blocks are sent in the size of the buffer the file is read through.
+		public OutgoingFileTransfer(string id, RpcFile rpcFile, FileTransfer.HashMethod hashMethod, FileTransferEventListener eventListener, bool isServerFile) : base(id, rpcFile, hashMethod, eventListener, isServerFile)
+		{
+			BUFFER_SIZE = 8192;
+			outgoingFile = new OutgoingFile();
+			dataBuffer = new byte[BUFFER_SIZE];
+		}
+
 		/// <summary>
 		/// Order matters: the base state is reset first, then the per-block digest, then the file
 		/// is opened. The size check runs last, against the registered file info.

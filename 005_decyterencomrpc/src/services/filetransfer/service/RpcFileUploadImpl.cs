@@ -41,7 +41,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 		/// </summary>
 		private void updateRegistry(global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFileTransfer incomingFileTransfer)
 		{
-			if (incomingFileTransfer.getState() != global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.IN_PROGRESS)
+			if (incomingFileTransfer.getState() != global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.IN_PROGRESS)
 			{
 				this.fileTransferRegistry.unregisterFileTransfer(incomingFileTransfer);
 			}
@@ -51,9 +51,9 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 		/// A failed initialization is logged, not thrown; the caller sees the transfer's state in
 		/// the result instead.
 		/// </summary>
-		public virtual global::de.cyteren.com.rpc.services.filetransfer.common.InitializeUploadResult initializeUpload(FileInfo fileInfo, global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.HashMethod hashMethod)
+		public virtual global::de.cyteren.com.rpc.services.filetransfer.common.InitializeUploadResult initializeUpload(FileInfo fileInfo, global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod hashMethod)
 		{
-			global::de.cyteren.com.rpc.services.filetransfer.common.RpcFile rpcFile = new global::de.cyteren.com.rpc.services.filetransfer.common.RpcFile(fileInfo);
+			global::de.cyteren.com.rpc.services.filetransfer.RpcFile rpcFile = new global::de.cyteren.com.rpc.services.filetransfer.RpcFile(fileInfo);
 			global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFileTransfer incomingFileTransfer = new global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFileTransfer(rpcFile.getId(), rpcFile, hashMethod, (global::de.cyteren.com.rpc.services.filetransfer.FileTransferEventListener)this.eventsSupport.getEventsDistributor(), true);
 			try
 			{
@@ -62,7 +62,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 				incomingFileTransfer.initializeTransfer();
 				this.fileTransferRegistry.registerFileTransfer(incomingFileTransfer, this.timeout);
 			}
-			catch (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferFailedException ex)
+			catch (global::de.cyteren.com.rpc.services.filetransfer.FileTransferFailedException ex)
 			{
 				global::de.cyteren.com.rpc.services.filetransfer.service.RpcFileUploadImpl.log.info("File upload failed.", ex);
 			}
@@ -76,7 +76,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 			// here and are reported as TIMEOUT.
 			if (incomingFileTransfer == null)
 			{
-				return new global::de.cyteren.com.rpc.services.filetransfer.common.ContinueUploadResult(global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.TIMEOUT);
+				return new global::de.cyteren.com.rpc.services.filetransfer.common.ContinueUploadResult(global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMEOUT);
 			}
 			try
 			{
@@ -84,7 +84,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 				// client the upload failed.
 				incomingFileTransfer.receiveBlock(fileBlock);
 			}
-			catch (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferFailedException ex)
+			catch (global::de.cyteren.com.rpc.services.filetransfer.FileTransferFailedException ex)
 			{
 				global::de.cyteren.com.rpc.services.filetransfer.service.RpcFileUploadImpl.log.info("File upload failed.", ex);
 			}
@@ -99,14 +99,14 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 			global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFileTransfer incomingFileTransfer = (global::de.cyteren.com.rpc.services.filetransfer.common.IncomingFileTransfer)this.fileTransferRegistry.getFileTransfer(fileTransferId);
 			if (incomingFileTransfer == null)
 			{
-				return new global::de.cyteren.com.rpc.services.filetransfer.common.CompleteUploadResult(global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.TIMEOUT);
+				return new global::de.cyteren.com.rpc.services.filetransfer.common.CompleteUploadResult(global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.TIMEOUT);
 			}
 			try
 			{
 				// A digest mismatch or other failure surfaces only through the returned state.
 				incomingFileTransfer.completeTransfer(fileEnd);
 			}
-			catch (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransferFailedException ex)
+			catch (global::de.cyteren.com.rpc.services.filetransfer.FileTransferFailedException ex)
 			{
 				global::de.cyteren.com.rpc.services.filetransfer.service.RpcFileUploadImpl.log.info("File upload failed.", ex);
 			}

@@ -22,15 +22,15 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 			// This parse is outside the try, so a non-numeric size throws to the caller instead of
 			// returning an empty id.
 			long num = global::java.lang.Long.parseLong(fileSize);
-			global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.HashMethod hashMethod;
+			global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod hashMethod;
 			global::de.cyteren.com.rpc.services.filetransfer.common.InitializeUploadResult initializeUploadResult;
 			try
 			{
 				// valueOf throws IllegalArgumentException for an unknown digest name, which is
 				// caught below and yields the empty id.
-				hashMethod = global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.HashMethod.valueOf(digestName);
+				hashMethod = global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.HashMethod.valueOf(digestName);
 				initializeUploadResult = this.fileUpload.initializeUpload(new FileInfo(description, fileName, mimeType, num), hashMethod);
-				if (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.IN_PROGRESS == initializeUploadResult.getFileTransferState())
+				if (global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.IN_PROGRESS == initializeUploadResult.getFileTransferState())
 				{
 					return initializeUploadResult.getFileTransferId();
 				}
@@ -49,7 +49,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 		/// </summary>
 		public virtual bool sendBlock(string fileId, int blockNumber, byte[] block, byte[] blockDigest)
 		{
-			if (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.IN_PROGRESS == this.fileUpload.continueUpload(fileId, new global::de.cyteren.com.rpc.services.filetransfer.common.FileBlock(block, blockDigest)).getFileTransferState())
+			if (global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.IN_PROGRESS == this.fileUpload.continueUpload(fileId, new global::de.cyteren.com.rpc.services.filetransfer.common.FileBlock(block, blockDigest)).getFileTransferState())
 			{
 				return true;
 			}
@@ -59,7 +59,7 @@ namespace de.cyteren.com.rpc.services.filetransfer.service
 		public virtual bool finishTransfer(string fileId, byte[] fileDigest)
 		{
 			// Only COMPLETED counts as success; TIMEOUT, failure or cancellation all return false.
-			if (global::de.cyteren.com.rpc.services.filetransfer.common.FileTransfer.State.COMPLETED == this.fileUpload.completeUpload(fileId, new global::de.cyteren.com.rpc.services.filetransfer.common.FileEnd(fileDigest)).getFileTransferState())
+			if (global::de.cyteren.com.rpc.services.filetransfer.FileTransfer.State.COMPLETED == this.fileUpload.completeUpload(fileId, new global::de.cyteren.com.rpc.services.filetransfer.common.FileEnd(fileDigest)).getFileTransferState())
 			{
 				return true;
 			}

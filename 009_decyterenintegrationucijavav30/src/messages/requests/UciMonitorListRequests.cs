@@ -1,0 +1,15 @@
+using de.cyteren.com.rpc.annotation;
+using IKVM.Attributes;
+
+namespace de.cyteren.integration.uci.java.v30.messages.requests
+{
+	/// <summary>
+	/// Requests on the monitor lists of the logged-in user. The back end only asks whether the
+	/// server offers them.
+	/// </summary>
+	[UciService("uci.v30.requests.monitorlist")]
+	[RpcInterface("uci.v30.requests.monitorlist")]
+	public interface UciMonitorListRequests
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using de.cyteren.com.rpc.annotation;
+using IKVM.Attributes;
+using de.cyteren.integration.uci.java.v30.types;
+
+namespace de.cyteren.integration.uci.java.v30.messages.requests
+{
+	/// <summary>
+	/// Requests about the phones of the logged-in user: its phone ids, the primary phone, and the
+	/// registration of a SIP soft phone.
+	/// </summary>
+	[UciService("uci.v30.requests.phone")]
+	[RpcInterface("uci.v30.requests.phone")]
+	public interface UciPhoneRequests
+	{
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		global::java.util.List getPhoneIds();
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		string getPrimaryPhoneId();
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void setPrimaryPhoneId(string phoneId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		global::java.util.List getAvailableServerAddresses();
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		SoftPhoneConfig registerSipPhone(SoftPhoneSetting setting);
+	}
+}

@@ -1,0 +1,173 @@
+// Stand-in for the request handlers of the UC ("UCP") server's UCI side: the UCP connection and
+// service requests of UCI v22 and v30, and the UCI v30 phone requests, on the in-memory sessions
+// and accounts of UcpServer.
+using System.Collections.Generic;
+using ikvm.@internal;
+using v22 = de.cyteren.integration.uci.java.v22;
+using v30 = de.cyteren.integration.uci.java.v30;
+
+namespace UcpServer
+{
+    internal class ConnectionRequests : java.lang.Object, v22.ucp.messages.requests.UcpConnectionRequests, v30.ucp.messages.requests.UcpConnectionRequests
+    {
+        private readonly UcpServer server;
+
+        internal ConnectionRequests(UcpServer server)
+        {
+            this.server = server;
+        }
+
+        public bool login()
+        {
+            server.OpenSession();
+            return true;
+        }
+
+        public void logout()
+        {
+            server.CloseSession();
+        }
+
+        public bool keepAlive()
+        {
+            return server.FindSession() != null;
+        }
+    }
+
+    internal class ServiceRequests : java.lang.Object, v22.ucp.messages.requests.UcpServiceRequests, v30.ucp.messages.requests.UcpServiceRequests
+    {
+        private readonly UcpServer server;
+        private readonly string[] requests;
+        private readonly string[] events;
+
+        internal ServiceRequests(UcpServer server, string[] requests, string[] events)
+        {
+            this.server = server;
+            this.requests = requests;
+            this.events = events;
+        }
+
+        public java.util.List getProvidedEvents()
+        {
+            return ToList(events);
+        }
+
+        public java.util.List getProvidedRequests()
+        {
+            return ToList(requests);
+        }
+
+        public bool providesEvents(string serviceName)
+        {
+            return System.Array.IndexOf(events, serviceName) >= 0;
+        }
+
+        public bool providesRequests(string serviceName)
+        {
+            return System.Array.IndexOf(requests, serviceName) >= 0;
+        }
+
+        public bool subscribeEvents(string serviceName)
+        {
+            Session session = LoggedIn(server);
+            if (!providesEvents(serviceName))
+            {
+                return false;
+            }
+            lock (session.Subscriptions)
+            {
+                session.Subscriptions.Add(serviceName);
+            }
+            return true;
+        }
+
+        public void unsubscribeEvents(string serviceName)
+        {
+            Session session = LoggedIn(server);
+            lock (session.Subscriptions)
+            {
+                session.Subscriptions.Remove(serviceName);
+            }
+        }
+
+        internal static java.util.List ToList(IEnumerable<string> items)
+        {
+            var list = new java.util.ArrayList();
+            foreach (string item in items)
+            {
+                list.add(item);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The caller's session; a caller that has not logged in is refused.
+        /// </summary>
+        internal static Session LoggedIn(UcpServer server)
+        {
+            Session session = server.FindSession();
+            if (session == null)
+            {
+                throw new v30.ucp.exceptions.UcpNotConnectedException("Not logged in at the UCP server.");
+            }
+            return session;
+        }
+    }
+
+    internal class PhoneRequests : java.lang.Object, v30.messages.requests.UciPhoneRequests
+    {
+        private readonly UcpServer server;
+
+        internal PhoneRequests(UcpServer server)
+        {
+            this.server = server;
+        }
+
+        public java.util.List getPhoneIds()
+        {
+            Account account = ServiceRequests.LoggedIn(server).Account;
+            lock (account)
+            {
+                return ServiceRequests.ToList(account.PhoneIds);
+            }
+        }
+
+        public string getPrimaryPhoneId()
+        {
+            Account account = ServiceRequests.LoggedIn(server).Account;
+            lock (account)
+            {
+                return account.PrimaryPhoneId;
+            }
+        }
+
+        /// <summary>
+        /// Only a phone of the account can become its primary phone. Every session of the
+        /// account subscribed to the phone events hears of the change.
+        /// </summary>
+        public void setPrimaryPhoneId(string phoneId)
+        {
+            Account account = ServiceRequests.LoggedIn(server).Account;
+            lock (account)
+            {
+                if (!account.PhoneIds.Contains(phoneId))
+                {
+                    throw new v30.exceptions.UciIllegalAccessException("Phone " + phoneId + " is no phone of " + account.Login + ".");
+                }
+                account.PrimaryPhoneId = phoneId;
+            }
+            server.SendToAccount(account, ClassLiteral<v30.messages.events.UciPhoneEvents>.Value,
+                events => ((v30.messages.events.UciPhoneEvents)events).primaryPhoneChangedEvent(phoneId));
+        }
+
+        public java.util.List getAvailableServerAddresses()
+        {
+            throw new java.lang.UnsupportedOperationException("getAvailableServerAddresses is not served by the UCP server stand-in yet.");
+        }
+
+        public v30.types.SoftPhoneConfig registerSipPhone(v30.types.SoftPhoneSetting setting)
+        {
+            throw new java.lang.UnsupportedOperationException("registerSipPhone is not served by the UCP server stand-in yet.");
+        }
+    }
+}

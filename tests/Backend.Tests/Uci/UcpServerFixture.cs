@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using Xunit;
+
+namespace Backend.Tests.Uci
+{
+    /// <summary>
+    /// Runs the UC server stand-in in the test process, as it runs the back end in its own, with
+    /// one account per test, and writes the UCI client's properties files for v30 and v22.
+    /// </summary>
+    public sealed class UcpServerFixture : IDisposable
+    {
+        public readonly string Directory;
+        public readonly UcpServer.UcpServer Server;
+
+        public UcpServerFixture()
+        {
+            Directory = Path.Combine(Path.GetTempPath(), "uci-tests-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(Directory);
+            string accounts = Path.Combine(Directory, "accounts.xml");
+            File.WriteAllText(accounts,
+                "<accounts>" +
+                "<account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/><phone id=\"4711-soft\"/></account>" +
+                "<account login=\"4712\" password=\"secret\"><phone id=\"4712-desk\"/></account>" +
+                "<account login=\"4713\" password=\"secret\"><phone id=\"4713-desk\"/></account>" +
+                "<account login=\"22\" password=\"secret\"/>" +
+                "</accounts>");
+            foreach (string version in new[] { "v30", "v22" })
+            {
+                File.WriteAllText(PropertiesFile(version),
+                    "ucpTransportFactory.configuratorClass=de.cyteren.integration.uci." + version +
+                    ".client.transport.direct.DirectUcpTransportFactory$Configurator\n" +
+                    "directUcpTransportFactory.applicationName=backend-tests\n");
+            }
+            Server = new UcpServer.UcpServer(UcpServer.Account.Load(accounts));
+            Server.Start();
+        }
+
+        public string PropertiesFile(string version)
+        {
+            return Path.Combine(Directory, "uci-proxy-" + version + ".properties");
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            System.IO.Directory.Delete(Directory, true);
+        }
+    }
+
+    [CollectionDefinition("UcpServer")]
+    public class UcpServerCollection : ICollectionFixture<UcpServerFixture>
+    {
+    }
+
+    /// <summary>
+    /// Records the connection states a UCI proxy reports.
+    /// </summary>
+    public sealed class ConnectionStates : de.cyteren.integration.uci.v30.client.UciConnectionEvents, de.cyteren.integration.uci.v22.client.UciConnectionEvents
+    {
+        public readonly BlockingCollection<bool> States = new BlockingCollection<bool>();
+
+        public void receiveConnectionState(bool newState)
+        {
+            States.Add(newState);
+        }
+
+        public void receiveConnectionError(de.cyteren.integration.uci.v30.client.UcpConnectionFailedException e)
+        {
+        }
+
+        public void receiveConnectionError(de.cyteren.integration.uci.v22.client.UcpConnectionFailedException e)
+        {
+        }
+
+        public bool Next(int seconds)
+        {
+            bool state;
+            Assert.True(States.TryTake(out state, TimeSpan.FromSeconds(seconds)), "no connection state within " + seconds + " s");
+            return state;
+        }
+    }
+}
