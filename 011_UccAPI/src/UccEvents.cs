@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using java.nio;
 using de.cyteren.integration.uci.java.v30.types;
 using de.cyteren.integration.uci.java.v30.messages;
 using NLog;
-using de.cyteren.security.principals;
 using java.lang;
+using String = System.String;
 
 using de.cyteren.integration.uci.java.v30;
 
-using de.cyteren.integration.ucapi;
 
 namespace UccAPI
 {

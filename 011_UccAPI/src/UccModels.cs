@@ -4,9 +4,8 @@ using System.Runtime.Serialization;
 using de.cyteren.integration.uci.java.v30.types;
 using de.cyteren.integration.uci.java.v30.messages;
 using java.lang;
+using String = System.String;
 using NLog;
-using java.nio;
-using smack;
 using System.Diagnostics;
 using System.ComponentModel;
 

@@ -12,7 +12,6 @@ using de.cyteren.integration.uci.java.v30.messages.requests;
 using de.cyteren.integration.uci.java.v30.messages.events;
 
 using de.cyteren.integration.uci.java.v30.types;
-using de.cyteren.integration.uci.java.v30.blf;
 
 using NLog;
 

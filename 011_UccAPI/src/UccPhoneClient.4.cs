@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using java.net;
 using java.util;
-using javax.sip;
-using javax.sip.address;
-using javax.sip.header;
-using javax.sip.message;
 using NLog;
 using org.jivesoftware.smack;
-using org.jivesoftware.smackx.packet;
 using UccSettingsUtils;
 using UccSipPhone;
 using de.cyteren.integration.uci.java.v30;
@@ -16,10 +11,7 @@ using de.cyteren.integration.uci.java.v30.messages;
 using de.cyteren.integration.uci.java.v30.messages.events;
 using de.cyteren.integration.uci.java.v30.messages.requests;
 using de.cyteren.integration.uci.java.v30.types;
-using de.cyteren.integration.uci.java.v30.types.lists;
 using de.cyteren.integration.uci.java.v30.values;
-using de.cyteren.integration.uci.proxy.java.v30;
-using CyteRenUci.XmppExtensions;
 
 namespace UccAPI
 {

@@ -4,7 +4,6 @@ namespace UccAPI
 {
     using System.Runtime.Serialization;
 
-    using de.cyteren.integration.uci.java.v30.beans.events;
     using de.cyteren.integration.uci.java.v30.types;
 
     /// <summary>

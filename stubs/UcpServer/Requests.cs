@@ -1,6 +1,7 @@
 // Stand-in for the request handlers of the UC ("UCP") server's UCI side: the UCP connection and
-// service requests of UCI v22 and v30, and the UCI v30 phone requests, on the in-memory sessions
-// and accounts of UcpServer.
+// service requests of UCI v22 and v30, and the UCI v30 phone requests (phone ids, primary phone,
+// SIP server addresses, soft phone registration), on the in-memory sessions and accounts of
+// UcpServer. The call, conference, list, group and redirect requests are in ListRequests.cs.
 using System.Collections.Generic;
 using ikvm.@internal;
 using v22 = de.cyteren.integration.uci.java.v22;
@@ -162,12 +163,39 @@ namespace UcpServer
 
         public java.util.List getAvailableServerAddresses()
         {
-            throw new java.lang.UnsupportedOperationException("getAvailableServerAddresses is not served by the UCP server stand-in yet.");
+            Account account = ServiceRequests.LoggedIn(server).Account;
+            lock (account)
+            {
+                return ServiceRequests.ToList(account.SipServers);
+            }
         }
 
+        /// <summary>
+        /// Hands the account's soft phone out with a password made for this registration; an
+        /// account without a soft phone is refused. The account's other sessions subscribed to
+        /// the phone events hear that the soft phone is now registered elsewhere.
+        /// </summary>
         public v30.types.SoftPhoneConfig registerSipPhone(v30.types.SoftPhoneSetting setting)
         {
-            throw new java.lang.UnsupportedOperationException("registerSipPhone is not served by the UCP server stand-in yet.");
+            Session session = ServiceRequests.LoggedIn(server);
+            Account account = session.Account;
+            var config = new v30.types.SoftPhoneConfig();
+            lock (account)
+            {
+                if (account.SoftPhone == null)
+                {
+                    throw new v30.exceptions.UciIllegalAccessException(account.Login + " has no soft phone.");
+                }
+                config.setRealm(account.SoftPhone.getRealm());
+                config.setSipUserId(account.SoftPhone.getSipUserId());
+                config.setSipPort(account.SoftPhone.getSipPort());
+            }
+            config.setSipPassword(System.Guid.NewGuid().ToString("N"));
+            var info = new v30.types.SoftPhoneRegistrationInfo();
+            info.setSipUserId(config.getSipUserId());
+            server.SendToAccount(account, ClassLiteral<v30.messages.events.UciPhoneEvents>.Value,
+                events => ((v30.messages.events.UciPhoneEvents)events).newSoftPhoneRegisteredEvent(info), session);
+            return config;
         }
     }
 }

@@ -41,10 +41,25 @@ namespace UcpServer
                 new string[0],
                 new[] { v22.UciServices.getServiceName(ClassLiteral<v22.ucp.messages.events.UcpConnectionEvents>.Value) }));
             Register(registry, ClassLiteral<v30.ucp.messages.requests.UcpServiceRequests>.Value, new ServiceRequests(this,
-                new[] { v30.UciServices.getServiceName(ClassLiteral<v30.messages.requests.UciPhoneRequests>.Value) },
-                new[] { v30.UciServices.getServiceName(ClassLiteral<v30.ucp.messages.events.UcpConnectionEvents>.Value),
-                        v30.UciServices.getServiceName(ClassLiteral<v30.messages.events.UciPhoneEvents>.Value) }));
+                ServiceNames(ClassLiteral<v30.messages.requests.UciPhoneRequests>.Value, ClassLiteral<v30.messages.requests.UciCallRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciConferenceCallRequests>.Value, ClassLiteral<v30.messages.requests.UciVoicemailListRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciMonitorListRequests>.Value, ClassLiteral<v30.messages.requests.UciFaxListRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciCallListRequests>.Value, ClassLiteral<v30.messages.requests.UciGroupRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value),
+                ServiceNames(ClassLiteral<v30.ucp.messages.events.UcpConnectionEvents>.Value, ClassLiteral<v30.messages.events.UciPhoneEvents>.Value,
+                    ClassLiteral<v30.messages.events.UciCallEvents>.Value, ClassLiteral<v30.messages.events.UciConferenceCallEvents>.Value,
+                    ClassLiteral<v30.messages.events.UciVoicemailListEvents>.Value, ClassLiteral<v30.messages.events.UciFaxListEvents>.Value,
+                    ClassLiteral<v30.messages.events.UciCdrDataEvents>.Value, ClassLiteral<v30.messages.events.UciGroupEvents>.Value,
+                    ClassLiteral<v30.messages.events.UciRedirectEvents>.Value)));
             Register(registry, ClassLiteral<v30.messages.requests.UciPhoneRequests>.Value, new PhoneRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciCallRequests>.Value, new CallRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciConferenceCallRequests>.Value, new ConferenceCallRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciVoicemailListRequests>.Value, new VoicemailListRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciMonitorListRequests>.Value, new MonitorListRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciFaxListRequests>.Value, new FaxListRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciCallListRequests>.Value, new CallListRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciGroupRequests>.Value, new GroupRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value, new RedirectRequests(this));
             server = DirectRpcServer.createWithServerName(SERVER_NAME);
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));
@@ -99,6 +114,11 @@ namespace UcpServer
             }
         }
 
+        private static string[] ServiceNames(params java.lang.Class[] serviceInterfaces)
+        {
+            return Array.ConvertAll(serviceInterfaces, v30.UciServices.getServiceName);
+        }
+
         private static void Register(RpcObjectRegistry registry, java.lang.Class rpcInterface, object instance)
         {
             registry.registerRpcObject(RpcObject.createRpcObjectWithInterfaceMethods(rpcInterface, instance, null, ClassLiteral<Login>.Value));
@@ -149,14 +169,15 @@ namespace UcpServer
         }
 
         /// <summary>
-        /// Sends an event to every session of the account subscribed to the events interface.
+        /// Sends an event to every session of the account subscribed to the events interface,
+        /// but the one left out.
         /// </summary>
-        internal void SendToAccount(Account account, java.lang.Class eventsInterface, Action<object> callEvent)
+        internal void SendToAccount(Account account, java.lang.Class eventsInterface, Action<object> callEvent, Session except = null)
         {
             List<Session> receivers;
             lock (sessions)
             {
-                receivers = new List<Session>(sessions.Values).FindAll(s => s.Account == account);
+                receivers = new List<Session>(sessions.Values).FindAll(s => s.Account == account && s != except);
             }
             foreach (Session session in receivers)
             {

@@ -5,7 +5,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 {
 	/// <summary>
 	/// Requests about running conferences: the ids of the conference rooms in use and the
-	/// ConferenceCall entries of one room.
+	/// ConferenceCall entries of one room, and leaving a conference.
 	/// </summary>
 	[UciService("uci.v30.requests.conferencecall")]
 	[RpcInterface("uci.v30.requests.conferencecall")]
@@ -16,5 +16,8 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getAllConferenceCallsInRoom(string roomId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void leaveConference(string roomId);
 	}
 }

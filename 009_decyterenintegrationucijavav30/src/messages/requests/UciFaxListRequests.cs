@@ -1,15 +1,18 @@
 using de.cyteren.com.rpc.annotation;
 using IKVM.Attributes;
+using de.cyteren.integration.uci.java.v30.types;
+using de.cyteren.integration.uci.java.v30.values;
 
 namespace de.cyteren.integration.uci.java.v30.messages.requests
 {
 	/// <summary>
-	/// Requests on the fax lists of the logged-in user. The back end only asks whether the server
-	/// offers them.
+	/// Requests on the fax list of the logged-in user; getFaxList gives a list of FaxListEntry.
 	/// </summary>
 	[UciService("uci.v30.requests.faxlist")]
 	[RpcInterface("uci.v30.requests.faxlist")]
 	public interface UciFaxListRequests
 	{
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		global::java.util.List getFaxList(global::java.util.Date endDate, global::java.util.Date startDate, FaxListEntryFolder folder, string groupRestriction, FaxListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
 	}
 }

@@ -1,15 +1,18 @@
 using de.cyteren.com.rpc.annotation;
 using IKVM.Attributes;
+using de.cyteren.integration.uci.java.v30.types;
+using de.cyteren.integration.uci.java.v30.values;
 
 namespace de.cyteren.integration.uci.java.v30.messages.requests
 {
 	/// <summary>
-	/// Requests on the monitor lists of the logged-in user. The back end only asks whether the
-	/// server offers them.
+	/// Requests on the monitor list (recorded calls) of the logged-in user.
 	/// </summary>
 	[UciService("uci.v30.requests.monitorlist")]
 	[RpcInterface("uci.v30.requests.monitorlist")]
 	public interface UciMonitorListRequests
 	{
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		MonitorList getMonitorList(global::java.util.Date endDate, global::java.util.Date startDate, MonitorListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
 	}
 }

@@ -73,6 +73,23 @@ namespace java.io
 			}
 		}
 
+		public bool createNewFile()
+		{
+			try
+			{
+				using (new FileStream(path, FileMode.CreateNew)) { }
+				return true;
+			}
+			catch (System.IO.IOException) when (exists())
+			{
+				return false;
+			}
+			catch (System.Exception e)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
 		public static File createTempFile(string prefix, string suffix) => createTempFile(prefix, suffix, null);
 
 		public static File createTempFile(string prefix, string suffix, File directory)

@@ -1,5 +1,6 @@
-// Stand-in for java.util's Timer/TimerTask, Date and UUID. A Timer runs its tasks one at a time
-// (each task on a System.Threading.Timer, serialized by the Timer's lock); cancel stops them.
+// Stand-in for java.util's Timer/TimerTask, Date (its year/month/... fields in local time) and UUID.
+// A Timer runs its tasks one at a time (each task on a System.Threading.Timer, serialized by the
+// Timer's lock); cancel stops them.
 using System;
 using System.Collections.Generic;
 
@@ -113,10 +114,20 @@ namespace java.util
 
 		public Date() : this((long)(DateTime.UtcNow - Epoch).TotalMilliseconds) { }
 		public Date(long time) { this.time = time; }
+		/// <summary>Local time; year counts from 1900, month from 0; out-of-range fields carry over.</summary>
+		public Date(int year, int month, int date, int hrs, int min, int sec)
+			: this(FromDateTime(new DateTime(1900 + year, 1, 1, 0, 0, 0, DateTimeKind.Local).AddMonths(month).AddDays(date - 1).AddHours(hrs).AddMinutes(min).AddSeconds(sec)).time) { }
 
 		public new virtual object clone() => new Date(time);
 		internal DateTime ToDateTime() => Epoch.AddMilliseconds(time);
 		internal static Date FromDateTime(DateTime d) => new Date((long)(d.ToUniversalTime() - Epoch).TotalMilliseconds);
+		private DateTime Local => ToDateTime().ToLocalTime();
+		public int getYear() => Local.Year - 1900;
+		public int getMonth() => Local.Month - 1;
+		public int getDate() => Local.Day;
+		public int getHours() => Local.Hour;
+		public int getMinutes() => Local.Minute;
+		public int getSeconds() => Local.Second;
 		public int compareTo(object o) => time.CompareTo(((Date)o).time);
 		public override bool equals(object obj) => obj is Date d && d.time == time;
 		public override int hashCode() => (int)time ^ (int)(time >> 32);

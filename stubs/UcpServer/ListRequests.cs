@@ -1,0 +1,411 @@
+// Stand-in for the request handlers of the UC ("UCP") server's UCI v30 side that a client reads
+// its calls, conferences, mailboxes and lists (call, voicemail, monitor, fax), group settings
+// and redirect settings with, on the in-memory state of the caller's account (Accounts.cs).
+// Lists are filtered, ordered and paged as asked; values go out and come in as copies, as they
+// would over a network. Requests the back end does not make when it starts are not served.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using ikvm.@internal;
+using v30 = de.cyteren.integration.uci.java.v30;
+using Date = java.util.Date;
+
+namespace UcpServer
+{
+    /// <summary>
+    /// Base of the handlers below: the caller's account and the list helpers they share.
+    /// </summary>
+    internal abstract class AccountRequests : java.lang.Object
+    {
+        /// <summary>
+        /// The group filter of the requests: empty takes every entry, NON_GROUP the entries
+        /// without a group, any other value the entries of that group.
+        /// </summary>
+        private const string NON_GROUP = "NON_GROUP";
+
+        protected readonly UcpServer server;
+
+        protected AccountRequests(UcpServer server)
+        {
+            this.server = server;
+        }
+
+        protected Account CallerAccount()
+        {
+            return ServiceRequests.LoggedIn(server).Account;
+        }
+
+        protected static string NotServed(string request)
+        {
+            return request + " is not served by the UCP server stand-in yet.";
+        }
+
+        /// <summary>
+        /// Whether the time lies in [startDate, endDate]; an absent bound does not limit.
+        /// </summary>
+        protected static bool InRange(Date time, Date startDate, Date endDate)
+        {
+            if (startDate == null && endDate == null)
+            {
+                return true;
+            }
+            return time != null && (startDate == null || time.compareTo(startDate) >= 0) && (endDate == null || time.compareTo(endDate) <= 0);
+        }
+
+        protected static bool InGroup(string groupId, string groupFilter)
+        {
+            if (string.IsNullOrEmpty(groupFilter))
+            {
+                return true;
+            }
+            return groupFilter == NON_GROUP ? string.IsNullOrEmpty(groupId) : groupFilter == groupId;
+        }
+
+        /// <summary>
+        /// Copies of the entries that pass, ordered by the property (an enum constant named as
+        /// the entry's field) in the direction; without a property they keep their order.
+        /// </summary>
+        protected static List<T> Select<T>(IEnumerable<T> entries, Func<T, bool> keep, java.lang.Enum orderBy, v30.values.OrderDirection orderDirection)
+        {
+            List<T> selected = entries.Where(keep).Select(Copy).ToList();
+            if (orderBy == null)
+            {
+                return selected;
+            }
+            string name = char.ToUpperInvariant(orderBy.name()[0]) + orderBy.name().Substring(1);
+            MethodInfo getter = typeof(T).GetMethod("get" + name, Type.EmptyTypes) ?? typeof(T).GetMethod("is" + name, Type.EmptyTypes);
+            Func<T, object> key = entry => getter.Invoke(entry, null);
+            var comparer = Comparer<object>.Create(CompareValues);
+            return (orderDirection == v30.values.OrderDirection.DESCENDING ? selected.OrderByDescending(key, comparer) : selected.OrderBy(key, comparer)).ToList();
+        }
+
+        private static int CompareValues(object a, object b)
+        {
+            if (a == null || b == null)
+            {
+                return a == null ? (b == null ? 0 : -1) : 1;
+            }
+            if (a is Date)
+            {
+                return ((Date)a).compareTo(b);
+            }
+            if (a is java.lang.Enum)
+            {
+                return ((java.lang.Enum)a).ordinal().CompareTo(((java.lang.Enum)b).ordinal());
+            }
+            if (a is java.lang.Boolean)
+            {
+                return ((java.lang.Boolean)a).booleanValue().CompareTo(((java.lang.Boolean)b).booleanValue());
+            }
+            if (a is string || !(a is IComparable))
+            {
+                return string.CompareOrdinal(a.ToString(), b.ToString());
+            }
+            return ((IComparable)a).CompareTo(b);
+        }
+
+        /// <summary>
+        /// The requestCount entries from startOffset on; a requestCount of 0 or less takes the rest.
+        /// </summary>
+        protected static java.util.List Page<T>(List<T> entries, int startOffset, int requestCount)
+        {
+            IEnumerable<T> page = entries.Skip(Math.Max(startOffset, 0));
+            return ToList(requestCount > 0 ? page.Take(requestCount) : page);
+        }
+
+        protected static java.util.List ToList<T>(IEnumerable<T> items)
+        {
+            var list = new java.util.ArrayList();
+            foreach (T item in items)
+            {
+                list.add(item);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// A copy of a value object, so that neither side changes what the other holds.
+        /// </summary>
+        protected static T Copy<T>(T value)
+        {
+            return (T)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
+        }
+    }
+
+    internal class CallRequests : AccountRequests, v30.messages.requests.UciCallRequests
+    {
+        internal CallRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public java.util.List getCallIds()
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return ToList(account.Calls.Keys);
+            }
+        }
+
+        public v30.types.Call getCallState(string callId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                v30.types.Call call;
+                if (callId == null || !account.Calls.TryGetValue(callId, out call))
+                {
+                    throw new v30.exceptions.UciException("No call " + callId + " of " + account.Login + ".");
+                }
+                return Copy(call);
+            }
+        }
+
+        public v30.types.Image getImageOfHash(string hash) { throw new java.lang.UnsupportedOperationException(NotServed("getImageOfHash")); }
+        public string placeCallWithPhone(string number, string phoneId, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallWithPhone")); }
+        public string placeCallWithNumber(string number, string originatingNumber, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallWithNumber")); }
+        public string placeConsultationCallWithPhone(string number, string phoneId, string callId, string consultedCallId) { throw new java.lang.UnsupportedOperationException(NotServed("placeConsultationCallWithPhone")); }
+        public void hangupCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("hangupCall")); }
+        public void hold(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("hold")); }
+        public void resume(string callId, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("resume")); }
+        public void parkAndOrbit(string callId, string parkAndOrbitNumber, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("parkAndOrbit")); }
+        public void playDtmf(string callId, string dtmfDigits) { throw new java.lang.UnsupportedOperationException(NotServed("playDtmf")); }
+        public void monitor(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("monitor")); }
+        public void callVoicemailBox(string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("callVoicemailBox")); }
+        public void grabVoicemailBoxCallerWithPhone(string callId, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("grabVoicemailBoxCallerWithPhone")); }
+        public void transferToVoicemailBox(string callId, string mailboxId) { throw new java.lang.UnsupportedOperationException(NotServed("transferToVoicemailBox")); }
+        public void transfer(string activeCallId, string heldCallId) { throw new java.lang.UnsupportedOperationException(NotServed("transfer")); }
+        public void forward(string callId, string destination) { throw new java.lang.UnsupportedOperationException(NotServed("forward")); }
+        public void transferConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferConsultationCall")); }
+        public void transferToConferenceConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferToConferenceConsultationCall")); }
+        public void switchPhone(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("switchPhone")); }
+    }
+
+    internal class ConferenceCallRequests : AccountRequests, v30.messages.requests.UciConferenceCallRequests
+    {
+        internal ConferenceCallRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public java.util.List getAllConferences()
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return ToList(account.Conferences.Keys);
+            }
+        }
+
+        /// <summary>
+        /// The calls in the room; a room not in use has none.
+        /// </summary>
+        public java.util.List getAllConferenceCallsInRoom(string roomId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                List<v30.types.ConferenceCall> calls;
+                return ToList(roomId != null && account.Conferences.TryGetValue(roomId, out calls) ? calls.Select(Copy) : new v30.types.ConferenceCall[0]);
+            }
+        }
+
+        public void leaveConference(string roomId) { throw new java.lang.UnsupportedOperationException(NotServed("leaveConference")); }
+    }
+
+    internal class VoicemailListRequests : AccountRequests, v30.messages.requests.UciVoicemailListRequests
+    {
+        internal VoicemailListRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public java.util.List getMailboxes()
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return ToList(account.Mailboxes.Select(Copy));
+            }
+        }
+
+        public v30.types.VoicemailList getVoicemailList(Date endDate, Date startDate, string mailboxRestriction, v30.values.VoicemailListEntryFolder folder,
+            v30.values.VoicemailListEntryProperties orderBy, v30.values.OrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            Account account = CallerAccount();
+            List<v30.types.VoicemailListEntry> entries;
+            lock (account)
+            {
+                entries = Select(account.VoicemailListEntries, entry => InRange(entry.getStartTime(), startDate, endDate)
+                    && (string.IsNullOrEmpty(mailboxRestriction) || mailboxRestriction == entry.getMailboxId())
+                    && (folder == null || folder == entry.getFolder()), orderBy, orderDirection);
+            }
+            var list = new v30.types.VoicemailList();
+            list.setStartBefore(endDate);
+            list.setStartAfter(startDate);
+            list.setMailboxRestriction(mailboxRestriction);
+            list.setFolderRestriction(folder);
+            list.setOrderProperty(orderBy);
+            list.setOrderDirection(orderDirection);
+            list.setCountOffset(startOffset);
+            list.setCountLimit(requestCount);
+            list.setTotalCount(entries.Count);
+            list.setEntries(Page(entries, startOffset, requestCount));
+            return list;
+        }
+    }
+
+    internal class MonitorListRequests : AccountRequests, v30.messages.requests.UciMonitorListRequests
+    {
+        internal MonitorListRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public v30.types.MonitorList getMonitorList(Date endDate, Date startDate, v30.values.MonitorListEntryProperties orderBy, v30.values.OrderDirection orderDirection,
+            int startOffset, int requestCount)
+        {
+            Account account = CallerAccount();
+            List<v30.types.MonitorListEntry> entries;
+            lock (account)
+            {
+                entries = Select(account.MonitorListEntries, entry => InRange(entry.getMonitortimestart(), startDate, endDate), orderBy, orderDirection);
+            }
+            var list = new v30.types.MonitorList();
+            list.setStartBefore(endDate);
+            list.setStartAfter(startDate);
+            list.setOrderProperty(orderBy);
+            list.setOrderDirection(orderDirection);
+            list.setCountOffset(startOffset);
+            list.setCountLimit(requestCount);
+            list.setTotalCount(entries.Count);
+            list.setEntries(Page(entries, startOffset, requestCount));
+            return list;
+        }
+    }
+
+    internal class FaxListRequests : AccountRequests, v30.messages.requests.UciFaxListRequests
+    {
+        internal FaxListRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public java.util.List getFaxList(Date endDate, Date startDate, v30.values.FaxListEntryFolder folder, string groupRestriction,
+            v30.values.FaxListEntryProperties orderBy, v30.values.OrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return Page(Select(account.FaxListEntries, entry => InRange(entry.getReceptionTime(), startDate, endDate)
+                    && (folder == null || folder == entry.getFolder()) && InGroup(entry.getGroupId(), groupRestriction), orderBy, orderDirection),
+                    startOffset, requestCount);
+            }
+        }
+    }
+
+    internal class CallListRequests : AccountRequests, v30.messages.requests.UciCallListRequests
+    {
+        internal CallListRequests(UcpServer server) : base(server)
+        {
+        }
+
+        /// <summary>
+        /// The call list entries started in [startDate, endDate]; a direction or result of BOTH
+        /// (or none) takes every entry.
+        /// </summary>
+        public v30.types.CallList getCallList(Date endDate, Date startDate, v30.values.CallListEntryDirection direction, v30.values.CallListEntryResult result,
+            string groupId, v30.values.CallListEntryProperties orderBy, v30.values.OrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            Account account = CallerAccount();
+            var list = new v30.types.CallList();
+            lock (account)
+            {
+                list.setEntries(Page(Select(account.CallListEntries, entry => InRange(entry.getStartTime(), startDate, endDate)
+                    && (direction == null || direction == v30.values.CallListEntryDirection.BOTH || direction == entry.getDirection())
+                    && (result == null || result == v30.values.CallListEntryResult.BOTH || result == entry.getResult())
+                    && InGroup(entry.getGroupId(), groupId), orderBy, orderDirection), startOffset, requestCount));
+            }
+            return list;
+        }
+
+        public string placeCallbackCallWithPhone(string callListEntryId, string phoneId, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallbackCallWithPhone")); }
+        public void deleteCallListEntry(string callListEntryId) { throw new java.lang.UnsupportedOperationException(NotServed("deleteCallListEntry")); }
+        public void deleteCallListEntries(java.util.List callListEntryIds) { throw new java.lang.UnsupportedOperationException(NotServed("deleteCallListEntries")); }
+    }
+
+    internal class GroupRequests : AccountRequests, v30.messages.requests.UciGroupRequests
+    {
+        internal GroupRequests(UcpServer server) : base(server)
+        {
+        }
+
+        public java.util.List getGroupSettings()
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return ToList(account.GroupSettings.Select(Copy));
+            }
+        }
+    }
+
+    internal class RedirectRequests : AccountRequests, v30.messages.requests.UciRedirectRequests
+    {
+        internal RedirectRequests(UcpServer server) : base(server)
+        {
+        }
+
+        /// <summary>
+        /// The redirect settings of the type (none: every type) in the group filter, ordered.
+        /// </summary>
+        public java.util.List getRedirectSettings(v30.values.RedirectSettingType type, string groupId, v30.values.RedirectSettingProperties orderBy, v30.values.OrderDirection orderDirection)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return ToList(Select(account.RedirectSettings, setting => (type == null || type == setting.getType()) && InGroup(setting.getGroupId(), groupId),
+                    orderBy, orderDirection));
+            }
+        }
+
+        public void setRedirectSettings(java.util.List redirectSettings)
+        {
+            var settings = new List<v30.types.RedirectSetting>();
+            for (int i = 0; i < redirectSettings.size(); i++)
+            {
+                settings.Add((v30.types.RedirectSetting)redirectSettings.get(i));
+            }
+            Store(settings);
+        }
+
+        public void setRedirectSetting(v30.types.RedirectSetting redirectSetting)
+        {
+            Store(new List<v30.types.RedirectSetting> { redirectSetting });
+        }
+
+        /// <summary>
+        /// Each setting replaces the account's setting of its type, group and called number, or
+        /// is added; the account's sessions subscribed to the redirect events hear of them.
+        /// </summary>
+        private void Store(List<v30.types.RedirectSetting> settings)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                foreach (v30.types.RedirectSetting setting in settings)
+                {
+                    int index = account.RedirectSettings.FindIndex(stored => stored.getType() == setting.getType()
+                        && stored.getGroupId() == setting.getGroupId() && stored.getCalledNumber() == setting.getCalledNumber());
+                    if (index < 0)
+                    {
+                        account.RedirectSettings.Add(Copy(setting));
+                    }
+                    else
+                    {
+                        account.RedirectSettings[index] = Copy(setting);
+                    }
+                }
+            }
+            server.SendToAccount(account, ClassLiteral<v30.messages.events.UciRedirectEvents>.Value,
+                events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ToList(settings.Select(Copy))));
+        }
+    }
+}
