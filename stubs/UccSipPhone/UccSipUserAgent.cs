@@ -1,12 +1,15 @@
 // Stand-in for UccSipUserAgent of the UccSipPhone library, the managed wrapper of the pjsua SIP
-// user agent. No SIP goes on the wire: an added account registers at once, calls are kept in
+// user agent. No SIP goes on the wire: an added account registers at once when its server address
+// is this machine (the stand-in's registrar) and times out (408) otherwise; calls are kept in
 // memory, and every change is reported through the events in order on a worker thread, as the
-// stack reports from its own thread. The far side (the UC server) reaches a registered user through
-// DeliverIncomingCall and DeliverRemoteHangup. Wave files are read for their format and played
-// against the clock; there are no sound or video devices.
+// stack reports from its own thread. Wave files are read for their format and played against the
+// clock; there are no sound or video devices.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -17,11 +20,9 @@ namespace UccSipPhone
         private const int CallStateDisconnected = 6;
         private const int StatusOk = 200;
         private const int StatusRequestTerminated = 487;
+        private const int StatusRequestTimeout = 408;
         private const int AudioStateActive = 1;
 
-        // Registered users of every user agent in this process: user -> (agent, account id).
-        private static readonly Dictionary<string, KeyValuePair<UccSipUserAgent, int>> s_registrar =
-            new Dictionary<string, KeyValuePair<UccSipUserAgent, int>>(StringComparer.OrdinalIgnoreCase);
 
         private static int s_nextCallId;
 
@@ -74,12 +75,24 @@ namespace UccSipPhone
                     m_tlsAccounts.Add(id);
                 }
             }
-            lock (s_registrar)
-            {
-                s_registrar[user] = new KeyValuePair<UccSipUserAgent, int>(this, id);
-            }
             accountId = id;
-            Post(() => SipRegistrationStateChangedEvent?.Invoke(id, true, StatusOk, "OK"));
+            bool registered = IsThisMachine(server);
+            Post(() => SipRegistrationStateChangedEvent?.Invoke(id, registered, registered ? StatusOk : StatusRequestTimeout, registered ? "OK" : "Request Timeout"));
+        }
+
+        private static bool IsThisMachine(string server)
+        {
+            try
+            {
+                IPAddress[] own = NetworkInterface.GetAllNetworkInterfaces()
+                    .SelectMany(networkInterface => networkInterface.GetIPProperties().UnicastAddresses)
+                    .Select(unicast => unicast.Address).ToArray();
+                return Dns.GetHostAddresses(server).Any(address => IPAddress.IsLoopback(address) || own.Contains(address));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         public void RemoveAccount(int accountId)
@@ -102,90 +115,12 @@ namespace UccSipPhone
                     }
                 }
             }
-            lock (s_registrar)
-            {
-                KeyValuePair<UccSipUserAgent, int> entry;
-                if (s_registrar.TryGetValue(user, out entry) && entry.Key == this && entry.Value == accountId)
-                {
-                    s_registrar.Remove(user);
-                }
-            }
             foreach (UccSipCallInfo call in calls)
             {
                 Disconnect(call.PjSuaCallId, StatusOk, "Normal call clearing");
             }
             Post(() => SipRegistrationStateChangedEvent?.Invoke(accountId, false, StatusOk, "OK"));
         }
-
-        #endregion
-
-        #region Calls
-
-        /// <summary>
-        /// The far side's INVITE to a registered user. Returns the pjsua call id, or -1 when the
-        /// user is not registered. An auto-answer call is answered at once, any other one rings.
-        /// </summary>
-        public static int DeliverIncomingCall(string user, string remoteUri, string pAssertedIdentity, string uciCallId, bool autoAnswer)
-        {
-            KeyValuePair<UccSipUserAgent, int> entry;
-            lock (s_registrar)
-            {
-                if (!s_registrar.TryGetValue(user, out entry))
-                {
-                    return -1;
-                }
-            }
-            return entry.Key.ReceiveCall(entry.Value, remoteUri, pAssertedIdentity, uciCallId, autoAnswer);
-        }
-
-        /// <summary>
-        /// The far side's BYE or CANCEL for a call with the given SIP call id. Returns false when no
-        /// user agent has that call.
-        /// </summary>
-        public static bool DeliverRemoteHangup(string sipCallId)
-        {
-            List<UccSipUserAgent> agents = new List<UccSipUserAgent>();
-            lock (s_registrar)
-            {
-                foreach (KeyValuePair<UccSipUserAgent, int> entry in s_registrar.Values)
-                {
-                    if (!agents.Contains(entry.Key))
-                    {
-                        agents.Add(entry.Key);
-                    }
-                }
-            }
-            foreach (UccSipUserAgent agent in agents)
-            {
-                int callId = agent.FindCall(sipCallId);
-                if (callId != -1)
-                {
-                    agent.Disconnect(callId, StatusOk, "Normal call clearing");
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        private int ReceiveCall(int accountId, string remoteUri, string pAssertedIdentity, string uciCallId, bool autoAnswer)
-        {
-            UccSipCallInfo call = NewCall(accountId, remoteUri, UccCallProcess.UccCallProcessIncoming);
-            call.PAssertedIdentity = pAssertedIdentity ?? string.Empty;
-            call.UciCallId = uciCallId ?? string.Empty;
-            call.AutoAnswer = autoAnswer;
-            UccSipCallInfo incoming = call.Copy();
-            Post(() => IncomingSipCallEvent?.Invoke(incoming));
-            if (autoAnswer)
-            {
-                AnswerIncomingCall(accountId, call.PjSuaCallId);
-            }
-            else
-            {
-                SetState(call.PjSuaCallId, UccCallProcess.UccCallProcessRinging, UccCallStatusCode.UccCallStatusInfoRinging, "Ringing");
-            }
-            return call.PjSuaCallId;
-        }
-
         public void PlaceCall(int accountId, string dialAddress, bool videoCall)
         {
             UccSipCallInfo report = NewCall(accountId, "<sip:" + dialAddress + ">", UccCallProcess.UccCallProcessConnecting).Copy();
@@ -270,22 +205,6 @@ namespace UccSipPhone
                 return m_calls.TryGetValue(callId, out call) ? call : null;
             }
         }
-
-        private int FindCall(string sipCallId)
-        {
-            lock (m_lock)
-            {
-                foreach (UccSipCallInfo call in m_calls.Values)
-                {
-                    if (call.SipCallId == sipCallId)
-                    {
-                        return call.PjSuaCallId;
-                    }
-                }
-            }
-            return -1;
-        }
-
         private bool SetState(int callId, int state, int reason, string reasonMessage)
         {
             UccSipCallInfo report;

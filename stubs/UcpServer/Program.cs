@@ -2,7 +2,8 @@
 //   UcpServer.exe accounts.xml [-- Program.exe args...]
 // Starts the UCI server (see UcpServer.cs; accounts file format in Accounts.cs), then runs the
 // named program in this process, so its UCI client reaches the server over the direct transport;
-// the server stops when the program returns. Without a program it serves until Ctrl+C.
+// the server stops when the program returns, and the process ends with the program's exit code
+// even where threads of the program are left running. Without a program it serves until Ctrl+C.
 using System;
 using System.IO;
 using System.Threading;
@@ -12,6 +13,13 @@ namespace UcpServer
     public static class Program
     {
         public static int Main(string[] args)
+        {
+            int exitCode = Serve(args);
+            Environment.Exit(exitCode);
+            return exitCode;
+        }
+
+        private static int Serve(string[] args)
         {
             if (args.Length < 1 || args[0] == "--")
             {

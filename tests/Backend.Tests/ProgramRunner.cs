@@ -19,6 +19,7 @@ namespace Backend.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
+                RedirectStandardInput = true,
                 WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
             };
             if (tempDir != null)
@@ -26,6 +27,8 @@ namespace Backend.Tests
                 info.EnvironmentVariables["TMPDIR"] = tempDir;
             }
             var process = Process.Start(info);
+            // The programs read no input; a closed input ends the back end's wait for its stop.
+            process.StandardInput.Close();
             process.OutputDataReceived += delegate { };
             process.ErrorDataReceived += delegate { };
             process.BeginOutputReadLine();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -13,6 +14,7 @@ namespace Backend.Tests.Uci
     {
         public readonly string Directory;
         public readonly UcpServer.UcpServer Server;
+        public readonly Dictionary<string, UcpServer.Account> Accounts;
 
         public UcpServerFixture()
         {
@@ -20,11 +22,13 @@ namespace Backend.Tests.Uci
             System.IO.Directory.CreateDirectory(Directory);
             string accounts = Path.Combine(Directory, "accounts.xml");
             File.WriteAllText(accounts,
-                "<accounts>" +
+                "<accounts sipServers=\"127.0.0.1,192.0.2.10\">" +
                 "<account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/><phone id=\"4711-soft\"/></account>" +
                 "<account login=\"4712\" password=\"secret\"><phone id=\"4712-desk\"/></account>" +
                 "<account login=\"4713\" password=\"secret\"><phone id=\"4713-desk\"/></account>" +
                 "<account login=\"22\" password=\"secret\"/>" +
+                "<account login=\"4714\" password=\"secret\"><phone id=\"4714-soft\"/><softphone sipUserId=\"4714-soft\" realm=\"ucp\" port=\"5060\"/></account>" +
+                "<account login=\"4715\" password=\"secret\"><phone id=\"4715-desk\"/><phone id=\"4715-soft\"/></account>" +
                 "</accounts>");
             foreach (string version in new[] { "v30", "v22" })
             {
@@ -33,7 +37,8 @@ namespace Backend.Tests.Uci
                     ".client.transport.direct.DirectUcpTransportFactory$Configurator\n" +
                     "directUcpTransportFactory.applicationName=backend-tests\n");
             }
-            Server = new UcpServer.UcpServer(UcpServer.Account.Load(accounts));
+            Accounts = UcpServer.Account.Load(accounts);
+            Server = new UcpServer.UcpServer(Accounts);
             Server.Start();
         }
 
