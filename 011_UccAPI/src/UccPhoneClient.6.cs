@@ -115,21 +115,13 @@ namespace UccAPI
             GetStartAndEndDate(30, out startTime, out endTime);
             string mailboxRestriction = (mailboxId == "*") ? null : mailboxId;
 
-            List<UccVoicemailListEntry> voicemails = new List<UccVoicemailListEntry>();
-            for (int offset = 0; ; offset += ListPageSize)
-            {
-                VoicemailList voicemailList = m_voicemailListRequests.getVoicemailList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
-                    mailboxRestriction, null, VoicemailListEntryProperties.startTime, OrderDirection.ASCENDING, offset, ListPageSize);
-                java.util.List entries = (voicemailList == null) ? null : voicemailList.getEntries();
-                for (int i = 0; entries != null && i < entries.size(); i++)
+            List<UccVoicemailListEntry> voicemails = ReadAllPages(offset =>
                 {
-                    voicemails.Add(new UccVoicemailListEntry((VoicemailListEntry)entries.get(i), m_groupNameDictionary));
-                }
-                if (entries == null || entries.size() < ListPageSize)
-                {
-                    break;
-                }
-            }
+                    VoicemailList voicemailList = m_voicemailListRequests.getVoicemailList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
+                        mailboxRestriction, null, VoicemailListEntryProperties.startTime, OrderDirection.ASCENDING, offset, ListPageSize);
+                    return (voicemailList == null) ? null : voicemailList.getEntries();
+                },
+                entry => new UccVoicemailListEntry((VoicemailListEntry)entry, m_groupNameDictionary));
 
             lock (m_voicemails)
             {
@@ -195,21 +187,13 @@ namespace UccAPI
             DateTime endTime;
             GetStartAndEndDate(30, out startTime, out endTime);
 
-            List<UccMonitorListEntry> monitorings = new List<UccMonitorListEntry>();
-            for (int offset = 0; ; offset += ListPageSize)
-            {
-                MonitorList monitorList = m_monitorListRequests.getMonitorList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
-                    MonitorListEntryProperties.monitortimestart, OrderDirection.ASCENDING, offset, ListPageSize);
-                java.util.List entries = (monitorList == null) ? null : monitorList.getEntries();
-                for (int i = 0; entries != null && i < entries.size(); i++)
+            List<UccMonitorListEntry> monitorings = ReadAllPages(offset =>
                 {
-                    monitorings.Add(new UccMonitorListEntry((MonitorListEntry)entries.get(i)));
-                }
-                if (entries == null || entries.size() < ListPageSize)
-                {
-                    break;
-                }
-            }
+                    MonitorList monitorList = m_monitorListRequests.getMonitorList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
+                        MonitorListEntryProperties.monitortimestart, OrderDirection.ASCENDING, offset, ListPageSize);
+                    return (monitorList == null) ? null : monitorList.getEntries();
+                },
+                entry => new UccMonitorListEntry((MonitorListEntry)entry));
 
             lock (m_monitorings)
             {
@@ -263,20 +247,9 @@ namespace UccAPI
             DateTime endTime;
             GetStartAndEndDate(30, out startTime, out endTime);
 
-            List<UccFaxListEntry> faxes = new List<UccFaxListEntry>();
-            for (int offset = 0; ; offset += ListPageSize)
-            {
-                java.util.List entries = m_faxListRequests.getFaxList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
-                    null, null, FaxListEntryProperties.receptionTime, OrderDirection.ASCENDING, offset, ListPageSize);
-                for (int i = 0; entries != null && i < entries.size(); i++)
-                {
-                    faxes.Add(new UccFaxListEntry((FaxListEntry)entries.get(i), m_groupNameDictionary));
-                }
-                if (entries == null || entries.size() < ListPageSize)
-                {
-                    break;
-                }
-            }
+            List<UccFaxListEntry> faxes = ReadAllPages(offset => m_faxListRequests.getFaxList(UccUtils.ConvertTimestamp(endTime), UccUtils.ConvertTimestamp(startTime),
+                    null, null, FaxListEntryProperties.receptionTime, OrderDirection.ASCENDING, offset, ListPageSize),
+                entry => new UccFaxListEntry((FaxListEntry)entry, m_groupNameDictionary));
 
             lock (m_faxes)
             {
@@ -304,6 +277,26 @@ namespace UccAPI
         }
 
         #endregion
+
+        /// <summary>
+        /// Reads a list from the server ListPageSize entries at a time; a short page is the last.
+        /// </summary>
+        private static List<T> ReadAllPages<T>(Func<int, java.util.List> readPage, Func<object, T> convert)
+        {
+            List<T> entries = new List<T>();
+            for (int offset = 0; ; offset += ListPageSize)
+            {
+                java.util.List page = readPage(offset);
+                for (int i = 0; page != null && i < page.size(); i++)
+                {
+                    entries.Add(convert(page.get(i)));
+                }
+                if (page == null || page.size() < ListPageSize)
+                {
+                    return entries;
+                }
+            }
+        }
 
         private static List<T> TakeMaxCount<T>(List<T> entries, int maxCount)
         {

@@ -111,17 +111,7 @@ namespace UcpServer
         protected static java.util.List Page<T>(List<T> entries, int startOffset, int requestCount)
         {
             IEnumerable<T> page = entries.Skip(Math.Max(startOffset, 0));
-            return ToList(requestCount > 0 ? page.Take(requestCount) : page);
-        }
-
-        protected static java.util.List ToList<T>(IEnumerable<T> items)
-        {
-            var list = new java.util.ArrayList();
-            foreach (T item in items)
-            {
-                list.add(item);
-            }
-            return list;
+            return ServiceRequests.ToList(requestCount > 0 ? page.Take(requestCount) : page);
         }
 
         /// <summary>
@@ -144,7 +134,7 @@ namespace UcpServer
             Account account = CallerAccount();
             lock (account)
             {
-                return ToList(account.Calls.Keys);
+                return ServiceRequests.ToList(account.Calls.Keys);
             }
         }
 
@@ -193,7 +183,7 @@ namespace UcpServer
             Account account = CallerAccount();
             lock (account)
             {
-                return ToList(account.Conferences.Keys);
+                return ServiceRequests.ToList(account.Conferences.Keys);
             }
         }
 
@@ -206,7 +196,7 @@ namespace UcpServer
             lock (account)
             {
                 List<v30.types.ConferenceCall> calls;
-                return ToList(roomId != null && account.Conferences.TryGetValue(roomId, out calls) ? calls.Select(Copy) : new v30.types.ConferenceCall[0]);
+                return ServiceRequests.ToList(roomId != null && account.Conferences.TryGetValue(roomId, out calls) ? calls.Select(Copy) : new v30.types.ConferenceCall[0]);
             }
         }
 
@@ -224,7 +214,7 @@ namespace UcpServer
             Account account = CallerAccount();
             lock (account)
             {
-                return ToList(account.Mailboxes.Select(Copy));
+                return ServiceRequests.ToList(account.Mailboxes.Select(Copy));
             }
         }
 
@@ -342,7 +332,7 @@ namespace UcpServer
             Account account = CallerAccount();
             lock (account)
             {
-                return ToList(account.GroupSettings.Select(Copy));
+                return ServiceRequests.ToList(account.GroupSettings.Select(Copy));
             }
         }
     }
@@ -361,7 +351,7 @@ namespace UcpServer
             Account account = CallerAccount();
             lock (account)
             {
-                return ToList(Select(account.RedirectSettings, setting => (type == null || type == setting.getType()) && InGroup(setting.getGroupId(), groupId),
+                return ServiceRequests.ToList(Select(account.RedirectSettings, setting => (type == null || type == setting.getType()) && InGroup(setting.getGroupId(), groupId),
                     orderBy, orderDirection));
             }
         }
@@ -405,7 +395,7 @@ namespace UcpServer
                 }
             }
             server.SendToAccount(account, ClassLiteral<v30.messages.events.UciRedirectEvents>.Value,
-                events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ToList(settings.Select(Copy))));
+                events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ServiceRequests.ToList(settings.Select(Copy))));
         }
     }
 }

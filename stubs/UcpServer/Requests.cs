@@ -91,10 +91,10 @@ namespace UcpServer
             }
         }
 
-        internal static java.util.List ToList(IEnumerable<string> items)
+        internal static java.util.List ToList<T>(IEnumerable<T> items)
         {
             var list = new java.util.ArrayList();
-            foreach (string item in items)
+            foreach (T item in items)
             {
                 list.add(item);
             }
