@@ -72,5 +72,14 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void switchPhone(string callId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void conference(global::java.util.List callIds, string phoneId);
+
+		/// <summary>
+		/// The message waiting indication of each voice mailbox of the user (MessageWaitingIndicationInfo).
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		global::java.util.List getCurrentMessageWaitingState();
 	}
 }
