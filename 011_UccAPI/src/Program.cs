@@ -12,6 +12,16 @@ namespace UccAPI
 {
 	static class Program
 	{
+		/// <summary>
+		/// The loopback TCP endpoint takes the first free port from TCP_START_PORT on, at most
+		/// TCP_PORT_RANGE ports further.
+		/// </summary>
+		private const int TCP_START_PORT = 9000;
+		private const int TCP_PORT_RANGE = 1000;
+
+		private static readonly Type[] m_contracts = { typeof(IUccServerConnection), typeof(IUccSoftPhone), typeof(IUccCallRequests),
+			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests) };
+
 		private static Logger m_logger;
 
 		private static UccServerConnection m_serverConnection;
@@ -48,7 +58,7 @@ namespace UccAPI
 		/// <summary>
 		/// Reads UccConnectionSettings.xml (the settings' data contract) and uci-proxy.properties
 		/// from the folder, logs in at the UC server, hosts the server connection on the user's
-		/// pipe and registers the pipe with the registry service.
+		/// pipe and on a loopback TCP port, and registers the pipe with the registry service.
 		/// </summary>
 		internal static void Start(string settingsFolder)
 		{
@@ -70,13 +80,29 @@ namespace UccAPI
 			string namedPipeUri = UccApiUtils.UccApiUtils.GetNetPipeName4CurrentUser();
 			try
 			{
-				// Both contracts share one address, so they share one binding instance.
+				// The contracts share one address, so they share one binding instance.
 				NetNamedPipeBinding binding = CreateBinding();
 				m_serviceHost = new ServiceHost(m_serverConnection, new Uri(namedPipeUri));
-				m_serviceHost.AddServiceEndpoint(typeof(IUccServerConnection), binding, namedPipeUri);
-				m_serviceHost.AddServiceEndpoint(typeof(IUccSoftPhone), binding, namedPipeUri);
+				foreach (Type contract in m_contracts)
+				{
+					m_serviceHost.AddServiceEndpoint(contract, binding, namedPipeUri);
+				}
+				int tcpPort = 0;
+				string tcpUri = UccApiUtils.UccApiUtils.GetTcpBindingName4CurrentUser(TCP_START_PORT, TCP_PORT_RANGE, ref tcpPort);
+				if (tcpUri.Length > 0)
+				{
+					var tcpBinding = new NetTcpBinding();
+					foreach (Type contract in m_contracts)
+					{
+						m_serviceHost.AddServiceEndpoint(contract, tcpBinding, tcpUri);
+					}
+				}
 				m_serviceHost.Open();
 				m_logger.Info("Hosted at {0}", namedPipeUri);
+				if (tcpUri.Length > 0)
+				{
+					m_logger.Info("Hosted at {0}", tcpUri);
+				}
 			}
 			catch (Exception e)
 			{

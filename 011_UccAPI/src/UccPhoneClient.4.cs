@@ -1130,6 +1130,69 @@ namespace UccAPI
             }
         }
 
+        internal void Conference(List<String> uciCallIds, String phoneId)
+        {
+            if (uciCallIds == null)
+            {
+                return;
+            }
+
+            m_logger.Info("Conference {0} on phone {1}", String.Join(", ", uciCallIds), phoneId);
+
+            if (m_callRequests == null)
+            {
+                // no call interface
+                return;
+            }
+
+            LinkedList conferenceCalls = new LinkedList();
+            foreach (String uciCallId in uciCallIds)
+            {
+                if (!String.IsNullOrEmpty(uciCallId))
+                {
+                    conferenceCalls.add(uciCallId);
+                }
+            }
+
+            try
+            {
+                m_logger.Info("conference({0}, {1})", conferenceCalls, phoneId);
+                m_callRequests.conference(conferenceCalls, phoneId);
+            }
+            catch (Exception e)
+            {
+                m_logger.ErrorException("Conference", e);
+            }
+        }
+
+        internal void GetCurrentMessageWaitingState()
+        {
+            m_logger.Info("GetCurrentMessageWaitingState");
+
+            if (m_callRequests == null)
+            {
+                // no call interface
+                return;
+            }
+
+            try
+            {
+                java.util.List indications = m_callRequests.getCurrentMessageWaitingState();
+                for (int i = 0; i < indications.size(); i++)
+                {
+                    MessageWaitingIndicationInfo mwi = (MessageWaitingIndicationInfo)indications.get(i);
+                    int newMessagesCount;
+                    Int32.TryParse(mwi.getNewMessagesCount(), out newMessagesCount);
+                    UccEventQueue.Enqueue(new UccMessageWaitingIndicationInfoEvent(mwi.getMessageWatingIndication(), newMessagesCount,
+                        mwi.getVoiceMailBoxId(), mwi.getVoiceMailBoxName()));
+                }
+            }
+            catch (Exception e)
+            {
+                m_logger.ErrorException("GetCurrentMessageWaitingState", e);
+            }
+        }
+
         internal void Play2ndCallNotification(int accountId, int callId)
         {
             m_logger.Info("Play2ndCallNotification {0}, {1}", accountId, callId);

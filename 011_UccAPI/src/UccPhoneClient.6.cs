@@ -362,6 +362,25 @@ namespace UccAPI
             }
         }
 
+        /// <summary>
+        /// Shows a fax sent by this back end: its clients hear of it as of a new fax.
+        /// </summary>
+        internal void ShowFax(string faxId)
+        {
+            m_logger.Info("ShowFax {0}", faxId);
+
+            UccFax fax;
+            lock (m_sentFaxes)
+            {
+                if (String.IsNullOrEmpty(faxId) || !m_sentFaxes.TryGetValue(faxId, out fax))
+                {
+                    m_logger.Warn("Unknown fax {0}", faxId);
+                    return;
+                }
+            }
+            UccEventQueue.Enqueue(new UccNewFaxEvent(fax));
+        }
+
         internal void LeaveConference(string uciRoomId)
         {
             m_logger.Info("Leave conference {0}", uciRoomId);

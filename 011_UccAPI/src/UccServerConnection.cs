@@ -12,11 +12,13 @@ namespace UccAPI
     /// the user's ucclient pipe. One instance serves every session.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class UccServerConnection : IUccServerConnection, IUccSoftPhone
+    public class UccServerConnection : IUccServerConnection, IUccSoftPhone, IUccCallRequests, IUccCallListRequests, IUccCcbsCallRequests,
+        IUccRedirectRequests, IUccFunctionKeyRequests
     {
         private static Logger m_logger = LogManager.GetCurrentClassLogger();
 
         private UccPhoneClient m_phoneClient;
+        private UccFunctionKeys m_functionKeys;
         private UccChatClient m_chatClient = new UccChatClient();
         private UciProxy m_proxy;
         private UccServerConnectionState m_connectionState = UccServerConnectionState.ConnectionStateLoggedOut;
@@ -30,6 +32,7 @@ namespace UccAPI
         public UccServerConnection(int logLevel, bool logSipMessages, bool recordAudio, string applicationName, Version applicationVersion)
         {
             m_phoneClient = new UccPhoneClient(this, logLevel, logSipMessages, recordAudio, applicationName, applicationVersion);
+            m_functionKeys = new UccFunctionKeys(this);
             // UccSipClient raises this without a null check, so it is attached before any login.
             m_phoneClient.SipClient.SipRegistrationChanged += OnSipRegistrationChanged;
         }
@@ -62,6 +65,8 @@ namespace UccAPI
                 OnConnectionStateChanged(UccServerConnectionState.ConnectionStateUciConnectionFailed, string.Empty, 0);
                 return false;
             }
+            m_functionKeys.ConnectToUci(m_proxy);
+            m_functionKeys.GetInitialDataAsync();
             OnConnectionStateChanged(UccServerConnectionState.ConnectionStateLoggedIn, string.Empty, 0);
 
             if (settings.UseSoftPhone)
@@ -84,6 +89,7 @@ namespace UccAPI
             m_logger.Info("Logout");
             m_phoneClient.SipLogout();
             m_phoneClient.DisconnectFromUci(true);
+            m_functionKeys.DisconnectFromUci();
             if (m_proxy != null)
             {
                 try
@@ -196,9 +202,12 @@ namespace UccAPI
             m_phoneClient.AddVideo(uciCallId, true, uccVideoQuality);
         }
 
+        /// <summary>
+        /// The peer asked for the video, so it is not told again.
+        /// </summary>
         public void AcceptVideoRequest(string uciCallId, UccVideoQuality uccVideoQuality)
         {
-            throw new NotImplementedException();
+            m_phoneClient.AddVideo(uciCallId, false, uccVideoQuality);
         }
 
         public void RejectVideoRequest(string uciCallId)
@@ -278,7 +287,7 @@ namespace UccAPI
 
         public void ShowFax(string faxId)
         {
-            throw new NotImplementedException();
+            m_phoneClient.ShowFax(faxId);
         }
 
         public List<UccCall> GetActiveCalls()
@@ -308,7 +317,7 @@ namespace UccAPI
 
         public int GetMaxCountArchiveFiles()
         {
-            throw new NotImplementedException();
+            return UccNlog.NLogConfigurator.GetMaxCountArchiveFiles();
         }
 
         public bool RequestSoftPhoneLicense()
@@ -318,27 +327,281 @@ namespace UccAPI
 
         public string GetPublicAccessPrefix()
         {
-            throw new NotImplementedException();
+            return m_phoneClient.PhoneNumberConverter.PublicAccessPrefix;
         }
 
         public string GetCountryCode()
         {
-            throw new NotImplementedException();
+            return m_phoneClient.PhoneNumberConverter.CountryCode;
         }
 
         public string GetAreaCode()
         {
-            throw new NotImplementedException();
+            return m_phoneClient.PhoneNumberConverter.AreaCode;
         }
 
         public int GetInternalNumberLength()
         {
-            throw new NotImplementedException();
+            return m_phoneClient.PhoneNumberConverter.InternalNumberLength;
         }
 
+        /// <summary>
+        /// The culture that the back end's own strings (UccStrings) are looked up in.
+        /// </summary>
         public string GetUiCulture()
         {
-            throw new NotImplementedException();
+            return System.Globalization.CultureInfo.CurrentUICulture.Name;
+        }
+
+        #endregion
+
+        #region IUccCallRequests
+
+        public List<string> GetCallIds()
+        {
+            return m_phoneClient.GetCallIds();
+        }
+
+        public UccCall GetCallState(string uciCallId)
+        {
+            return m_phoneClient.GetCallState(uciCallId);
+        }
+
+        public string PlaceCallWithPhone(string calledAddress, string phoneId, string callId)
+        {
+            return m_phoneClient.PlaceCallWithPhone(calledAddress, phoneId, callId);
+        }
+
+        public string PlaceCallWithNumber(string calledAddress, string originatingNumber, string uciCallId)
+        {
+            return m_phoneClient.PlaceCallWithNumber(calledAddress, originatingNumber, uciCallId);
+        }
+
+        public void HangupCall(string uciCallId)
+        {
+            m_phoneClient.HangupCall(uciCallId);
+        }
+
+        public void Hold(string uciCallId)
+        {
+            m_phoneClient.Hold(uciCallId);
+        }
+
+        public void Resume(string uciCallId, string phoneId)
+        {
+            m_phoneClient.Resume(uciCallId, phoneId);
+        }
+
+        public void Conference(List<string> uciCallIds, string phoneId)
+        {
+            m_phoneClient.Conference(uciCallIds, phoneId);
+        }
+
+        public void Forward(string uciCallId, string destination)
+        {
+            m_phoneClient.Forward(uciCallId, destination);
+        }
+
+        public void Transfer(string uciCallIdActive, string uciCallIdOnHold)
+        {
+            m_phoneClient.Transfer(uciCallIdActive, uciCallIdOnHold);
+        }
+
+        public void SwitchPhone(string uciCallId)
+        {
+            m_phoneClient.SwitchPhone(uciCallId);
+        }
+
+        public void Monitor(string uciCallId)
+        {
+            m_phoneClient.Monitor(uciCallId);
+        }
+
+        public void ParkAndOrbit(string uciCallId, string parkAndOrbitNumber, string phoneId)
+        {
+            m_phoneClient.ParkAndOrbit(uciCallId, parkAndOrbitNumber, phoneId);
+        }
+
+        public void CallVoicemailBox(string phoneId)
+        {
+            m_phoneClient.CallVoicemailBox(phoneId);
+        }
+
+        public void GrabVoicemailBoxCallerWithPhone(string uciCallId, string phoneId)
+        {
+            m_phoneClient.GrabVoicemailBoxCaller(uciCallId, phoneId);
+        }
+
+        public void TransferToVoicemailBox(string uciCallId, string mailboxId)
+        {
+            m_phoneClient.TransferToVoicemailBox(uciCallId, mailboxId);
+        }
+
+        public void GetCurrentMessageWaitingState()
+        {
+            m_phoneClient.GetCurrentMessageWaitingState();
+        }
+
+        public void PlayDtmf(string uciCallId, string dtmfDigits)
+        {
+            m_phoneClient.PlayDtmf(uciCallId, dtmfDigits);
+        }
+
+        public System.Drawing.Image GetImageOfHash(string avatarHash)
+        {
+            return m_phoneClient.GetImageOfHash(avatarHash);
+        }
+
+        public string PlaceConsultationCallWithPhone(string destination, string phoneId, string requestedCallId, string uciCallId)
+        {
+            return m_phoneClient.PlaceConsultationCallWithPhone(destination, phoneId, requestedCallId, uciCallId);
+        }
+
+        public void TransferConsultationCall(string uciCallId)
+        {
+            m_phoneClient.TransferConsultationCall(uciCallId);
+        }
+
+        public void TransferToConferenceConsultationCall(string uciCallId)
+        {
+            m_phoneClient.TransferToConferenceConsultationCall(uciCallId);
+        }
+
+        #endregion
+
+        #region IUccCallListRequests
+
+        public List<UccCallListEntry> GetCallList(DateTime endDate, DateTime startDate, UccCdrCallDirection direction, UccCdrCallResult callResult, string groupId,
+            UccCallListEntryProperties orderBy, UccOrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            return m_phoneClient.GetCallList(endDate, startDate, direction, callResult, groupId, orderBy, orderDirection, startOffset, requestCount);
+        }
+
+        public void DeleteCallListEntry(string entryId)
+        {
+            m_phoneClient.DeleteCallListEntry(entryId);
+        }
+
+        public void DeleteCallListEntries(List<string> entryIds)
+        {
+            m_phoneClient.DeleteCallListEntries(entryIds);
+        }
+
+        public string PlaceCallbackCallWithPhone(string callListEntryId, string phoneId, string callId)
+        {
+            return m_phoneClient.PlaceCallbackCallWithPhone(callListEntryId, phoneId, callId);
+        }
+
+        #endregion
+
+        #region IUccCcbsCallRequests
+
+        public bool CCBS(string callId)
+        {
+            return m_phoneClient.CCBS(callId);
+        }
+
+        public void RemoveAvailableCcbs(string callId)
+        {
+            m_phoneClient.RemoveAvailableCcbs(callId);
+        }
+
+        #endregion
+
+        #region IUccRedirectRequests
+
+        public List<UccRedirectSetting> GetRedirectSettings(UccRedirectSettingType redirType, string groupId, UccRedirectSettingsProperties sortBy, bool sortAscending)
+        {
+            return m_phoneClient.GetRedirectSettings(redirType, groupId, sortBy, sortAscending);
+        }
+
+        public void SetRedirectSetting(UccRedirectSetting redirSetting)
+        {
+            m_phoneClient.SetRedirectSetting(redirSetting);
+        }
+
+        public void SetRedirectSettings(List<UccRedirectSetting> redirSettings)
+        {
+            m_phoneClient.SetRedirectSettings(redirSettings);
+        }
+
+        #endregion
+
+        #region IUccFunctionKeyRequests
+
+        public List<UccFunctionKey> GetFunctionKeys()
+        {
+            return m_functionKeys.GetFunctionKeys();
+        }
+
+        public UccFunctionKeySearchResult SearchFunctionKeys(string searchTerm, string searchId)
+        {
+            return m_functionKeys.SearchFunctionKeys(searchTerm, searchId, UccFunctionKeySearchType.SearchByName);
+        }
+
+        public UccFunctionKeySearchResult SearchFunctionKeysByJabberId(string searchTerm, string searchId)
+        {
+            return m_functionKeys.SearchFunctionKeys(searchTerm, searchId, UccFunctionKeySearchType.SearchByJabberId);
+        }
+
+        public UccFunctionKeySearchResult SearchFunctionKeysByEmail(string searchTerm, string searchId)
+        {
+            return m_functionKeys.SearchFunctionKeys(searchTerm, searchId, UccFunctionKeySearchType.SearchByEMail);
+        }
+
+        public void SearchFunctionKeysAsync(string searchTerm, string searchId)
+        {
+            m_functionKeys.SearchFunctionKeysAsync(searchTerm, searchId, UccFunctionKeySearchType.SearchByName);
+        }
+
+        public void SearchFunctionKeysByJabberIdAsync(string searchTerm, string searchId)
+        {
+            m_functionKeys.SearchFunctionKeysAsync(searchTerm, searchId, UccFunctionKeySearchType.SearchByJabberId);
+        }
+
+        public void SearchFunctionKeysByEmailAsync(string searchTerm, string searchId)
+        {
+            m_functionKeys.SearchFunctionKeysAsync(searchTerm, searchId, UccFunctionKeySearchType.SearchByEMail);
+        }
+
+        public void TerminateSearchRequest(string searchId)
+        {
+            m_functionKeys.TerminateSearchRequest(searchId);
+        }
+
+        public void PressKey(string functionKeyId, string param)
+        {
+            m_functionKeys.PressKey(functionKeyId, param);
+        }
+
+        public void GetRedirectionSettingsForKeyAsync(string functionKeyId)
+        {
+            m_functionKeys.GetRedirectionSettingsForKeyAsync(functionKeyId);
+        }
+
+        public List<UccRedirectSetting> GetRedirectionSettingsForKey(string functionKeyId)
+        {
+            return m_functionKeys.GetRedirectionSettingsForKey(functionKeyId);
+        }
+
+        public void GetCallInfoForKeyAsync(string functionKeyId)
+        {
+            m_functionKeys.GetCallInfoForKeyAsync(functionKeyId);
+        }
+
+        public UccContactInfo GetContactInfoForKey(string functionKeyId)
+        {
+            return m_functionKeys.GetContactInfoForKey(functionKeyId);
+        }
+
+        public List<UccCallInfo> GetCallInfoForKey(string functionKeyId)
+        {
+            return m_functionKeys.GetCallInfoForKey(functionKeyId);
+        }
+
+        public System.Drawing.Image GetImageForKey(string functionKeyId)
+        {
+            return m_functionKeys.GetImageForKey(functionKeyId);
         }
 
         #endregion

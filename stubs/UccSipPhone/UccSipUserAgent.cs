@@ -3,7 +3,8 @@
 // is this machine (the stand-in's registrar) and times out (408) otherwise; calls are kept in
 // memory, and every change is reported through the events in order on a worker thread, as the
 // stack reports from its own thread. Wave files are read for their format and played against the
-// clock; there are no sound or video devices.
+// clock; there are no sound or video devices. The UC-server stand-in in the same process rings a
+// registered soft phone through OfferCall and hears through CallAnswered when it is taken.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +26,15 @@ namespace UccSipPhone
 
 
         private static int s_nextCallId;
+        /// <summary>
+        /// The stand-in's registrar: the registered accounts by SIP user.
+        /// </summary>
+        private static readonly Dictionary<string, Tuple<UccSipUserAgent, int>> s_registrations = new Dictionary<string, Tuple<UccSipUserAgent, int>>();
+
+        /// <summary>
+        /// Raised with the UCI call id when an offered call is answered.
+        /// </summary>
+        public static event Action<string> CallAnswered;
 
         private readonly object m_lock = new object();
         private Task m_callbacks = Task.FromResult(0);
@@ -77,6 +87,13 @@ namespace UccSipPhone
             }
             accountId = id;
             bool registered = IsThisMachine(server);
+            if (registered)
+            {
+                lock (s_registrations)
+                {
+                    s_registrations[user] = Tuple.Create(this, id);
+                }
+            }
             Post(() => SipRegistrationStateChangedEvent?.Invoke(id, registered, registered ? StatusOk : StatusRequestTimeout, registered ? "OK" : "Request Timeout"));
         }
 
@@ -106,6 +123,14 @@ namespace UccSipPhone
                     return;
                 }
                 m_accountUsers.Remove(accountId);
+                lock (s_registrations)
+                {
+                    Tuple<UccSipUserAgent, int> registration;
+                    if (s_registrations.TryGetValue(user, out registration) && registration.Item1 == this && registration.Item2 == accountId)
+                    {
+                        s_registrations.Remove(user);
+                    }
+                }
                 m_tlsAccounts.Remove(accountId);
                 foreach (UccSipCallInfo call in m_calls.Values)
                 {
@@ -132,6 +157,7 @@ namespace UccSipPhone
             if (SetState(callId, UccCallProcess.UccCallProcessEstablished, StatusOk, "OK"))
             {
                 string sipCallId;
+                string uciCallId;
                 bool srtp;
                 lock (m_lock)
                 {
@@ -141,10 +167,41 @@ namespace UccSipPhone
                         return;
                     }
                     sipCallId = call.SipCallId;
+                    uciCallId = call.UciCallId;
                     srtp = m_tlsAccounts.Contains(call.PjSuaAccId);
                 }
                 Post(() => SipAudioStateChangedEvent?.Invoke(sipCallId, AudioStateActive, srtp));
+                if (!string.IsNullOrEmpty(uciCallId))
+                {
+                    CallAnswered?.Invoke(uciCallId);
+                }
             }
+        }
+
+        /// <summary>
+        /// Rings the soft phone registered as the SIP user with a call that carries its UCI call id;
+        /// false when no such phone is registered.
+        /// </summary>
+        public static bool OfferCall(string sipUser, string uciCallId, string callerNumber)
+        {
+            Tuple<UccSipUserAgent, int> registration;
+            lock (s_registrations)
+            {
+                if (sipUser == null || !s_registrations.TryGetValue(sipUser, out registration))
+                {
+                    return false;
+                }
+            }
+            UccSipUserAgent agent = registration.Item1;
+            UccSipCallInfo report;
+            lock (agent.m_lock)
+            {
+                UccSipCallInfo call = agent.NewCall(registration.Item2, "<sip:" + callerNumber + ">", UccCallProcess.UccCallProcessIncoming);
+                call.UciCallId = uciCallId;
+                report = call.Copy();
+            }
+            agent.Post(() => agent.IncomingSipCallEvent?.Invoke(report));
+            return true;
         }
 
         public void HangupCall(int accountId, int callId)

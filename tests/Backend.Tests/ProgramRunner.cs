@@ -12,7 +12,7 @@ namespace Backend.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
         }
 
-        public static Process Start(string command, string arguments, string tempDir = null)
+        public static Process Start(string command, string arguments, string tempDir = null, bool keepInputOpen = false)
         {
             var info = new ProcessStartInfo(command, arguments)
             {
@@ -28,7 +28,10 @@ namespace Backend.Tests
             }
             var process = Process.Start(info);
             // The programs read no input; a closed input ends the back end's wait for its stop.
-            process.StandardInput.Close();
+            if (!keepInputOpen)
+            {
+                process.StandardInput.Close();
+            }
             process.OutputDataReceived += delegate { };
             process.ErrorDataReceived += delegate { };
             process.BeginOutputReadLine();

@@ -91,6 +91,16 @@ namespace UccNlog
         }
 
         /// <summary>
+        /// The archive files that the file target keeps; 0 before Configure.
+        /// </summary>
+        internal static int GetMaxCountArchiveFiles()
+        {
+            FileTarget fileTarget = LogManager.Configuration == null ? null
+                : LogManager.Configuration.FindTargetByName<FileTarget>("tracelogfile");
+            return fileTarget == null ? 0 : fileTarget.MaxArchiveFiles;
+        }
+
+        /// <summary>
         /// Adds one daily-rolling file target that receives every logger name at every level. A
         /// null or empty project name gives the file name trace.log.
         /// </summary>

@@ -293,6 +293,60 @@ namespace Backend.Tests.UccApi
             Assert.Contains("RegisterClient at the registry service failed", log);
         }
 
+        [Fact]
+        public void ClientInAnotherProcessCallsTheContractsOverLoopbackTcpAndGetsEventCallbacks()
+        {
+            string dir = ProgramRunner.NewTempDir();
+            string accounts = Path.Combine(dir, "accounts.xml");
+            File.WriteAllText(accounts, "<accounts><account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/></account></accounts>");
+            var process = ProgramRunner.Start("mono", "\"" + ProgramRunner.BinPath("UcpServer.exe") + "\" \"" + accounts + "\" -- \"" + ProgramRunner.BinPath("UccAPI.exe") + "\"", dir, true);
+            try
+            {
+                string log = Path.Combine(dir, "CYTEREN", "UccAPI", "logs", "UccAPI.log");
+                string address = Eventually(() => File.Exists(log) ? System.Text.RegularExpressions.Regex.Match(ReadShared(log), @"Hosted at (net\.tcp://\S+)").Groups[1].Value : "",
+                    uri => uri.Length > 0);
+                Assert.StartsWith("net.tcp://127.0.0.1:", address);
+
+                var binding = new NetTcpBinding();
+                var recorder = new EventRecorder();
+                IUccServerConnection connection = new DuplexChannelFactory<IUccServerConnection>(new InstanceContext(recorder), binding, address).CreateChannel();
+                connection.RegisterCallback((int)UccEventTypeFilter.UccCallEvents);
+                IUccSoftPhone softPhone = new ChannelFactory<IUccSoftPhone>(binding, address).CreateChannel();
+                Assert.Equal(new[] { "4711-desk" }, Eventually(() => softPhone.GetPhoneIds(), ids => ids.Count > 0));
+                Assert.Equal(5, softPhone.GetMaxCountArchiveFiles());
+
+                string callId = new ChannelFactory<IUccCallRequests>(binding, address).CreateChannel().PlaceCallWithPhone("0301234", "4711-desk", null);
+
+                UccEventBase received;
+                Assert.True(recorder.Events.TryTake(out received, TimeSpan.FromSeconds(10)), "no event callback");
+                Assert.Equal(callId, ((UccNewCallEvent)received).CallEventParams.UciCallId);
+            }
+            finally
+            {
+                process.StandardInput.Close();
+                Assert.True(process.WaitForExit(60000));
+            }
+        }
+
+        private static string ReadShared(string path)
+        {
+            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
+        private class EventRecorder : IUccServerConnectionCallback
+        {
+            public readonly BlockingCollection<UccEventBase> Events = new BlockingCollection<UccEventBase>();
+
+            public void OnUccEvent(UccEventBase uccEvent)
+            {
+                Events.Add(uccEvent);
+            }
+        }
+
         /// <summary>
         /// A session channel as a WCF duplex client would give it: its callback receives OnUccEvent.
         /// </summary>
