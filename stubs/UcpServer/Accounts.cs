@@ -1,10 +1,12 @@
 // Stand-in for the user accounts of the UC ("UCP") server, read from a plain XML file:
 //
 //   <accounts sipServers="sip1.example.com,sip2.example.com">
-//     <account login="4711" password="secret">
+//     <account login="4711" password="secret" name="Alice Smith" jabberId="alice@example.com" email="alice@example.com">
 //       <phone id="4711-desk" />
 //       <phone id="4711-soft" />
 //       <softphone sipUserId="4711-soft" realm="example.com" port="5060" />
+//       <key id="k1" name="Bob" position="1" watches="4712" number="4712-desk" />
+//       <key id="k2" name="Hotline" position="2" number="0800123" />
 //     </account>
 //   </accounts>
 //
@@ -12,6 +14,12 @@
 // the first one is its primary phone until a client sets another. sipServers (comma-separated,
 // optional) are the server's SIP addresses, given to every account. An account with a softphone
 // may register a SIP soft phone under that SIP user id, realm and port; one without is refused.
+// name, jabberId and email (optional) are what a function key search looks through and what a
+// key or call shows of the account. Each key is one function key of the account: a key that
+// watches an account is a user key whose state follows that account's calls and redirect
+// settings; number (optional for a user key: the watched login) is what a press dials, a key
+// without watches is a quick-dial key. Calling an account's login or one of its phone ids rings
+// that account (on that phone, or on its primary phone); any other number is outside and answers.
 // The mailboxes, group settings, calls, conferences, lists and redirect settings of an account
 // start empty; a test fills them through the public fields, clients change them by requests.
 using System.Collections.Generic;
@@ -24,6 +32,9 @@ namespace UcpServer
     {
         public string Login;
         public string Password;
+        public string Name = "";
+        public string JabberId = "";
+        public string Email = "";
         public readonly List<string> PhoneIds = new List<string>();
         public string PrimaryPhoneId;
         public readonly List<string> SipServers = new List<string>();
@@ -43,6 +54,7 @@ namespace UcpServer
         public readonly List<v30.types.MonitorListEntry> MonitorListEntries = new List<v30.types.MonitorListEntry>();
         public readonly List<v30.types.FaxListEntry> FaxListEntries = new List<v30.types.FaxListEntry>();
         public readonly List<v30.types.RedirectSetting> RedirectSettings = new List<v30.types.RedirectSetting>();
+        public readonly List<Key> Keys = new List<Key>();
 
         /// <summary>
         /// Reads the accounts file, keyed by login id.
@@ -54,7 +66,8 @@ namespace UcpServer
             var accounts = new Dictionary<string, Account>();
             foreach (XmlElement element in doc.DocumentElement.SelectNodes("account"))
             {
-                var account = new Account { Login = element.GetAttribute("login"), Password = element.GetAttribute("password") };
+                var account = new Account { Login = element.GetAttribute("login"), Password = element.GetAttribute("password"),
+                    Name = element.GetAttribute("name"), JabberId = element.GetAttribute("jabberId"), Email = element.GetAttribute("email") };
                 foreach (XmlElement phone in element.SelectNodes("phone"))
                 {
                     account.PhoneIds.Add(phone.GetAttribute("id"));
@@ -75,9 +88,30 @@ namespace UcpServer
                     account.SoftPhone.setRealm(softphone.GetAttribute("realm"));
                     account.SoftPhone.setSipPort(int.Parse(softphone.GetAttribute("port")));
                 }
+                foreach (XmlElement key in element.SelectNodes("key"))
+                {
+                    string watches = key.GetAttribute("watches");
+                    account.Keys.Add(new Key { Id = key.GetAttribute("id"), Name = key.GetAttribute("name"), Watches = watches,
+                        Position = key.HasAttribute("position") ? int.Parse(key.GetAttribute("position")) : account.Keys.Count + 1,
+                        Number = key.HasAttribute("number") ? key.GetAttribute("number") : watches });
+                }
                 accounts[account.Login] = account;
             }
             return accounts;
         }
+    }
+
+    /// <summary>
+    /// One function key of an account (see the top of this file). The state last sent for it
+    /// lets the server send a key's state only when it changes.
+    /// </summary>
+    public class Key
+    {
+        public string Id;
+        public string Name;
+        public int Position;
+        public string Watches;
+        public string Number;
+        internal string SentState;
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for the request handlers of the UC ("UCP") server's UCI v30 side that a client reads
-// its calls, conferences, mailboxes and lists (call, voicemail, monitor, fax), group settings
-// and redirect settings with, on the in-memory state of the caller's account (Accounts.cs).
-// Lists are filtered, ordered and paged as asked; values go out and come in as copies, as they
-// would over a network. Requests the back end does not make when it starts are not served.
+// its conferences, mailboxes and lists (call, voicemail, monitor, fax), group settings and
+// redirect settings with, on the in-memory state of the caller's account (Accounts.cs); the call
+// list's entries are also deleted and called back here. Lists are filtered, ordered and paged as
+// asked; values go out and come in as copies, as they would over a network. The call requests
+// are in CallRequests.cs; requests the back end does not make are not served.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -117,59 +118,10 @@ namespace UcpServer
         /// <summary>
         /// A copy of a value object, so that neither side changes what the other holds.
         /// </summary>
-        protected static T Copy<T>(T value)
+        internal static T Copy<T>(T value)
         {
             return (T)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
         }
-    }
-
-    internal class CallRequests : AccountRequests, v30.messages.requests.UciCallRequests
-    {
-        internal CallRequests(UcpServer server) : base(server)
-        {
-        }
-
-        public java.util.List getCallIds()
-        {
-            Account account = CallerAccount();
-            lock (account)
-            {
-                return ServiceRequests.ToList(account.Calls.Keys);
-            }
-        }
-
-        public v30.types.Call getCallState(string callId)
-        {
-            Account account = CallerAccount();
-            lock (account)
-            {
-                v30.types.Call call;
-                if (callId == null || !account.Calls.TryGetValue(callId, out call))
-                {
-                    throw new v30.exceptions.UciException("No call " + callId + " of " + account.Login + ".");
-                }
-                return Copy(call);
-            }
-        }
-
-        public v30.types.Image getImageOfHash(string hash) { throw new java.lang.UnsupportedOperationException(NotServed("getImageOfHash")); }
-        public string placeCallWithPhone(string number, string phoneId, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallWithPhone")); }
-        public string placeCallWithNumber(string number, string originatingNumber, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallWithNumber")); }
-        public string placeConsultationCallWithPhone(string number, string phoneId, string callId, string consultedCallId) { throw new java.lang.UnsupportedOperationException(NotServed("placeConsultationCallWithPhone")); }
-        public void hangupCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("hangupCall")); }
-        public void hold(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("hold")); }
-        public void resume(string callId, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("resume")); }
-        public void parkAndOrbit(string callId, string parkAndOrbitNumber, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("parkAndOrbit")); }
-        public void playDtmf(string callId, string dtmfDigits) { throw new java.lang.UnsupportedOperationException(NotServed("playDtmf")); }
-        public void monitor(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("monitor")); }
-        public void callVoicemailBox(string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("callVoicemailBox")); }
-        public void grabVoicemailBoxCallerWithPhone(string callId, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("grabVoicemailBoxCallerWithPhone")); }
-        public void transferToVoicemailBox(string callId, string mailboxId) { throw new java.lang.UnsupportedOperationException(NotServed("transferToVoicemailBox")); }
-        public void transfer(string activeCallId, string heldCallId) { throw new java.lang.UnsupportedOperationException(NotServed("transfer")); }
-        public void forward(string callId, string destination) { throw new java.lang.UnsupportedOperationException(NotServed("forward")); }
-        public void transferConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferConsultationCall")); }
-        public void transferToConferenceConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferToConferenceConsultationCall")); }
-        public void switchPhone(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("switchPhone")); }
     }
 
     internal class ConferenceCallRequests : AccountRequests, v30.messages.requests.UciConferenceCallRequests
@@ -316,9 +268,57 @@ namespace UcpServer
             return list;
         }
 
-        public string placeCallbackCallWithPhone(string callListEntryId, string phoneId, string callId) { throw new java.lang.UnsupportedOperationException(NotServed("placeCallbackCallWithPhone")); }
-        public void deleteCallListEntry(string callListEntryId) { throw new java.lang.UnsupportedOperationException(NotServed("deleteCallListEntry")); }
-        public void deleteCallListEntries(java.util.List callListEntryIds) { throw new java.lang.UnsupportedOperationException(NotServed("deleteCallListEntries")); }
+        /// <summary>
+        /// Calls back the other side of the entry: the number called of an outbound entry, the
+        /// caller of an inbound one.
+        /// </summary>
+        public string placeCallbackCallWithPhone(string callListEntryId, string phoneId, string callId)
+        {
+            Account account = CallerAccount();
+            string number;
+            lock (account)
+            {
+                v30.types.CallListEntry entry = Entry(account, callListEntryId);
+                number = entry.getDirection() == v30.values.CallListEntryDirection.OUTBOUND ? entry.getCalledNumber() : entry.getCallerNumber();
+            }
+            return server.Switch(() => server.Place(account, number, phoneId, callId));
+        }
+
+        public void deleteCallListEntry(string callListEntryId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                account.CallListEntries.Remove(Entry(account, callListEntryId));
+            }
+        }
+
+        /// <summary>
+        /// Deletes every entry named, or none when one of them is unknown.
+        /// </summary>
+        public void deleteCallListEntries(java.util.List callListEntryIds)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                var entries = new List<v30.types.CallListEntry>();
+                for (int i = 0; i < callListEntryIds.size(); i++)
+                {
+                    entries.Add(Entry(account, (string)callListEntryIds.get(i)));
+                }
+                account.CallListEntries.RemoveAll(entries.Contains);
+            }
+        }
+
+        private static v30.types.CallListEntry Entry(Account account, string callListEntryId)
+        {
+            v30.types.CallListEntry entry = account.CallListEntries.Find(e => e.getId() == callListEntryId);
+            if (entry == null)
+            {
+                throw new v30.exceptions.UciException("No call list entry " + callListEntryId + " of " + account.Login + ".");
+            }
+            return entry;
+        }
     }
 
     internal class GroupRequests : AccountRequests, v30.messages.requests.UciGroupRequests
@@ -396,6 +396,7 @@ namespace UcpServer
             }
             server.SendToAccount(account, ClassLiteral<v30.messages.events.UciRedirectEvents>.Value,
                 events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ServiceRequests.ToList(settings.Select(Copy))));
+            server.Switch(() => server.KeysFollow(account));
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the request handlers of the UC ("UCP") server's UCI side: the UCP connection and
 // service requests of UCI v22 and v30, and the UCI v30 phone requests (phone ids, primary phone,
 // SIP server addresses, soft phone registration), on the in-memory sessions and accounts of
-// UcpServer. The call, conference, list, group and redirect requests are in ListRequests.cs.
+// UcpServer. The conference, list, group and redirect requests are in ListRequests.cs, the call,
+// callback-on-busy and function key requests in CallRequests.cs.
 using System.Collections.Generic;
 using ikvm.@internal;
 using v22 = de.cyteren.integration.uci.java.v22;

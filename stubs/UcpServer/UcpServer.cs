@@ -3,7 +3,7 @@
 // reach it. Each call is authenticated from the caller's transport token: its callback server name
 // "applicationName/loginId" and the MD5 digest of "loginId*password", checked against the accounts
 // file. A login opens a session for that callback server; events go to the callback servers of
-// the sessions subscribed to them. State lives in memory only.
+// the sessions subscribed to them. State lives in memory only; calls are switched in Calls.cs.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -18,7 +18,7 @@ using v30 = de.cyteren.integration.uci.java.v30;
 
 namespace UcpServer
 {
-    public class UcpServer
+    public partial class UcpServer
     {
         public const string SERVER_NAME = "cyteren.direct.uci";
 
@@ -45,12 +45,14 @@ namespace UcpServer
                     ClassLiteral<v30.messages.requests.UciConferenceCallRequests>.Value, ClassLiteral<v30.messages.requests.UciVoicemailListRequests>.Value,
                     ClassLiteral<v30.messages.requests.UciMonitorListRequests>.Value, ClassLiteral<v30.messages.requests.UciFaxListRequests>.Value,
                     ClassLiteral<v30.messages.requests.UciCallListRequests>.Value, ClassLiteral<v30.messages.requests.UciGroupRequests>.Value,
-                    ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value),
+                    ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value, ClassLiteral<v30.messages.requests.UciCcbsCallRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciFunctionKeyRequests>.Value),
                 ServiceNames(ClassLiteral<v30.ucp.messages.events.UcpConnectionEvents>.Value, ClassLiteral<v30.messages.events.UciPhoneEvents>.Value,
                     ClassLiteral<v30.messages.events.UciCallEvents>.Value, ClassLiteral<v30.messages.events.UciConferenceCallEvents>.Value,
                     ClassLiteral<v30.messages.events.UciVoicemailListEvents>.Value, ClassLiteral<v30.messages.events.UciFaxListEvents>.Value,
                     ClassLiteral<v30.messages.events.UciCdrDataEvents>.Value, ClassLiteral<v30.messages.events.UciGroupEvents>.Value,
-                    ClassLiteral<v30.messages.events.UciRedirectEvents>.Value)));
+                    ClassLiteral<v30.messages.events.UciRedirectEvents>.Value, ClassLiteral<v30.messages.events.UciCcbsCallEvents>.Value,
+                    ClassLiteral<v30.messages.events.UciFunctionKeyEvents>.Value)));
             Register(registry, ClassLiteral<v30.messages.requests.UciPhoneRequests>.Value, new PhoneRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciCallRequests>.Value, new CallRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciConferenceCallRequests>.Value, new ConferenceCallRequests(this));
@@ -60,6 +62,8 @@ namespace UcpServer
             Register(registry, ClassLiteral<v30.messages.requests.UciCallListRequests>.Value, new CallListRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciGroupRequests>.Value, new GroupRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value, new RedirectRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciCcbsCallRequests>.Value, new CcbsCallRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciFunctionKeyRequests>.Value, new FunctionKeyRequests(this));
             server = DirectRpcServer.createWithServerName(SERVER_NAME);
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));
