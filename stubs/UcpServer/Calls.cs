@@ -2,7 +2,8 @@
 // kept in the memory of the accounts taking part (one v30.types.Call per account, its "leg"), and
 // every change is sent as receiveCallState to the sessions of that account. A number that is an
 // account's login or phone id rings that account; any other number is outside and answers at
-// once. Ringing ends when the account's phone picks up (Answer). The call list, monitor list,
+// once. Ringing ends when the account's phone picks up (Answer); a call that rings on an account's
+// soft phone is offered to the SIP stand-in, whose answer picks it up. The call list, monitor list,
 // voicemail inbox, callback on busy and the function keys that watch an account follow its calls.
 // Events go out in the order of the changes, from one worker, as a server sends them.
 using System;
@@ -229,6 +230,26 @@ namespace UcpServer
             leg.Peer = ringing;
             SetState(ringing, CallState.RINGING);
             SetState(leg, CallState.RINGBACK);
+            if (callee.SoftPhone != null && PhoneOf(ringing) == callee.SoftPhone.getSipUserId())
+            {
+                UccSipPhone.UccSipUserAgent.OfferCall(PhoneOf(ringing), ringing.Call.getId(), leg.Account.Login);
+            }
+        }
+
+        /// <summary>
+        /// A soft phone took a call offered to it.
+        /// </summary>
+        private void OnSoftPhoneAnswered(string callId)
+        {
+            Leg leg;
+            lock (switching)
+            {
+                leg = legs.Find(l => l.Call.getId() == callId);
+            }
+            if (leg != null)
+            {
+                Answer(leg.Account.Login, callId);
+            }
         }
 
         private string NameOf(string number)

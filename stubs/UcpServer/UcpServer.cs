@@ -68,10 +68,12 @@ namespace UcpServer
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));
             server.startup();
+            UccSipPhone.UccSipUserAgent.CallAnswered += OnSoftPhoneAnswered;
         }
 
         public void Stop()
         {
+            UccSipPhone.UccSipUserAgent.CallAnswered -= OnSoftPhoneAnswered;
             server.shutdown();
         }
 

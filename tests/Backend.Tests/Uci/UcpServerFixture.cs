@@ -23,8 +23,11 @@ namespace Backend.Tests.Uci
             string accounts = Path.Combine(Directory, "accounts.xml");
             File.WriteAllText(accounts,
                 "<accounts sipServers=\"127.0.0.1,192.0.2.10\">" +
-                "<account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/><phone id=\"4711-soft\"/></account>" +
-                "<account login=\"4712\" password=\"secret\"><phone id=\"4712-desk\"/></account>" +
+                "<account login=\"4711\" password=\"secret\" name=\"Alice Smith\" jabberId=\"alice@uc.test\" email=\"alice@mail.test\">" +
+                "<phone id=\"4711-desk\"/><phone id=\"4711-soft\"/><softphone sipUserId=\"4711-soft\" realm=\"ucp\" port=\"5060\"/>" +
+                "<key id=\"k2\" name=\"Bob\" watches=\"4712\"/><key id=\"k3\" name=\"Hotline\" number=\"0800123\"/></account>" +
+                "<account login=\"4712\" password=\"secret\" name=\"Bob Jones\" jabberId=\"bob@uc.test\" email=\"bob@mail.test\">" +
+                "<phone id=\"4712-desk\"/><key id=\"k1\" name=\"Alice\" watches=\"4711\"/></account>" +
                 "<account login=\"4713\" password=\"secret\"><phone id=\"4713-desk\"/></account>" +
                 "<account login=\"22\" password=\"secret\"/>" +
                 "<account login=\"4714\" password=\"secret\"><phone id=\"4714-soft\"/><softphone sipUserId=\"4714-soft\" realm=\"ucp\" port=\"5060\"/></account>" +
