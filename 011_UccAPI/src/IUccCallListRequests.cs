@@ -8,7 +8,7 @@ namespace UccAPI
     /// SessionMode.Required needs a session-capable binding; operations on one proxy share a single
     /// service session.
     /// </summary>
-    [ServiceContract(Namespace = "http://examplecorp.example/ucclient", Name = "UccCallListRequests",
+    [ServiceContract(Namespace = "http://cyteren/ucclient", Name = "UccCallListRequests",
      SessionMode = SessionMode.Required)]
     public interface IUccCallListRequests
     {

@@ -12,7 +12,7 @@ namespace UccAPI
     /// All operations need a session, so a binding without sessions is rejected when the endpoint
     /// is opened.
     /// </summary>
-    [ServiceContract(Namespace = "http://examplecorp.example/ucclient", Name = "UccCallRequests",
+    [ServiceContract(Namespace = "http://cyteren/ucclient", Name = "UccCallRequests",
      SessionMode = SessionMode.Required)]
     public interface IUccCallRequests
     {

@@ -6,7 +6,7 @@ namespace UccAPI
     /// <summary>
     /// Completion of calls to a busy subscriber; CCBS reports whether the request was accepted.
     /// </summary>
-    [ServiceContract(Namespace = "http://examplecorp.example/ucclient", Name = "UccCcbsCallRequests",
+    [ServiceContract(Namespace = "http://cyteren/ucclient", Name = "UccCcbsCallRequests",
         SessionMode = SessionMode.Required)]
     public interface IUccCcbsCallRequests
     {

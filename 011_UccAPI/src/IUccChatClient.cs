@@ -10,7 +10,7 @@ namespace UccAPI
     /// <summary>
     /// Session ids returned here are the keys for every other operation on the same proxy session.
     /// </summary>
-    [ServiceContract(Namespace = "http://examplecorp.example/ucclient", Name = "UccChatClient",
+    [ServiceContract(Namespace = "http://cyteren/ucclient", Name = "UccChatClient",
      SessionMode = SessionMode.Required)]
     public interface IUccChatClient
     {

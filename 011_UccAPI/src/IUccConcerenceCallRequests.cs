@@ -7,7 +7,7 @@ namespace UccAPI
     /// Rooms are addressed by uciRoomId and participants by uciCallId; the arguments must not be
     /// swapped.
     /// </summary>
-    [ServiceContract(Namespace = "http://examplecorp.example/ucclient", Name = "UccConcerenceCallRequests",
+    [ServiceContract(Namespace = "http://cyteren/ucclient", Name = "UccConcerenceCallRequests",
         SessionMode = SessionMode.Required)]
     public interface IUccConcerenceCallRequests
     {
