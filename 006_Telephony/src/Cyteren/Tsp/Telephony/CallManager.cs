@@ -36,6 +36,18 @@ namespace Cyteren.Tsp.Telephony
             return CreateNewCall(handle, callId, origin, tapiCallHandle, line);
         }
 
+        /// <summary>
+        /// Creates a call that the UC Client reports: TAPI is told of it by LINE_NEWCALL and hands
+        /// back its own handle of the call.
+        /// </summary>
+        public unsafe Call CreateNewCall(string callId, CallOrigin origin, Line line)
+        {
+            IntPtr handle = GetNewCallHandle();
+            HTAPICALL__* tapiCallHandle = null;
+            GetNewTapiCallHandle(handle, &tapiCallHandle, line);
+            return CreateNewCall(handle, callId, origin, tapiCallHandle, line);
+        }
+
         private unsafe Call CreateNewCall(IntPtr callHandle, string callId, CallOrigin origin, HTAPICALL__* tapiCallHandle, Line line)
         {
             Call call = new Call(callHandle, tapiCallHandle, origin, callId, line, m_RemoveNumberPrefix, m_PrefixReplacement, m_callerIdType);

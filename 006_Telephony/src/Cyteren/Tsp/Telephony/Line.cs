@@ -490,7 +490,7 @@ namespace Cyteren.Tsp.Telephony
 			DisconnectFromUcClient();
 		}
 
-		public unsafe void FireEvent(HTAPICALL__* tapiCallHandle, uint msg, uint param1, uint param2, uint param3)
+		public unsafe void FireEvent(HTAPICALL__* tapiCallHandle, uint msg, nuint param1, nuint param2, nuint param3)
 		{
 			// The callback monitor is passed in and can be shared with other lines, so TAPI
 			// callbacks are serialized across them. This method is not synchronized on the line

@@ -21,6 +21,26 @@ namespace Cyteren.Tsp.Telephony
 
         #endregion
 
+        /// <summary>
+        /// The result codes of TAPI requests: 0 or TAPI's LINEERR_ value.
+        /// </summary>
+        public static class Result
+        {
+            public const int Success = 0;
+            /// <summary>LINEERR_INUSE</summary>
+            public const int LineBusy = unchecked((int)0x8000000F);
+            /// <summary>LINEERR_INVALADDRESS</summary>
+            public const int InvalidAddress = unchecked((int)0x80000010);
+            /// <summary>LINEERR_INVALLINEHANDLE</summary>
+            public const int InvalidLineHandle = unchecked((int)0x8000002B);
+            /// <summary>LINEERR_OPERATIONFAILED</summary>
+            public const int OperationUnknown = unchecked((int)0x80000048);
+            /// <summary>LINEERR_OPERATIONUNAVAIL</summary>
+            public const int OperationUnavailable = unchecked((int)0x80000049);
+            /// <summary>LINEERR_TARGETNOTFOUND</summary>
+            public const int NumberNotFound = unchecked((int)0x8000004E);
+        }
+
         public TapiException(string message, int errorCode, Exception innerException)
             : base(message, innerException)
         {
