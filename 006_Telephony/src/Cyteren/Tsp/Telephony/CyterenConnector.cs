@@ -86,6 +86,7 @@ namespace Cyteren.Tsp.Telephony
         public void Stop()
         {
             UccServerConnection serverConnection = m_ServerConnection;
+            object[] proxies = { m_ServerConnection, m_CallRequests, m_SoftPhone };
             m_ServerConnection = null;
             m_CallRequests = null;
             m_SoftPhone = null;
@@ -94,13 +95,15 @@ namespace Cyteren.Tsp.Telephony
                 try
                 {
                     serverConnection.UnRegisterCallback();
-                    (serverConnection as ICommunicationObject)?.Close();
                 }
                 catch (Exception ex)
                 {
                     log.WarnException("Stop: Could not unregister from UC Client.", ex);
-                    (serverConnection as ICommunicationObject)?.Abort();
                 }
+            }
+            foreach (object proxy in proxies)
+            {
+                (proxy as ICommunicationObject)?.Abort();
             }
         }
 
