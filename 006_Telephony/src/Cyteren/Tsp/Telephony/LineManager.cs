@@ -124,6 +124,10 @@ namespace Cyteren.Tsp.Telephony
             UpdateLine(UccClientInformation, false);
         }
 
+        /// <summary>
+        /// Stops the registry connection and closes the lines, which drops their connections to
+        /// the UC Clients. A line keeps its call table, which a reset still running may clear.
+        /// </summary>
         public void Dispose()
         {
             m_RsTspClient.Dispose();
@@ -131,7 +135,7 @@ namespace Cyteren.Tsp.Telephony
             {
                 foreach (Line line in m_Lines.Values)
                 {
-                    line.Dispose();
+                    line.Close();
                 }
                 m_Lines.Clear();
             }
