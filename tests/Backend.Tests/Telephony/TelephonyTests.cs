@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading;
 using Cyteren.Tsp.Telephony;
 using Microsoft.Win32;
@@ -121,10 +123,12 @@ namespace Backend.Tests.Telephony
                 Line line = host.OpenLine("Dave", backEnd);
                 CyterenConnector connector = line.Connection;
 
-                connector.OnUccEvent(new UccNewCallEvent
-                {
-                    CallEventParams = new UccCall { UciCallId = "in-1", CallState = UccCallState.RINGING_CONTINUE, PeerNumberTapi = "0049891234", CallerName = "Erin" },
-                });
+                // The back end's event, read as WCF reads it for the callback.
+                var backEndCall = new UccAPI.UccCall { UciCallId = "in-1", CallState = UccAPI.UccCallState.CallStateIncoming, PeerNumberTapi = "0049891234", CallerName = "Erin" };
+                var stream = new MemoryStream();
+                new DataContractSerializer(typeof(UccAPI.UccEventBase)).WriteObject(stream, new UccAPI.UccNewCallEvent(backEndCall));
+                stream.Position = 0;
+                connector.OnUccEvent((UccEventBase)new DataContractSerializer(typeof(UccEventBase)).ReadObject(stream));
 
                 TapiHost.TapiEvent newCall = host.Events(LINE_MESSAGE.LINE_NEWCALL).Single();
                 TapiHost.TapiEvent offering = host.Events(LINE_MESSAGE.LINE_CALLSTATE).Single();
