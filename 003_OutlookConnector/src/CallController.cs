@@ -46,7 +46,7 @@ namespace OutlookConnector {
         private List<OutlookConnector.UccServiceReference.UccLineConfigNumberRange> m_lineConfigNumberRanges;
         private bool m_isGlobalLineConfig;
 
-        private OutlookConnector.UccServiceReference.UccServerConnectionState m_connectionState = OutlookConnector.UccServiceReference.UccServerConnectionState.ConnectionStateOffline;
+        private OutlookConnector.UccServiceReference.UccServerConnectionState m_connectionState = OutlookConnector.UccServiceReference.UccServerConnectionState.ConnectionStateLoggedOut;
 
         private System.Timers.Timer connectToUcClientTimer = new System.Timers.Timer();
 
@@ -92,7 +92,7 @@ namespace OutlookConnector {
 
                 // The pipe name is derived for the current user. Each Windows user therefore
                 // reaches only their own telephony client's endpoint.
-                System.Uri baseAddress = new System.Uri(UccApiUtils.UccApiUtils.GetNetPipeName4CurrentUser());
+                System.Uri baseAddress = new System.Uri(global::UccApiUtils.UccApiUtils.GetNetPipeName4CurrentUser());
                 logger.Info("URI: {0}", baseAddress.AbsoluteUri);                
                 // Wrapping this instance lets the server call back into OnUccEvent on the duplex
                 // channel.

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using OutlookConnector.Infrastructure;
 using OutlookConnector.Interop;
-using OutlookConnector.Properties;
 using OutlookConnector.ViewModels;
 using OutlookConnector.ViewModels.Settings;
 

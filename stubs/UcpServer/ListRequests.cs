@@ -170,6 +170,8 @@ namespace UcpServer
         public void transferConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferConsultationCall")); }
         public void transferToConferenceConsultationCall(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("transferToConferenceConsultationCall")); }
         public void switchPhone(string callId) { throw new java.lang.UnsupportedOperationException(NotServed("switchPhone")); }
+        public void conference(java.util.List callIds, string phoneId) { throw new java.lang.UnsupportedOperationException(NotServed("conference")); }
+        public java.util.List getCurrentMessageWaitingState() { throw new java.lang.UnsupportedOperationException(NotServed("getCurrentMessageWaitingState")); }
     }
 
     internal class ConferenceCallRequests : AccountRequests, v30.messages.requests.UciConferenceCallRequests

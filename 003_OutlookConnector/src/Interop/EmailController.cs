@@ -49,6 +49,34 @@ namespace OutlookConnector.Interop
             catch (Exception) { }
         }
 
+        /// <summary>
+        /// Listens to the active explorer's selection; false while Outlook has no explorer yet.
+        /// </summary>
+        public bool StartObserving()
+        {
+            var explorer = _outlookApp.ActiveExplorer();
+            if (explorer == null)
+            {
+                return false;
+            }
+            if (!m_observing)
+            {
+                explorer.SelectionChange += EmailController_SelectionChange;
+                m_observing = true;
+            }
+            return true;
+        }
+
+        public void StopObserving()
+        {
+            var explorer = _outlookApp.ActiveExplorer();
+            if (m_observing && explorer != null)
+            {
+                explorer.SelectionChange -= EmailController_SelectionChange;
+            }
+            m_observing = false;
+        }
+
         private void EmailController_SelectionChange()
         {
             Email mailItem = null;

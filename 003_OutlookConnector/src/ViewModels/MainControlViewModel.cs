@@ -345,7 +345,7 @@ namespace OutlookConnector.ViewModels
 
     private void CallController_LineConfigChanged()
     {
-      Settings settings = AddinModule.CurrentInstance.Settings;
+      Infrastructure.Config.Settings settings = AddinModule.CurrentInstance.Settings;
       bool hasChanged = false;
 
       // Without a country code the line config is taken as not yet known. Nothing is stored and

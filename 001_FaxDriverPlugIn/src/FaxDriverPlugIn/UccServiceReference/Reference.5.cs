@@ -46,6 +46,9 @@ namespace FaxDriverPlugIn.UccServiceReference {
         private bool IsGroupCallField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NameField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private string OwnNumberField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
@@ -209,6 +212,19 @@ namespace FaxDriverPlugIn.UccServiceReference {
                 if ((this.IsGroupCallField.Equals(value) != true)) {
                     this.IsGroupCallField = value;
                     this.RaisePropertyChanged("IsGroupCall");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
                 }
             }
         }

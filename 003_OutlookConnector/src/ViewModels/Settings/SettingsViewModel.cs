@@ -12,11 +12,9 @@ using NLog;
 using OutlookConnector.Infrastructure;
 using OutlookConnector.Infrastructure.Config;
 using OutlookConnector.Infrastructure.Extensions;
-using OutlookConnector.Infrastructure.CyterenServer;
 using OutlookConnector.Interop;
 using OutlookConnector.Interop.Model;
 using OutlookConnector.Persistence;
-using UCCSdk.Hv.Utils;
 using System.ComponentModel;
 using UCCSdk.BaseLib.Utils;
 

@@ -1,0 +1,12 @@
+using OutlookConnector.Infrastructure.Config;
+
+namespace OutlookConnector.Persistence
+{
+    public class EwsSettingsStore : AppDataStore<EwsSettings>
+    {
+        protected override string FileName
+        {
+            get { return "ews-settings.xml"; }
+        }
+    }
+}
