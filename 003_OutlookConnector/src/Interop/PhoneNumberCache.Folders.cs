@@ -7,9 +7,10 @@ namespace OutlookConnector.Interop
     public partial class PhoneNumberCache
     {
         /// <summary>
-        /// Fills the cache from the contacts of the cached search folders and follows their later
-        /// additions and changes; the folders' Items are kept so that their events stay attached.
-        /// Reports false when a newer initialization cancelled this one.
+        /// Fills the cache from the contacts of the cached search folders and their subfolders (as
+        /// the name search covers them) and follows their later additions and changes; the folders'
+        /// Items are kept so that their events stay attached. Reports false when a newer
+        /// initialization cancelled this one.
         /// </summary>
         private void InitializeInternal()
         {
@@ -21,8 +22,11 @@ namespace OutlookConnector.Interop
             keepInMemory = new List<Items>();
             _phoneNumberCache.Clear();
 
-            foreach (var folder in _mapiFolderCache.CachedFolders ?? new List<MAPIFolder>())
+            var folders = new List<MAPIFolder>(_mapiFolderCache.CachedFolders ?? new List<MAPIFolder>());
+            for (var i = 0; i < folders.Count; i++)
             {
+                var folder = folders[i];
+                folders.AddRange(folder.Folders.Cast<MAPIFolder>().Where(f => !folders.Contains(f)).ToList());
                 var items = folder.Items;
                 foreach (var item in items.Cast<object>())
                 {
