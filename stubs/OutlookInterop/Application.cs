@@ -107,11 +107,20 @@ namespace Microsoft.Office.Interop.Outlook
         public Results Results { get; private set; }
     }
 
-    public class Results : IEnumerable
+    /// <summary>The items a search found.</summary>
+    public class Results : ItemList
+    {
+        internal Results(List<object> items) : base(items)
+        {
+        }
+    }
+
+    /// <summary>A list of items that Outlook hands out and that the caller only reads.</summary>
+    public abstract class ItemList : IEnumerable
     {
         private readonly List<object> items;
 
-        internal Results(List<object> items)
+        protected ItemList(List<object> items)
         {
             this.items = items;
         }
@@ -164,20 +173,11 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
-    public class Selection : IEnumerable
+    /// <summary>The items selected in an explorer.</summary>
+    public class Selection : ItemList
     {
-        private readonly List<object> items;
-
-        internal Selection(List<object> items)
+        internal Selection(List<object> items) : base(items)
         {
-            this.items = items;
-        }
-
-        public int Count { get { return items.Count; } }
-
-        public IEnumerator GetEnumerator()
-        {
-            return items.GetEnumerator();
         }
     }
 }
