@@ -19,7 +19,7 @@ namespace OutlookConnector
     /// loads the settings, starts logging, picks the search folders on the first run, builds the
     /// folder and phone number caches and the call controller, which connects to the user's back
     /// end. The forms manager shows CyterenForm (the main panel) beside the mail and contact
-    /// folders. At shut-down it closes the call controller.
+    /// folders and MailInspectorForm in each open mail. At shut-down it closes the call controller.
     /// </summary>
     public class AddinModule : ADXAddinModule
     {
@@ -41,6 +41,12 @@ namespace OutlookConnector
                 ExplorerLayout = ADXOlExplorerLayout.RightSubpane,
                 ExplorerItemTypes = ADXOlExplorerItemTypes.olMailItem | ADXOlExplorerItemTypes.olContactItem,
                 AlwaysShowHeader = true
+            });
+            formsManager.Items.Add(new ADXOlFormsCollectionItem
+            {
+                FormClassName = typeof(MailInspectorForm).FullName,
+                InspectorLayout = ADXOlInspectorLayout.BottomSubpane,
+                InspectorItemTypes = ADXOlInspectorItemTypes.olMail
             });
             AddinStartupComplete += AddinModule_AddinStartupComplete;
             AddinBeginShutdown += AddinModule_AddinBeginShutdown;

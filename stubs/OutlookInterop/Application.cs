@@ -85,7 +85,7 @@ namespace Microsoft.Office.Interop.Outlook
             return search;
         }
 
-        private static Func<string, string> PropertiesOf(object item)
+        internal static Func<string, string> PropertiesOf(object item)
         {
             var contact = item as ContactItem;
             if (contact != null)

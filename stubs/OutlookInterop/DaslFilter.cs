@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Outlook (see Application.cs): the DASL filters that
-// AdvancedSearch takes, as far as the add-in writes them: "property" LIKE 'text%', "property" =
-// 'text', "property" IS NULL, joined with AND, OR, NOT and parentheses. A property that was never
-// set counts as NULL.
+// AdvancedSearch takes and the filters of Items.Find, as far as the add-in writes them: "property"
+// LIKE 'text%', "property" = 'text', "property" IS NULL ([Property] in a Find filter), joined with
+// AND, OR, NOT and parentheses. A property that was never set counts as NULL.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -22,6 +22,15 @@ namespace Microsoft.Office.Interop.Outlook
                 var c = filter[i];
                 if (char.IsWhiteSpace(c)) { i++; continue; }
                 if (c == '(' || c == ')' || c == '=') { tokens.Add(c.ToString()); i++; continue; }
+                if (c == '[')
+                {
+                    var end = filter.IndexOf(']', i);
+                    if (end < 0)
+                        throw new ArgumentException("Unterminated property name in filter: " + filter);
+                    tokens.Add("\"" + filter.Substring(i + 1, end - i - 1));
+                    i = end + 1;
+                    continue;
+                }
                 if (c == '"' || c == '\'')
                 {
                     var text = new StringBuilder().Append(c);

@@ -156,6 +156,16 @@ namespace Microsoft.Office.Interop.Outlook
             return new MailItem(this);
         }
 
+        /// <summary>
+        /// The first item that the filter ("[Property] = 'value'", joined with AND, OR, NOT) takes;
+        /// null when none does.
+        /// </summary>
+        public object Find(string Filter)
+        {
+            var filter = DaslFilter.Parse(Filter);
+            return this.Cast<object>().FirstOrDefault(i => filter(Application.PropertiesOf(i)));
+        }
+
         internal void Saved(object item)
         {
             bool isNew;

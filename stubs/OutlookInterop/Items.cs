@@ -82,6 +82,23 @@ namespace Microsoft.Office.Interop.Outlook
         {
             items.Saved(this);
         }
+
+        /// <summary>The window that shows the mail when it is opened.</summary>
+        public Inspector GetInspector
+        {
+            get { return new Inspector(this); }
+        }
+    }
+
+    /// <summary>The window that shows one item.</summary>
+    public class Inspector
+    {
+        internal Inspector(object item)
+        {
+            CurrentItem = item;
+        }
+
+        public object CurrentItem { get; private set; }
     }
 
     /// <summary>

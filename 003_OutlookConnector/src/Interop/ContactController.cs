@@ -81,6 +81,30 @@ namespace OutlookConnector.Interop
         }
 
         /// <summary>
+        /// The contact in the search folders (and their subfolders) whose e-mail address is the
+        /// given one, with the numbers of the searched fields; null when there is none.
+        /// </summary>
+        public Contact FindContactByEmailAddress(string emailAddress)
+        {
+            if (string.IsNullOrEmpty(emailAddress) || AddinModule.m_mapiFolderCache.CachedFolders == null)
+            {
+                return null;
+            }
+            var filter = string.Format("[Email1Address] = '{0}' OR [Email2Address] = '{0}' OR [Email3Address] = '{0}'", emailAddress.Replace("'", "''"));
+            var folders = new List<MAPIFolder>(AddinModule.m_mapiFolderCache.CachedFolders);
+            for (var i = 0; i < folders.Count; i++)
+            {
+                var contactItem = folders[i].Items.Find(filter) as ContactItem;
+                if (contactItem != null)
+                {
+                    return contactItem.MapToContact(AddinModule.CurrentInstance.Settings.SearchFields);
+                }
+                folders.AddRange(folders[i].Folders.Cast<MAPIFolder>().Where(f => !folders.Contains(f)).ToList());
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Listens to the active explorer's selection; false while Outlook has no explorer yet.
         /// </summary>
         public bool StartObserving()

@@ -13,6 +13,7 @@ using OutlookConnector.Model.Enums;
 using OutlookConnector.Persistence;
 using OutlookConnector.UccServiceReference;
 using OutlookConnector.ViewModels;
+using OutlookConnector.ViewModels.Inspector;
 using Xunit;
 using Contact = OutlookConnector.Model.Contact;
 
@@ -300,6 +301,28 @@ namespace Backend.Tests.Outlook
             contact.Save();
             Assert.Null(NameFor("+49305550001"));
             Assert.Equal("Hans Meier", NameFor("+49305550002"));
+        }
+
+        [Fact]
+        public void TheMailInspectorListsTheNumbersOfTheSendersContact()
+        {
+            fixture.Erika.Email1Address = "erika@example.com";
+            fixture.Erika.Save();
+            var inbox = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox);
+            var mail = (MailItem)inbox.Items.Add(OlItemType.olMailItem);
+            mail.SenderName = "Erika";
+            mail.SenderEmailAddress = "erika@example.com";
+            mail.Save();
+
+            var inspector = MailSender.ForMail((MailItem)mail.GetInspector.CurrentItem, new ContactController(fixture.Outlook));
+            Assert.Equal("Erika Mustermann", inspector.Name);
+            Assert.Equal(new[] { "Business: +49 (30) 1234567", "Mobile: +49 171 7654321" },
+                inspector.Numbers.Select(n => n.NumberNameTranslated + ": " + n.Number).ToArray());
+            // the numbers are dialled through the main panel, which isn't there (it can't be built under Mono)
+            Assert.Null(inspector.Numbers[0].CallCommand);
+
+            mail.SenderEmailAddress = "someone@example.com";
+            Assert.Empty(MailSender.ForMail(mail, new ContactController(fixture.Outlook)).Numbers);
         }
 
         [Fact]
