@@ -152,7 +152,7 @@ namespace Microsoft.Office.Interop.Outlook
         public object Add(object Type)
         {
             if ((OlItemType)Type == OlItemType.olContactItem)
-                return new ContactItem(this, folder.StoreID);
+                return new ContactItem(this);
             return new MailItem(this);
         }
 

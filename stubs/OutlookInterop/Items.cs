@@ -10,7 +10,7 @@ namespace Microsoft.Office.Interop.Outlook
     {
         private readonly Items items;
 
-        internal ContactItem(Items items, string storeId)
+        internal ContactItem(Items items)
         {
             this.items = items;
             ItemProperties = new ItemProperties();

@@ -167,7 +167,7 @@ namespace Backend.Tests.Outlook
             {
                 var done = new ManualResetEventSlim();
                 searcher.FindContactsByName(term, c => { lock (found) found.Add(c); }, total => done.Set());
-                done.Wait(TimeSpan.FromSeconds(5));
+                done.Wait(TimeSpan.FromSeconds(1));
             }
             return found;
         }
@@ -198,6 +198,20 @@ namespace Backend.Tests.Outlook
             Assert.Throws<ServiceRequestException>(() => exchange.ExchangeService.ResolveName("Muster", ResolveNameSearchLocation.DirectoryOnly, true));
         }
 
+        /// <summary>Saves a mail with the body in the folder and selects it in the explorer.</summary>
+        private MailItem SelectNewMail(OlDefaultFolders folderType, string body)
+        {
+            var folder = fixture.Outlook.Session.GetDefaultFolder(folderType);
+            var mail = (MailItem)folder.Items.Add(OlItemType.olMailItem);
+            mail.Body = body;
+            mail.Save();
+            var explorer = fixture.Outlook.ActiveExplorer();
+            explorer.CurrentFolder = folder;
+            explorer.ClearSelection();
+            explorer.AddToSelection(mail);
+            return mail;
+        }
+
         [Fact]
         public void TheSelectedContactsNumbersAndTheSelectedMailsNumbersAreReported()
         {
@@ -219,13 +233,7 @@ namespace Backend.Tests.Outlook
                     selectedContacts.Single().Numbers.Select(n => n.Key + ": " + n.Value).ToArray());
                 Assert.Null(selectedEmail);
 
-                var inbox = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox);
-                var mail = (MailItem)inbox.Items.Add(OlItemType.olMailItem);
-                mail.Body = "Hello,\r\nplease call me back: +49 30 9876543 or at the office 030 1234567-0.\r\nRegards";
-                mail.Save();
-                explorer.CurrentFolder = inbox;
-                explorer.ClearSelection();
-                explorer.AddToSelection(mail);
+                SelectNewMail(OlDefaultFolders.olFolderInbox, "Hello,\r\nplease call me back: +49 30 9876543 or at the office 030 1234567-0.\r\nRegards");
                 Assert.Null(selectedContacts);
                 Assert.Equal(new[] { "+49 30 9876543", "030 1234567-0" }, selectedEmail.GetPhoneNumbersFromBody().ToArray());
             }
@@ -239,28 +247,14 @@ namespace Backend.Tests.Outlook
         [Fact]
         public void MailsInTheOutboxAndLargeMailsAreNotParsed()
         {
-            var explorer = fixture.Outlook.ActiveExplorer();
             var emails = new EmailController(fixture.Outlook);
             var selected = new List<Email>();
             emails.EmailsSelected += selected.Add;
             emails.StartObserving();
             try
             {
-                var outbox = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderOutbox);
-                var queued = (MailItem)outbox.Items.Add(OlItemType.olMailItem);
-                queued.Body = "call +49 30 9876543";
-                queued.Save();
-                explorer.CurrentFolder = outbox;
-                explorer.ClearSelection();
-                explorer.AddToSelection(queued);
-
-                var inbox = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox);
-                var large = (MailItem)inbox.Items.Add(OlItemType.olMailItem);
-                large.Body = "call +49 30 9876543\r\n" + new string('x', 300 * 1024);
-                large.Save();
-                explorer.CurrentFolder = inbox;
-                explorer.ClearSelection();
-                explorer.AddToSelection(large);
+                SelectNewMail(OlDefaultFolders.olFolderOutbox, "call +49 30 9876543");
+                SelectNewMail(OlDefaultFolders.olFolderInbox, "call +49 30 9876543\r\n" + new string('x', 300 * 1024));
             }
             finally
             {
