@@ -20,7 +20,9 @@ namespace UccAPI
 		private const int TCP_PORT_RANGE = 1000;
 
 		private static readonly Type[] m_contracts = { typeof(IUccServerConnection), typeof(IUccSoftPhone), typeof(IUccCallRequests),
-			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests) };
+			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests),
+			typeof(IUccVoicemailListRequests), typeof(IUccFaxListRequests), typeof(IUccFaxRequests), typeof(IUccMonitorListRequests),
+			typeof(IUccConcerenceCallRequests) };
 
 		private static Logger m_logger;
 

@@ -350,6 +350,14 @@ namespace UccAPI
 					m_faxRequests = (UciFaxRequests)m_proxy.getRequests( typeof(UciFaxRequests));
 				}
 
+				m_logger.Trace( "UciFileDownloadRequests");
+				if (m_proxy.providesRequests( typeof(UciFileDownloadRequests)))
+					m_fileDownloadRequests = (UciFileDownloadRequests)m_proxy.getRequests( typeof(UciFileDownloadRequests));
+
+				m_logger.Trace( "UciFileUploadRequests");
+				if (m_proxy.providesRequests( typeof(UciFileUploadRequests)))
+					m_fileUploadRequests = (UciFileUploadRequests)m_proxy.getRequests( typeof(UciFileUploadRequests));
+
 				m_logger.Trace( "UciCallListRequests");
 				if (m_proxy.providesRequests( typeof(UciCallListRequests)))
 				{
@@ -625,6 +633,8 @@ namespace UccAPI
 			m_monitorListRequests = null;
 			m_faxListRequests = null;
 			m_faxRequests = null;
+			m_fileDownloadRequests = null;
+			m_fileUploadRequests = null;
 			m_groupRequests = null;
 		}
 	}

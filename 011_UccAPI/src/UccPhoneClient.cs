@@ -57,6 +57,10 @@ namespace UccAPI
         private UciFaxListRequests m_faxListRequests;
         private UciFaxRequests m_faxRequests;
 
+        // The server's file transfer: recordings and faxes down, faxes to send up
+        private UciFileDownloadRequests m_fileDownloadRequests;
+        private UciFileUploadRequests m_fileUploadRequests;
+
         private UciGroupRequests m_groupRequests;
 
         private UciRedirectRequests m_redirectRequests;

@@ -13,7 +13,8 @@ namespace UccAPI
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class UccServerConnection : IUccServerConnection, IUccSoftPhone, IUccCallRequests, IUccCallListRequests, IUccCcbsCallRequests,
-        IUccRedirectRequests, IUccFunctionKeyRequests
+        IUccRedirectRequests, IUccFunctionKeyRequests, IUccVoicemailListRequests, IUccFaxListRequests, IUccFaxRequests, IUccMonitorListRequests,
+        IUccConcerenceCallRequests
     {
         private static Logger m_logger = LogManager.GetCurrentClassLogger();
 
@@ -602,6 +603,244 @@ namespace UccAPI
         public System.Drawing.Image GetImageForKey(string functionKeyId)
         {
             return m_functionKeys.GetImageForKey(functionKeyId);
+        }
+
+        #endregion
+
+        #region IUccVoicemailListRequests
+
+        public List<UccVoicemailListEntry> GetVoicemailList(DateTime endDate, DateTime startDate, string mailboxFilter, UccVoicemailFolder folder,
+            UccVoicemailListEntryProperties orderBy, UccOrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            return m_phoneClient.GetVoicemailList(endDate, startDate, mailboxFilter, folder, orderBy, orderDirection, startOffset, requestCount);
+        }
+
+        public void DeleteVoicemailListEntry(string entryId)
+        {
+            m_phoneClient.DeleteVoicemailListEntries(new List<string> { entryId });
+        }
+
+        public void DeleteVoicemailListEntries(List<string> entryIds)
+        {
+            m_phoneClient.DeleteVoicemailListEntries(entryIds);
+        }
+
+        public void MoveVoicemailListEntries(List<string> entryIds, UccVoicemailFolder folder)
+        {
+            m_phoneClient.MoveVoicemailListEntries(entryIds, folder);
+        }
+
+        public void MoveVoicemailListEntry(string entryId, UccVoicemailFolder folder)
+        {
+            m_phoneClient.MoveVoicemailListEntries(new List<string> { entryId }, folder);
+        }
+
+        public string GetVoicemailFileUrl(string entryId)
+        {
+            return m_phoneClient.GetVoicemailFileUrl(entryId);
+        }
+
+        public System.IO.FileStream GetVoicemailFile(string voicemailId)
+        {
+            return m_phoneClient.GetVoicemailFile(voicemailId);
+        }
+
+        public void CallMailboxWithNumber(string mailboxId, string originatingNumber)
+        {
+            m_phoneClient.CallMailboxWithNumber(mailboxId, originatingNumber);
+        }
+
+        public void CallMailboxWithPhone(string mailboxId, string phoneId)
+        {
+            m_phoneClient.CallMailboxWithPhone(mailboxId, phoneId);
+        }
+
+        public void CallVoicemailWithNumber(string voicemailId, string originatingNumber)
+        {
+            m_phoneClient.CallVoicemailWithNumber(voicemailId, originatingNumber);
+        }
+
+        public void CallVoicemailWithPhone(string voicemailId, string phoneId)
+        {
+            m_phoneClient.CallVoicemailWithPhone(voicemailId, phoneId);
+        }
+
+        public List<UccMailbox> GetMailboxes()
+        {
+            return m_phoneClient.GetMailboxes();
+        }
+
+        #endregion
+
+        #region IUccFaxListRequests
+
+        public List<UccFaxListEntry> GetFaxList(DateTime endDate, DateTime startDate, UccFaxFolder folder, string groupRestriction,
+            UccFaxListEntryProperties orderBy, UccOrderDirection orderDirection, int startOffset, int requestCount)
+        {
+            return m_phoneClient.GetFaxList(endDate, startDate, folder, groupRestriction, orderBy, orderDirection, startOffset, requestCount);
+        }
+
+        public void DeleteFaxListEntry(string entryId)
+        {
+            m_phoneClient.DeleteFaxListEntries(new List<string> { entryId });
+        }
+
+        public void DeleteFaxListEntries(List<string> entryIds)
+        {
+            m_phoneClient.DeleteFaxListEntries(entryIds);
+        }
+
+        public void MoveFaxListEntries(List<string> entryIds, UccFaxFolder folder)
+        {
+            m_phoneClient.MoveFaxListEntries(entryIds, folder);
+        }
+
+        public void MoveFaxListEntry(string entryId, UccFaxFolder folder)
+        {
+            m_phoneClient.MoveFaxListEntries(new List<string> { entryId }, folder);
+        }
+
+        public string GetFaxFileUrl(string entryId)
+        {
+            return m_phoneClient.GetFaxFileUrl(entryId);
+        }
+
+        public System.IO.FileStream GetFaxFile(string voicemailId)
+        {
+            return m_phoneClient.GetFaxFile(voicemailId);
+        }
+
+        #endregion
+
+        #region IUccFaxRequests
+
+        public string SendFax(string calledAddress, string faxId, string textFile, string pdfFile)
+        {
+            return m_phoneClient.SendFax(calledAddress, faxId, textFile, pdfFile);
+        }
+
+        public void SendFaxAsync(string calledAddress, string faxId, string textFile, string pdfFile)
+        {
+            m_phoneClient.SendFaxAsync(calledAddress, faxId, textFile, pdfFile);
+        }
+
+        public List<string> GetFaxIds()
+        {
+            return m_phoneClient.GetFaxIds();
+        }
+
+        public UccFax GetFaxState(string faxId)
+        {
+            return m_phoneClient.GetFaxState(faxId);
+        }
+
+        #endregion
+
+        #region IUccMonitorListRequests
+
+        public List<UccMonitorListEntry> GetMonitorList(DateTime endDate, DateTime startDate, UccMonitorListEntryProperties orderBy, UccOrderDirection orderDirection,
+            int startOffset, int requestCount)
+        {
+            return m_phoneClient.GetMonitorList(endDate, startDate, orderBy, orderDirection, startOffset, requestCount);
+        }
+
+        public void DeleteMonitorListEntry(string entryId)
+        {
+            m_phoneClient.DeleteMonitorListEntries(new List<string> { entryId });
+        }
+
+        public void DeleteMonitorListEntries(List<string> entryIds)
+        {
+            m_phoneClient.DeleteMonitorListEntries(entryIds);
+        }
+
+        public string GetMonitorFileUrl(string entryId)
+        {
+            return m_phoneClient.GetMonitorFileUrl(entryId);
+        }
+
+        public System.IO.FileStream GetMonitorFile(string voicemailId)
+        {
+            return m_phoneClient.GetMonitorFile(voicemailId);
+        }
+
+        #endregion
+
+        #region IUccConcerenceCallRequests
+
+        public void TransferToConference(string uciRoomId, string uciCallId)
+        {
+            m_phoneClient.TransferToConference(uciRoomId, uciCallId);
+        }
+
+        public void JoinToConference(string uciRoomId, string phoneId)
+        {
+            m_phoneClient.JoinToConference(uciRoomId, phoneId);
+        }
+
+        public void MuteToConference(string uciCallId, bool mute)
+        {
+            m_phoneClient.MuteToConference(uciCallId, mute);
+        }
+
+        public void ListenToConference(string uciCallId, bool listen)
+        {
+            m_phoneClient.ListenToConference(uciCallId, listen);
+        }
+
+        public void WantToTalkToConference(string uciCallId)
+        {
+            m_phoneClient.WantToTalkToConference(uciCallId);
+        }
+
+        public void CallNumberToConference(string uciRoomId, string number)
+        {
+            m_phoneClient.CallNumberToConference(uciRoomId, number);
+        }
+
+        public void HangupConferenceCall(string uciCallId)
+        {
+            m_phoneClient.HangupConferenceCall(uciCallId);
+        }
+
+        public void LeaveConference(string uciRoomId)
+        {
+            m_phoneClient.LeaveConference(uciRoomId);
+        }
+
+        public void QuitConference(string uciRoomId)
+        {
+            m_phoneClient.QuitConference(uciRoomId);
+        }
+
+        public List<string> GetAllConferences()
+        {
+            return m_phoneClient.GetAllConferences();
+        }
+
+        public List<UccConferenceCall> GetAllConferenceCallsInRoom(string uciRoomId)
+        {
+            return m_phoneClient.GetAllConferenceCallsInRoom(uciRoomId);
+        }
+
+        public void AllHearInRoom(string uciRoomId)
+        {
+            m_phoneClient.AllHearInRoom(uciRoomId);
+        }
+
+        public void AllCanSpeakInRoom(string uciRoomId)
+        {
+            m_phoneClient.AllCanSpeakInRoom(uciRoomId);
+        }
+
+        public void OnlyOneCanSpeakInRoom(string uciCallId)
+        {
+            m_phoneClient.OnlyOneCanSpeakInRoom(uciCallId);
+        }
+
+        public void StartManagedConferenceById(string uciRoomId, string phoneId)
+        {
+            m_phoneClient.StartManagedConferenceById(uciRoomId, phoneId);
         }
 
         #endregion

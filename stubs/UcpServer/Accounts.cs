@@ -1,7 +1,7 @@
 // Stand-in for the user accounts of the UC ("UCP") server, read from a plain XML file:
 //
 //   <accounts sipServers="sip1.example.com,sip2.example.com">
-//     <account login="4711" password="secret" name="Alice Smith" jabberId="alice@example.com" email="alice@example.com">
+//     <account login="4711" password="secret" name="Alice Smith" jabberId="alice@example.com" email="alice@example.com" files="files/4711">
 //       <phone id="4711-desk" />
 //       <phone id="4711-soft" />
 //       <softphone sipUserId="4711-soft" realm="example.com" port="5060" />
@@ -20,6 +20,10 @@
 // settings; number (optional for a user key: the watched login) is what a press dials, a key
 // without watches is a quick-dial key. Calling an account's login or one of its phone ids rings
 // that account (on that phone, or on its primary phone); any other number is outside and answers.
+// files (optional; relative to the accounts file's folder) is the folder of the account's
+// recordings and faxes, which a client downloads through the file transfer services: the file of
+// a voicemail list entry is <entry id>.wav there, of a fax list entry <entry id>.pdf, of a monitor
+// list entry the name in its file field; a fax sent is stored there.
 // The mailboxes, group settings, calls, conferences, lists and redirect settings of an account
 // start empty; a test fills them through the public fields, clients change them by requests.
 using System.Collections.Generic;
@@ -38,6 +42,10 @@ namespace UcpServer
         public readonly List<string> PhoneIds = new List<string>();
         public string PrimaryPhoneId;
         public readonly List<string> SipServers = new List<string>();
+        /// <summary>
+        /// The folder of the account's recordings and faxes (see above), or null.
+        /// </summary>
+        public string FilesFolder;
         /// <summary>
         /// Realm, SIP user id and port of the account's soft phone (no password), or null.
         /// </summary>
@@ -73,6 +81,10 @@ namespace UcpServer
                     account.PhoneIds.Add(phone.GetAttribute("id"));
                 }
                 account.PrimaryPhoneId = account.PhoneIds.Count > 0 ? account.PhoneIds[0] : "";
+                if (element.HasAttribute("files"))
+                {
+                    account.FilesFolder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)), element.GetAttribute("files"));
+                }
                 foreach (string server in doc.DocumentElement.GetAttribute("sipServers").Split(','))
                 {
                     if (server.Trim().Length > 0)

@@ -180,10 +180,7 @@ namespace UcpServer
                 {
                     throw new v30.exceptions.UciException(account.Login + " has no mailbox.");
                 }
-                Leg leg = server.NewLeg(account, null, true, account.Login, account.Name, mailbox.getId(), mailbox.getName(), UcpServer.PhoneOf(account, phoneId), CallState.OUTGOING);
-                leg.Connected = DateTime.UtcNow;
-                server.SetState(leg, CallState.VOICEMAIL_MAIN);
-                return leg;
+                return server.CallMailbox(account, mailbox, account.Login, UcpServer.PhoneOf(account, phoneId));
             });
         }
 
@@ -437,38 +434,13 @@ namespace UcpServer
             }
             string roomId = Guid.NewGuid().ToString("N");
             var room = new List<v30.types.ConferenceCall>();
-            foreach (Leg leg in calls)
-            {
-                var member = new v30.types.ConferenceCall();
-                member.setId(leg.Call.getId());
-                member.setNumber(UcpServer.FarNumber(leg));
-                member.setName(UcpServer.FarName(leg));
-                member.setRoomId(roomId);
-                member.setState(CallState.CONFERENCE_ACTIVE);
-                member.setAdmin(java.lang.Boolean.FALSE);
-                member.setListening(java.lang.Boolean.TRUE);
-                member.setMuted(java.lang.Boolean.FALSE);
-                member.setTalking(java.lang.Boolean.FALSE);
-                member.setWantToSpeak(java.lang.Integer.valueOf(0));
-                member.setEnteredTimestamp(new java.util.Date());
-                member.setJabberId(leg.Peer == null ? "" : leg.Peer.Account.JabberId);
-                member.setAvatarHash("");
-                room.Add(member);
-                lock (account)
-                {
-                    leg.Call.setConferenceRoomId(roomId);
-                    leg.Call.setConferenceAdmin(true);
-                }
-                UcpServer.SetPhone(leg, phoneId);
-                if (leg.Connected == null)
-                {
-                    leg.Connected = DateTime.UtcNow;
-                }
-                server.SetState(leg, CallState.CONFERENCE_ACTIVE);
-            }
             lock (account)
             {
                 account.Conferences[roomId] = room;
+            }
+            foreach (Leg leg in calls)
+            {
+                server.EnterConference(leg, roomId, phoneId);
             }
         }
     }

@@ -182,6 +182,18 @@ namespace UcpServer
         }
 
         /// <summary>
+        /// A call of the account to the mailbox, from the caller number on the phone (none: the
+        /// number's phone rings first): outgoing, then in the mailbox's main menu.
+        /// </summary>
+        internal Leg CallMailbox(Account account, v30.types.Mailbox mailbox, string callerNumber, string phoneId)
+        {
+            Leg leg = NewLeg(account, null, true, callerNumber, account.Name, mailbox.getId(), mailbox.getName(), phoneId, CallState.OUTGOING);
+            leg.Connected = DateTime.UtcNow;
+            SetState(leg, CallState.VOICEMAIL_MAIN);
+            return leg;
+        }
+
+        /// <summary>
         /// Places the account's call to the number and reports it: outgoing, then as the number
         /// answers (see Route).
         /// </summary>
@@ -418,11 +430,7 @@ namespace UcpServer
                 List<v30.types.ConferenceCall> room;
                 if (account.Conferences.TryGetValue(call.getConferenceRoomId() ?? "", out room))
                 {
-                    room.RemoveAll(c => c.getId() == call.getId());
-                    if (room.Count == 0)
-                    {
-                        account.Conferences.Remove(call.getConferenceRoomId());
-                    }
+                    room.FindAll(c => c.getId() == call.getId()).ForEach(c => LeaveConference(account, c));
                 }
                 account.CallListEntries.Add(entry);
                 if (call.isRecordOwner().booleanValue())

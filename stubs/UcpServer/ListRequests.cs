@@ -1,9 +1,10 @@
 // Stand-in for the request handlers of the UC ("UCP") server's UCI v30 side that a client reads
-// its conferences, mailboxes and lists (call, voicemail, monitor, fax), group settings and
-// redirect settings with, on the in-memory state of the caller's account (Accounts.cs); the call
-// list's entries are also deleted and called back here. Lists are filtered, ordered and paged as
-// asked; values go out and come in as copies, as they would over a network. The call requests
-// are in CallRequests.cs; requests the back end does not make are not served.
+// its mailboxes and lists (call, voicemail, monitor, fax), group settings and redirect settings
+// with, on the in-memory state of the caller's account (Accounts.cs); list entries are also
+// deleted, moved and called back here, and their files offered for download (Files.cs). Lists are
+// filtered, ordered and paged as asked; values go out and come in as copies, as they would over a
+// network. The call requests are in CallRequests.cs, the conference requests in Conferences.cs;
+// requests the back end does not make are not served.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,43 +117,38 @@ namespace UcpServer
         }
 
         /// <summary>
+        /// The entry of the id in the account's list (called under the account's lock).
+        /// </summary>
+        protected static T Find<T>(Account account, List<T> entries, string entryId, Func<T, string> idOf) where T : class
+        {
+            T entry = entries.Find(e => idOf(e) == entryId);
+            if (entry == null)
+            {
+                throw new v30.exceptions.UciException("No entry " + entryId + " of " + account.Login + ".");
+            }
+            return entry;
+        }
+
+        /// <summary>
+        /// The entries of the ids, refused when one of them is unknown.
+        /// </summary>
+        protected static List<T> FindAll<T>(Account account, List<T> entries, java.util.List entryIds, Func<T, string> idOf) where T : class
+        {
+            var found = new List<T>();
+            for (int i = 0; entryIds != null && i < entryIds.size(); i++)
+            {
+                found.Add(Find(account, entries, (string)entryIds.get(i), idOf));
+            }
+            return found;
+        }
+
+        /// <summary>
         /// A copy of a value object, so that neither side changes what the other holds.
         /// </summary>
         internal static T Copy<T>(T value)
         {
             return (T)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
         }
-    }
-
-    internal class ConferenceCallRequests : AccountRequests, v30.messages.requests.UciConferenceCallRequests
-    {
-        internal ConferenceCallRequests(UcpServer server) : base(server)
-        {
-        }
-
-        public java.util.List getAllConferences()
-        {
-            Account account = CallerAccount();
-            lock (account)
-            {
-                return ServiceRequests.ToList(account.Conferences.Keys);
-            }
-        }
-
-        /// <summary>
-        /// The calls in the room; a room not in use has none.
-        /// </summary>
-        public java.util.List getAllConferenceCallsInRoom(string roomId)
-        {
-            Account account = CallerAccount();
-            lock (account)
-            {
-                List<v30.types.ConferenceCall> calls;
-                return ServiceRequests.ToList(roomId != null && account.Conferences.TryGetValue(roomId, out calls) ? calls.Select(Copy) : new v30.types.ConferenceCall[0]);
-            }
-        }
-
-        public void leaveConference(string roomId) { throw new java.lang.UnsupportedOperationException(NotServed("leaveConference")); }
     }
 
     internal class VoicemailListRequests : AccountRequests, v30.messages.requests.UciVoicemailListRequests
@@ -194,6 +190,97 @@ namespace UcpServer
             list.setEntries(Page(entries, startOffset, requestCount));
             return list;
         }
+
+        public void deleteVoicemailListEntries(java.util.List voicemailListEntryIds)
+        {
+            Account account = CallerAccount();
+            List<v30.types.VoicemailListEntry> entries;
+            lock (account)
+            {
+                entries = FindAll(account, account.VoicemailListEntries, voicemailListEntryIds, e => e.getId());
+                account.VoicemailListEntries.RemoveAll(entries.Contains);
+            }
+            Changed(account, entries);
+        }
+
+        public void moveVoicemailListEntries(java.util.List voicemailListEntryIds, v30.values.VoicemailListEntryFolder folder)
+        {
+            Account account = CallerAccount();
+            List<v30.types.VoicemailListEntry> entries;
+            lock (account)
+            {
+                entries = FindAll(account, account.VoicemailListEntries, voicemailListEntryIds, e => e.getId());
+                entries.ForEach(e => e.setFolder(folder));
+            }
+            Changed(account, entries);
+        }
+
+        /// <summary>
+        /// Tells the account's sessions the mailboxes whose voicemail lists have changed.
+        /// </summary>
+        private void Changed(Account account, List<v30.types.VoicemailListEntry> entries)
+        {
+            foreach (string mailboxId in entries.Select(e => e.getMailboxId()).Distinct())
+            {
+                server.Post(account, ClassLiteral<v30.messages.events.UciVoicemailListEvents>.Value,
+                    e => ((v30.messages.events.UciVoicemailListEvents)e).voicemailListChanged(mailboxId));
+            }
+        }
+
+        public string getVoicemailFileUrl(string voicemailListEntryId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                Find(account, account.VoicemailListEntries, voicemailListEntryId, e => e.getId());
+            }
+            return server.FileUrl(account, voicemailListEntryId + ".wav");
+        }
+
+        public void callMailboxWithPhone(string mailboxId, string phoneId)
+        {
+            Account account = CallerAccount();
+            server.Switch(() => server.CallMailbox(account, Mailbox(account, mailboxId), account.Login, UcpServer.PhoneOf(account, phoneId)));
+        }
+
+        /// <summary>
+        /// The call to the mailbox comes from the number, on no phone of the account.
+        /// </summary>
+        public void callMailboxWithNumber(string mailboxId, string originatingNumber)
+        {
+            Account account = CallerAccount();
+            server.Switch(() => server.CallMailbox(account, Mailbox(account, mailboxId), originatingNumber, ""));
+        }
+
+        /// <summary>
+        /// The call to the mailbox of the voicemail, where it is played.
+        /// </summary>
+        public void callVoicemailWithPhone(string voicemailListEntryId, string phoneId)
+        {
+            callMailboxWithPhone(MailboxOf(voicemailListEntryId), phoneId);
+        }
+
+        public void callVoicemailWithNumber(string voicemailListEntryId, string originatingNumber)
+        {
+            callMailboxWithNumber(MailboxOf(voicemailListEntryId), originatingNumber);
+        }
+
+        private string MailboxOf(string voicemailListEntryId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                return Find(account, account.VoicemailListEntries, voicemailListEntryId, e => e.getId()).getMailboxId();
+            }
+        }
+
+        private static v30.types.Mailbox Mailbox(Account account, string mailboxId)
+        {
+            lock (account)
+            {
+                return Find(account, account.Mailboxes, mailboxId, m => m.getId());
+            }
+        }
     }
 
     internal class MonitorListRequests : AccountRequests, v30.messages.requests.UciMonitorListRequests
@@ -222,6 +309,26 @@ namespace UcpServer
             list.setEntries(Page(entries, startOffset, requestCount));
             return list;
         }
+
+        public void deleteMonitorListEntries(java.util.List monitorListEntryIds)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                account.MonitorListEntries.RemoveAll(FindAll(account, account.MonitorListEntries, monitorListEntryIds, e => e.getId()).Contains);
+            }
+        }
+
+        public string getMonitorFileUrl(string monitorListEntryId)
+        {
+            Account account = CallerAccount();
+            string file;
+            lock (account)
+            {
+                file = Find(account, account.MonitorListEntries, monitorListEntryId, e => e.getId()).getFile();
+            }
+            return server.FileUrl(account, file);
+        }
     }
 
     internal class FaxListRequests : AccountRequests, v30.messages.requests.UciFaxListRequests
@@ -240,6 +347,34 @@ namespace UcpServer
                     && (folder == null || folder == entry.getFolder()) && InGroup(entry.getGroupId(), groupRestriction), orderBy, orderDirection),
                     startOffset, requestCount);
             }
+        }
+
+        public void deleteFaxListEntries(java.util.List faxListEntryIds)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                account.FaxListEntries.RemoveAll(FindAll(account, account.FaxListEntries, faxListEntryIds, e => e.getId()).Contains);
+            }
+        }
+
+        public void moveFaxListEntries(java.util.List faxListEntryIds, v30.values.FaxListEntryFolder folder)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                FindAll(account, account.FaxListEntries, faxListEntryIds, e => e.getId()).ForEach(e => e.setFolder(folder));
+            }
+        }
+
+        public string getFaxFileUrl(string faxListEntryId)
+        {
+            Account account = CallerAccount();
+            lock (account)
+            {
+                Find(account, account.FaxListEntries, faxListEntryId, e => e.getId());
+            }
+            return server.FileUrl(account, faxListEntryId + ".pdf");
         }
     }
 

@@ -46,13 +46,14 @@ namespace UcpServer
                     ClassLiteral<v30.messages.requests.UciMonitorListRequests>.Value, ClassLiteral<v30.messages.requests.UciFaxListRequests>.Value,
                     ClassLiteral<v30.messages.requests.UciCallListRequests>.Value, ClassLiteral<v30.messages.requests.UciGroupRequests>.Value,
                     ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value, ClassLiteral<v30.messages.requests.UciCcbsCallRequests>.Value,
-                    ClassLiteral<v30.messages.requests.UciFunctionKeyRequests>.Value),
+                    ClassLiteral<v30.messages.requests.UciFunctionKeyRequests>.Value, ClassLiteral<v30.messages.requests.UciFaxRequests>.Value,
+                    ClassLiteral<v30.messages.requests.UciFileDownloadRequests>.Value, ClassLiteral<v30.messages.requests.UciFileUploadRequests>.Value),
                 ServiceNames(ClassLiteral<v30.ucp.messages.events.UcpConnectionEvents>.Value, ClassLiteral<v30.messages.events.UciPhoneEvents>.Value,
                     ClassLiteral<v30.messages.events.UciCallEvents>.Value, ClassLiteral<v30.messages.events.UciConferenceCallEvents>.Value,
                     ClassLiteral<v30.messages.events.UciVoicemailListEvents>.Value, ClassLiteral<v30.messages.events.UciFaxListEvents>.Value,
                     ClassLiteral<v30.messages.events.UciCdrDataEvents>.Value, ClassLiteral<v30.messages.events.UciGroupEvents>.Value,
                     ClassLiteral<v30.messages.events.UciRedirectEvents>.Value, ClassLiteral<v30.messages.events.UciCcbsCallEvents>.Value,
-                    ClassLiteral<v30.messages.events.UciFunctionKeyEvents>.Value)));
+                    ClassLiteral<v30.messages.events.UciFunctionKeyEvents>.Value, ClassLiteral<v30.messages.events.UciFaxEvents>.Value)));
             Register(registry, ClassLiteral<v30.messages.requests.UciPhoneRequests>.Value, new PhoneRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciCallRequests>.Value, new CallRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciConferenceCallRequests>.Value, new ConferenceCallRequests(this));
@@ -64,6 +65,8 @@ namespace UcpServer
             Register(registry, ClassLiteral<v30.messages.requests.UciRedirectRequests>.Value, new RedirectRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciCcbsCallRequests>.Value, new CcbsCallRequests(this));
             Register(registry, ClassLiteral<v30.messages.requests.UciFunctionKeyRequests>.Value, new FunctionKeyRequests(this));
+            Register(registry, ClassLiteral<v30.messages.requests.UciFaxRequests>.Value, new FaxRequests(this));
+            RegisterFileServices(registry);
             server = DirectRpcServer.createWithServerName(SERVER_NAME);
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));

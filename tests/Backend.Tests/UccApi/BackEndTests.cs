@@ -63,7 +63,7 @@ namespace Backend.Tests.UccApi
             return value;
         }
 
-        private static java.util.Date HoursAgo(int hours)
+        internal static java.util.Date HoursAgo(int hours)
         {
             return new java.util.Date(DateTimeOffset.UtcNow.AddHours(-hours).ToUnixTimeMilliseconds());
         }

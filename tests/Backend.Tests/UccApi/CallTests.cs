@@ -14,29 +14,20 @@ using static Backend.Tests.UccApi.BackEndTests;
 namespace Backend.Tests.UccApi
 {
     /// <summary>
-    /// Calls, call list, redirect settings, function keys and callbacks on busy through the
-    /// contracts that UccServerConnection serves, against the UC-server stand-in of the fixture.
+    /// A test's back ends against the UC-server stand-in of the fixture, logged out at its end,
+    /// and the events they enqueue.
     /// </summary>
-    [Collection("UcpServer")]
-    public class CallTests : IDisposable
+    public abstract class BackEndSession : IDisposable
     {
-        private const string Outside = "0301234";
+        protected const string Outside = "0301234";
 
-        private readonly UcpServerFixture fixture;
+        protected readonly UcpServerFixture fixture;
         private readonly BlockingCollection<UccEventBase> events = new BlockingCollection<UccEventBase>();
         private readonly List<UccServerConnection> connections = new List<UccServerConnection>();
 
-        public CallTests(UcpServerFixture fixture)
+        protected BackEndSession(UcpServerFixture fixture)
         {
             this.fixture = fixture;
-            foreach (UcpServer.Account account in fixture.Accounts.Values)
-            {
-                lock (account)
-                {
-                    account.CallListEntries.Clear();
-                    account.RedirectSettings.Clear();
-                }
-            }
             UccEventQueue.Initialize();
             UccEventQueue.m_uccEventHandler = events.Add;
         }
@@ -49,7 +40,7 @@ namespace Backend.Tests.UccApi
             }
         }
 
-        private UccServerConnection LogIn(string loginId, bool useSoftPhone = false)
+        protected UccServerConnection LogIn(string loginId, bool useSoftPhone = false)
         {
             var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));
             connections.Add(connection);
@@ -61,7 +52,7 @@ namespace Backend.Tests.UccApi
         /// <summary>
         /// The next event of the type that matches, within 10 s; the events before it are dropped.
         /// </summary>
-        private T Next<T>(Func<T, bool> match) where T : UccEventBase
+        protected T Next<T>(Func<T, bool> match) where T : UccEventBase
         {
             DateTime end = DateTime.UtcNow.AddSeconds(10);
             UccEventBase uccEvent;
@@ -75,17 +66,37 @@ namespace Backend.Tests.UccApi
             throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " within 10 s");
         }
 
-        private UccCall NextState(string callId, UccCallState state)
+        protected UccCall NextState(string callId, UccCallState state)
         {
             return Next<UccCallStateChangedEvent>(e => e.CallEventParams.UciCallId == callId && e.CallEventParams.CallState == state).CallEventParams;
         }
 
-        private string PlaceConnectedCall(IUccCallRequests calls, string number, string phoneId = "4711-desk")
+        protected string PlaceConnectedCall(IUccCallRequests calls, string number, string phoneId = "4711-desk")
         {
             string callId = calls.PlaceCallWithPhone(number, phoneId, null);
             Assert.False(string.IsNullOrEmpty(callId));
             NextState(callId, UccCallState.CallStateConnected);
             return callId;
+        }
+    }
+
+    /// <summary>
+    /// Calls, call list, redirect settings, function keys and callbacks on busy through the
+    /// contracts that UccServerConnection serves, against the UC-server stand-in of the fixture.
+    /// </summary>
+    [Collection("UcpServer")]
+    public class CallTests : BackEndSession
+    {
+        public CallTests(UcpServerFixture fixture) : base(fixture)
+        {
+            foreach (UcpServer.Account account in fixture.Accounts.Values)
+            {
+                lock (account)
+                {
+                    account.CallListEntries.Clear();
+                    account.RedirectSettings.Clear();
+                }
+            }
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Backend.Tests.Uci
                 "<account login=\"22\" password=\"secret\"/>" +
                 "<account login=\"4714\" password=\"secret\"><phone id=\"4714-soft\"/><softphone sipUserId=\"4714-soft\" realm=\"ucp\" port=\"5060\"/></account>" +
                 "<account login=\"4715\" password=\"secret\"><phone id=\"4715-desk\"/><phone id=\"4715-soft\"/></account>" +
+                "<account login=\"4716\" password=\"secret\" name=\"Carol White\" files=\"files-4716\"><phone id=\"4716-desk\"/></account>" +
                 "</accounts>");
             foreach (string version in new[] { "v30", "v22" })
             {

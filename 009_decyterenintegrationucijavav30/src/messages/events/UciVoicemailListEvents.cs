@@ -4,11 +4,12 @@ using IKVM.Attributes;
 namespace de.cyteren.integration.uci.java.v30.messages.events
 {
 	/// <summary>
-	/// The voicemail list events. The back end subscribes to them and implements no callback.
+	/// The voicemail list events: a mailbox's voicemail list has changed.
 	/// </summary>
 	[UciService("uci.v30.events.voicemaillist")]
 	[RpcInterface("uci.v30.events.voicemaillist")]
 	public interface UciVoicemailListEvents
 	{
+		void voicemailListChanged(string mailboxId);
 	}
 }

@@ -19,5 +19,41 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void leaveConference(string roomId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void transferToConference(string roomId, string callId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void joinToConference(string roomId, string phoneId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void startManagedConferenceById(string roomId, string phoneId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void callNumberToConference(string roomId, string number);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void muteToConference(string callId, bool mute);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void listenToConference(string callId, bool listen);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void wantToTalkToConference(string callId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void hangupConferenceCall(string callId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void quitConference(string roomId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void allHearInRoom(string roomId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void allCanSpeakInRoom(string roomId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void onlyOneCanSpeakInRoom(string callId);
 	}
 }

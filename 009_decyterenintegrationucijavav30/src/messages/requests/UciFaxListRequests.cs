@@ -14,5 +14,17 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	{
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getFaxList(global::java.util.Date endDate, global::java.util.Date startDate, FaxListEntryFolder folder, string groupRestriction, FaxListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void deleteFaxListEntries(global::java.util.List faxListEntryIds);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void moveFaxListEntries(global::java.util.List faxListEntryIds, FaxListEntryFolder folder);
+
+		/// <summary>
+		/// The URL of the fax document; UciFileDownloadRequests downloads it under this URL as its file id.
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		string getFaxFileUrl(string faxListEntryId);
 	}
 }

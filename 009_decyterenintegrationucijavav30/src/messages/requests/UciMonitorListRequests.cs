@@ -14,5 +14,14 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	{
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		MonitorList getMonitorList(global::java.util.Date endDate, global::java.util.Date startDate, MonitorListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void deleteMonitorListEntries(global::java.util.List monitorListEntryIds);
+
+		/// <summary>
+		/// The URL of the recording; UciFileDownloadRequests downloads it under this URL as its file id.
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		string getMonitorFileUrl(string monitorListEntryId);
 	}
 }

@@ -17,5 +17,32 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		VoicemailList getVoicemailList(global::java.util.Date endDate, global::java.util.Date startDate, string mailboxRestriction, VoicemailListEntryFolder folder, VoicemailListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void deleteVoicemailListEntries(global::java.util.List voicemailListEntryIds);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void moveVoicemailListEntries(global::java.util.List voicemailListEntryIds, VoicemailListEntryFolder folder);
+
+		/// <summary>
+		/// The URL of the recording; UciFileDownloadRequests downloads it under this URL as its file id.
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		string getVoicemailFileUrl(string voicemailListEntryId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void callMailboxWithPhone(string mailboxId, string phoneId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void callMailboxWithNumber(string mailboxId, string originatingNumber);
+
+		/// <summary>
+		/// Plays the voicemail to the phone in a call.
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void callVoicemailWithPhone(string voicemailListEntryId, string phoneId);
+
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		void callVoicemailWithNumber(string voicemailListEntryId, string originatingNumber);
 	}
 }
