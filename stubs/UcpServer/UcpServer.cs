@@ -3,7 +3,8 @@
 // reach it. Each call is authenticated from the caller's transport token: its callback server name
 // "applicationName/loginId" and the MD5 digest of "loginId*password", checked against the accounts
 // file. A login opens a session for that callback server; events go to the callback servers of
-// the sessions subscribed to them. State lives in memory only; calls are switched in Calls.cs.
+// the sessions subscribed to them. State lives in memory, but for the files of the lists and
+// the faxes sent (Files.cs); calls are switched in Calls.cs, conferences in Conferences.cs.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
