@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Backend.Tests.Uci;
+using de.cyteren.integration.uci.v30.client;
 using UccAPI;
 using Xunit;
+using UCR = de.cyteren.integration.uci.java.v30.messages.requests;
 using UCT = de.cyteren.integration.uci.java.v30.types;
 using UCV = de.cyteren.integration.uci.java.v30.values;
 using static Backend.Tests.UccApi.BackEndTests;
@@ -30,6 +32,10 @@ namespace Backend.Tests.UccApi
                 account.VoicemailListEntries.Clear();
                 account.FaxListEntries.Clear();
                 account.MonitorListEntries.Clear();
+            }
+            if (Directory.Exists(account.FilesFolder))
+            {
+                Directory.Delete(account.FilesFolder, true);
             }
             Directory.CreateDirectory(account.FilesFolder);
         }
@@ -124,6 +130,32 @@ namespace Backend.Tests.UccApi
             // v1 has no file in the folder.
             Assert.Equal("", carol.GetVoicemailFileUrl("v1"));
             Assert.Null(carol.GetVoicemailFile("v1"));
+        }
+
+        [Fact]
+        public void VoicemailListChangedElsewhereIsReadAgain()
+        {
+            AddVoicemails();
+            UccServerConnection carol = LogIn("4716");
+            Assert.Equal(2, Eventually(() => carol.GetCachedVoicemailList(UccVoicemailFolder.VoicemailInbox, "mb1", 1, 0), l => l.Count == 2).Count);
+            // Another client of the account, under its own application name.
+            string properties = Path.Combine(fixture.Directory, "uci-proxy-other.properties");
+            File.WriteAllText(properties, File.ReadAllText(fixture.PropertiesFile("v30")).Replace("backend-tests", "other-client"));
+            UciProxy other = UciProxyFactory.createFromPropertiesFile(properties).createUciProxy("4716", "secret");
+            other.connect();
+            try
+            {
+                var requests = (UCR.UciVoicemailListRequests)other.getRequests(typeof(UCR.UciVoicemailListRequests));
+                var ids = new java.util.ArrayList();
+                ids.add("v1");
+                requests.moveVoicemailListEntries(ids, UCV.VoicemailListEntryFolder.PRIVATE);
+            }
+            finally
+            {
+                other.disconnect();
+            }
+
+            Assert.Equal("v1", Eventually(() => carol.GetCachedVoicemailList(UccVoicemailFolder.VoicemailPrivate, "mb1", 1, 0), l => l.Count == 1).Single().Id);
         }
 
         [Fact]
