@@ -4,8 +4,9 @@ using IKVM.Attributes;
 namespace de.cyteren.integration.uci.java.v30.messages.requests
 {
 	/// <summary>
-	/// Requests about running conferences: the ids of the conference rooms in use and the
-	/// ConferenceCall entries of one room, and leaving a conference.
+	/// Requests about conferences: the ids of the conference rooms in use and the ConferenceCall
+	/// entries of one room, moving, joining and calling calls into a room, the flags of a call in
+	/// a room and the room's modes, leaving and ending a conference.
 	/// </summary>
 	[UciService("uci.v30.requests.conferencecall")]
 	[RpcInterface("uci.v30.requests.conferencecall")]
