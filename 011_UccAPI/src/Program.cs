@@ -20,7 +20,8 @@ namespace UccAPI
 		private const int TCP_PORT_RANGE = 1000;
 
 		private static readonly Type[] m_contracts = { typeof(IUccServerConnection), typeof(IUccSoftPhone), typeof(IUccCallRequests),
-			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests) };
+			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests),
+			typeof(IUccChatClient) };
 
 		private static Logger m_logger;
 

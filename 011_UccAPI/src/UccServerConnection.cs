@@ -12,7 +12,7 @@ namespace UccAPI
     /// the user's ucclient pipe. One instance serves every session.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class UccServerConnection : IUccServerConnection, IUccSoftPhone, IUccCallRequests, IUccCallListRequests, IUccCcbsCallRequests,
+    public partial class UccServerConnection : IUccServerConnection, IUccSoftPhone, IUccCallRequests, IUccCallListRequests, IUccCcbsCallRequests,
         IUccRedirectRequests, IUccFunctionKeyRequests
     {
         private static Logger m_logger = LogManager.GetCurrentClassLogger();
@@ -69,6 +69,11 @@ namespace UccAPI
             m_functionKeys.GetInitialDataAsync();
             OnConnectionStateChanged(UccServerConnectionState.ConnectionStateLoggedIn, string.Empty, 0);
 
+            if (settings.UseChatClient)
+            {
+                m_chatClient.LoginAsync(settings, UccXmppPresenceState.Available, string.Empty, settings.LoginId);
+            }
+
             if (settings.UseSoftPhone)
             {
                 OnSipConnectionStateChanged(UccSipConnectionState.SipConnectionStateConnecting, string.Empty, 0);
@@ -87,6 +92,7 @@ namespace UccAPI
         internal void Logout()
         {
             m_logger.Info("Logout");
+            m_chatClient.LogoutAsync();
             m_phoneClient.SipLogout();
             m_phoneClient.DisconnectFromUci(true);
             m_functionKeys.DisconnectFromUci();
