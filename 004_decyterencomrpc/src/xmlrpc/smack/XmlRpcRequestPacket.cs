@@ -29,7 +29,7 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 				_serializedParameters = new global::System.String[_parameters.Length];
 				for (global::System.Int32 i = 0; i < _parameters.Length; i++)
 				{
-					_serializedParameters[i] = de.cyteren.com.rpc.xmlrpc.smack.XmlRpcObjectSerializer.serialize(_parameters[i]);
+					_serializedParameters[i] = de.cyteren.com.rpc.xmlrpc.XmlRpcObjectSerializer.serialize(_parameters[i]);
 				}
 			}
 		}

@@ -109,7 +109,7 @@ namespace de.cyteren.com.rpc.xmlrpc.smack {
             /* cancel the packet collector*/
             collector.cancel();
             // if the result is an XML-RPC call packet, process it
-            if (result is de.cyteren.com.rpc.xmlrpc.smack.XmlRpcResponse) {
+            if (result is de.cyteren.com.rpc.xmlrpc.XmlRpcResponse) {
                 XmlRpcResponse rpcResult = (XmlRpcResponse)result;
                 // throw an exception in case of a fault
                 throwExceptionOnXmlRpcFault(rpcResult);

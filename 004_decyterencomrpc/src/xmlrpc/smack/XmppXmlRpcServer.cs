@@ -16,7 +16,7 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 		})]
 		static XmppXmlRpcServer()
 		{
-			global::de.cyteren.com.rpc.server.RpcServerBase.fc();
+			global::de.cyteren.com.rpc.server.RpcServerBase.du();
 			log = global::org.apache.commons.logging.LogFactory.getLog(global::ikvm.@internal.ClassLiteral<XmppXmlRpcServer>.Value);
 			// This registers, for the whole process, the parser for <query xmlns="jabber:iq:rpc">
 			// IQ children. It runs once, when the type is first used, before any connection is
@@ -157,18 +157,18 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void startListening()
 		{
-			// Only request packets of IQ type GET reach the listener. Other IQ types with the same
-			// payload are ignored.
+			// Only request packets of IQ type SET, the type XmlRpcRequestPacket is sent with, reach
+			// the listener. Other IQ types with the same payload are ignored.
 			_connection.addPacketListener(_packetListener, new global::org.jivesoftware.smack.filter.AndFilter(new global::org.jivesoftware.smack.filter.PacketFilter[]
 			{
 				new global::org.jivesoftware.smack.filter.PacketTypeFilter(global::ikvm.@internal.ClassLiteral<XmlRpcRequestPacket>.Value),
-				new global::org.jivesoftware.smack.filter.IQTypeFilter(global::org.jivesoftware.smack.packet.IQ.Type.GET)
+				new global::org.jivesoftware.smack.filter.IQTypeFilter(global::org.jivesoftware.smack.packet.IQ.Type.SET)
 			}));
 		}
 
 		[LineNumberTable(391)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::de.cyteren.com.rpc.xmlrpc.smack.JID getServerAddress()
+		public override global::de.cyteren.com.rpc.common.RpcTransportToken getServerAddress()
 		{
 			// The address is read from the connection each time, so it follows the connection's
 			// current login.
@@ -305,6 +305,16 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 		}
 
 		private static global::org.apache.commons.logging.Log log;
+
+		private readonly XmppXmlRpcPacketListener _packetListener;
+
+		private bool myConnection;
+
+		private global::org.jivesoftware.smack.Connection _connection;
+
+		private global::de.cyteren.com.xmpp.smack.XmppConnector _connector;
+
+		private global::java.util.concurrent.ExecutorService _executor;
 
 		[InnerClass(null, Modifiers.Static | Modifiers.Synthetic)]
 		[EnclosingMethod("de.cyteren.com.rpc.xmlrpc.smack.XmppXmlRpcServer", null, null)]

@@ -16,7 +16,6 @@ using org.apache.commons.lang;
 using org.apache.commons.logging;
 using org.jivesoftware.smack;
 using org.jivesoftware.smack.provider;
-using org.jivesoftware.smack.util;
 
 namespace de.cyteren.com.rpc.xmlrpc.smack
 {
