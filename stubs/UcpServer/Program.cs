@@ -28,6 +28,8 @@ namespace UcpServer
             }
             var server = new UcpServer(Account.Load(args[0]));
             server.Start();
+            XmppTransport xmpp = XmppTransport.Load(args[0]);
+            xmpp?.Start(server);
             try
             {
                 int separator = Array.IndexOf(args, "--");
@@ -45,6 +47,7 @@ namespace UcpServer
             }
             finally
             {
+                xmpp?.Stop();
                 server.Stop();
             }
         }

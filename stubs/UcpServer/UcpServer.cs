@@ -68,7 +68,13 @@ namespace UcpServer
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));
             server.startup();
+            Registry = registry;
         }
+
+        /// <summary>
+        /// The UCI objects the server publishes, once it has started.
+        /// </summary>
+        internal RpcObjectRegistry Registry { get; private set; }
 
         public void Stop()
         {
@@ -203,13 +209,18 @@ namespace UcpServer
             }
             try
             {
-                var client = DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
+                var client = (de.cyteren.com.rpc.client.RpcClient)XmppTransport.ClientFor(session.CallbackServerName) ?? DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
                 callEvent(client.createRpcProxy(eventsInterface));
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("UcpServer: could not send " + serviceName + " to " + session.CallbackServerName + ": " + e.Message);
             }
+        }
+
+        internal bool HasAccount(string loginId)
+        {
+            return accounts.ContainsKey(loginId);
         }
 
         internal bool CheckPassword(string loginId, string digest)
@@ -252,12 +263,16 @@ namespace UcpServer
     {
         internal readonly string LoginId;
         internal readonly string CallbackServerName;
-        internal readonly DirectTransportToken TransportToken;
+        internal readonly RpcTransportToken TransportToken;
 
-        internal Login(string loginId, DirectTransportToken transportToken)
+        internal Login(string loginId, DirectTransportToken transportToken) : this(loginId, transportToken.getServerName(), transportToken)
+        {
+        }
+
+        internal Login(string loginId, string callbackServerName, RpcTransportToken transportToken)
         {
             LoginId = loginId;
-            CallbackServerName = transportToken.getServerName();
+            CallbackServerName = callbackServerName;
             TransportToken = transportToken;
         }
     }

@@ -70,7 +70,7 @@ namespace Backend.Tests.Xmpp
             Assert.True(Eventually(() => XmppConnection(connection).getRoster().getPresences(peer).hasNext()), "no presence of " + peer);
         }
 
-        private static bool Eventually(Func<bool> done)
+        internal static bool Eventually(Func<bool> done)
         {
             for (int i = 0; i < 150; i++)
             {
@@ -95,7 +95,7 @@ namespace Backend.Tests.Xmpp
                     events.Remove(found);
                 }
                 return found != null;
-            }), "no " + typeof(T).Name + " that matches: " + string.Join(", ", events.Select(e => e.GetType().Name + (e is UccChatSessionEvent ? ((UccChatSessionEvent)e).SessionInfo + " " + ((UccChatSessionEvent)e).JabberId : ""))));
+            }), "no " + typeof(T).Name + " that matches");
             return found;
         }
 
@@ -129,7 +129,7 @@ namespace Backend.Tests.Xmpp
                 Next<UccChatMessageEvent>(e => e.ChatMessage.SessionId == created.SessionId && e.ChatMessage.MessageText == "second");
                 Assert.Equal(new[] { "hello", "second" }, bob.GetMessages(created.SessionId).Select(m => m.MessageText));
                 Assert.Equal("alice@localhost", bob.GetJabberIdForSession(created.SessionId));
-                Assert.Equal("Alice", bob.GeSessionName(created.SessionId));
+                Assert.True(Eventually(() => bob.GeSessionName(created.SessionId) == "Alice"), "no display name from the roster");
 
                 bob.SendTypingNotification(created.SessionId, true);
                 Next<UccChatSessionEvent>(e => e.SessionId == session && e.SessionInfo == UccChatSessionInfo.PeerStartedTyping);

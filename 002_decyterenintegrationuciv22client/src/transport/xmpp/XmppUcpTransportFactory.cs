@@ -1,12 +1,22 @@
 namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 {
-	public partial class XmppUcpTransportFactory : global::java.lang.Object, UcpTransportFactory
+	public partial class XmppUcpTransportFactory : UcpTransportFactory
 	{
+		public const string SERVER_HOST_PROPERTY = "xmppUcpTransportFactory.serverHost";
+		public const string SERVER_PORT_PROPERTY = "xmppUcpTransportFactory.serverPort";
+		public const string USE_SSL_PROPERTY = "xmppUcpTransportFactory.useSsl";
+		public const string APPLICATION_NAME_PROPERTY = "xmppUcpTransportFactory.applicationName";
+
+		private string applicationName;
+		private string host;
+		private int port;
+		private bool useSsl;
+
 		/// <summary>
 		/// Creates one transport per login from the settings checked in the constructor. An empty
 		/// or null loginId is rejected, but an empty password is accepted and only null is refused.
 		/// </summary>
-		public virtual XmppUcpTransport createUcpTransport(string loginId, string password)
+		public override UcpTransport createUcpTransport(string loginId, string password)
 		{
 			org.apache.commons.lang.Validate.notEmpty(loginId, "loginId=empty");
 			org.apache.commons.lang.Validate.notNull((object)password, "password=null");
@@ -32,15 +42,6 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			host = serverHost;
 			port = serverPort;
 			this.useSsl = useSsl;
-		}
-
-		/// <summary>
-		/// The explicit interface member forwards to the public method, so callers holding the
-		/// concrete type get the narrower XmppUcpTransport return type.
-		/// </summary>
-		UcpTransport UcpTransportFactory.createUcpTransport(string loginId, string password)
-		{
-			return createUcpTransport(loginId, password);
 		}
 
 		public class Configurator : global::java.lang.Object, UcpTransportFactory.Configurator

@@ -151,7 +151,7 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 74, 141, 130 })]
 		[IKVM.Attributes.ThrowsAttribute(new string[] { "de.cyteren.com.rpc.RpcException" })]
-		protected internal virtual JID createDefaultServerTransportToken()
+		protected internal override RpcTransportToken createDefaultServerTransportToken()
 		{
 			// A null or empty user name means there is no default server: this returns null
 			// instead of throwing, and the resource is ignored.

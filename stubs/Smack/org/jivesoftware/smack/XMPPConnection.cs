@@ -111,8 +111,24 @@ namespace org.jivesoftware.smack
 			try
 			{
 				socket = new TcpClient();
-				if (!socket.ConnectAsync(config.host, config.port).Wait(ConnectTimeoutMillis))
+				// A thread of its own, not the thread pool, which the callers may keep busy.
+				Exception error = null;
+				var connecting = new Thread(() =>
+				{
+					try
+					{
+						socket.Connect(config.host, config.port);
+					}
+					catch (Exception e)
+					{
+						error = e;
+					}
+				}) { IsBackground = true };
+				connecting.Start();
+				if (!connecting.Join(ConnectTimeoutMillis))
 					throw new XMPPException("Could not connect to " + address + ": timed out.");
+				if (error != null)
+					throw error;
 				stream = socket.GetStream();
 				closing = false;
 				OpenStream();
@@ -134,7 +150,7 @@ namespace org.jivesoftware.smack
 				Close();
 				if (e is XMPPException)
 					throw;
-				Exception cause = e is AggregateException a ? a.InnerException : e;
+				Exception cause = e;
 				if (cause is SocketException s && s.SocketErrorCode == SocketError.HostNotFound)
 					cause = new java.net.UnknownHostException(config.host);
 				throw new XMPPException("Could not connect to " + address + ": " + cause.Message, cause);

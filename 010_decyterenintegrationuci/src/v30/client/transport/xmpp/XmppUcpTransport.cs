@@ -167,7 +167,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
         private const string UCI_XMPP_RESOURCE = "CYTEREN";
 
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-        private global::de.cyteren.integration.uci.v30.client.transport.xmpp.ExceptionConverter exceptionConverter;
+        private global::de.cyteren.integration.uci.v30.client.transport.ExceptionConverter exceptionConverter;
 
         private global::de.cyteren.com.rpc.server.RpcObjectRegistry rpcObjectRegistry;
 
