@@ -221,5 +221,59 @@ namespace Backend.Tests.Xmpp
                 Assert.Equal(UccFileTransferResult.Refused, Next<UccFileTransmitEvent>(e => e.Outbound).Result);
             });
         }
+
+        [Fact]
+        public void OwnerLeavingClosesTheRoomForThePeerWhoCannotSendThereAnyMore()
+        {
+            Run((alice, bob) =>
+            {
+                string room = alice.CreateMultiUserChatSession();
+                Next<UccChatSessionEvent>(e => e.SessionId == room && e.SessionInfo == UccChatSessionInfo.SessionCreated);
+                string roomJid = alice.GetJabberIdForSession(room);
+                alice.InviteToMultiUserChat(room, "bob@localhost");
+                string atBob = Next<UccChatSessionEvent>(e => e.JabberId == roomJid && !e.Outbound && e.SessionInfo == UccChatSessionInfo.SessionCreated).SessionId;
+                Next<UccChatSessionEvent>(e => e.SessionId == room && e.SessionInfo == UccChatSessionInfo.PeerJoinedMultiUserChat);
+
+                alice.LeaveChatSession(room);
+
+                Next<UccChatSessionEvent>(e => e.SessionId == room && e.SessionInfo == UccChatSessionInfo.SessionClosed);
+                UccChatSessionEvent closed = Next<UccChatSessionEvent>(e => e.SessionId == atBob && e.SessionInfo == UccChatSessionInfo.ModeratorClosedMultiUserChat);
+                Assert.Equal("bob@localhost", closed.JabberId);
+                Assert.Equal("", bob.SendMessage(atBob, "anyone?", true));
+                Assert.Equal("", alice.GetJabberIdForSession(room));
+            });
+        }
+
+        [Fact]
+        public void ChatLoginTheXmppServerRefusesLeavesTheUciLoginAndSendsNothing()
+        {
+            var account = new UcpServer.Account { Login = "carol", Password = ProsodyFixture.Password, PrimaryPhoneId = "carol-desk" };
+            account.PhoneIds.Add(account.PrimaryPhoneId);
+            ucp.Accounts["carol"] = account;
+            var carol = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));
+            var settings = new UccConnectionSettings
+            {
+                LoginId = "carol", Password = ProsodyFixture.Password, NetworkHost = ProsodyFixture.Domain, UciPort = xmpp.Port, UseChatClient = true,
+            };
+            try
+            {
+                Assert.True(carol.Login(UciProxyFactory.createFromPropertiesFile(ucp.PropertiesFile("v30")), settings));
+                string session = carol.CreateChatSession("alice@localhost", true);
+
+                // The chat client logs in on its queue: once an action queued after it has run,
+                // the refused login has left no connection.
+                var loginDone = new System.Threading.ManualResetEventSlim();
+                ChatClient(carol).EnqueueAsyncChatSessionAction(loginDone.Set, "after login", false);
+                Assert.True(loginDone.Wait(15000));
+                Assert.Null(XmppConnection(carol));
+                Assert.Equal("", carol.SendMessage(session, "hello", true));
+                Assert.Equal(UccServerConnectionState.ConnectionStateLoggedIn, carol.ConnectionState());
+                Assert.Empty(carol.GetMessages(session));
+            }
+            finally
+            {
+                carol.Logout();
+            }
+        }
     }
 }

@@ -114,5 +114,41 @@ namespace Backend.Tests.Xmpp
                 server.shutdown();
             }
         }
+
+        [Fact]
+        public void CallToAnAddressWhereNoServerIsLoggedInEndsInTheXmppError()
+        {
+            XmppXmlRpcClient client = XmppXmlRpcClient.createWithNewConnection("rpc-client", "phone", ProsodyFixture.Password, ProsodyFixture.Domain, xmpp.Port, false, false, true);
+            try
+            {
+                client.open();
+                var directory = (IDirectory)client.createRpcProxy(typeof(IDirectory), "rpc-server", "nobody");
+
+                RpcException e = Assert.Throws<RpcException>(() => directory.lookUp("alice"));
+                Assert.Equal(-8, e.getCode());
+                Assert.Contains("503", e.getMessage());
+            }
+            finally
+            {
+                client.close();
+            }
+        }
+
+        [Fact]
+        public void ServerThatFindsNoXmppServerFailsToStartWithTheConnectorsCode()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            XmppXmlRpcServer server = XmppXmlRpcServer.createWithNewConnection("rpc-server", "directory", ProsodyFixture.Password, ProsodyFixture.Domain, closedPort, false, false, true);
+            server.setRegistry(new RpcObjectRegistry());
+
+            RpcException e = Assert.Throws<RpcException>(() => server.startup());
+
+            Assert.Equal(8, e.getCode());
+            Assert.Equal(de.cyteren.com.xmpp.smack.XmppConnectionException.Codes.IO_ERROR, ((de.cyteren.com.xmpp.smack.XmppConnectionException)e.getCause()).getCode());
+            server.shutdown();
+        }
     }
 }
