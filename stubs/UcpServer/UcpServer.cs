@@ -69,6 +69,7 @@ namespace UcpServer
             server.enableAuthentication(new LoginConverter(this));
             server.startup();
             Registry = registry;
+            UccSipPhone.UccSipUserAgent.CallAnswered += OnSoftPhoneAnswered;
         }
 
         /// <summary>
@@ -78,6 +79,7 @@ namespace UcpServer
 
         public void Stop()
         {
+            UccSipPhone.UccSipUserAgent.CallAnswered -= OnSoftPhoneAnswered;
             server.shutdown();
         }
 
