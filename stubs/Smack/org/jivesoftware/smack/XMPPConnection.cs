@@ -179,6 +179,7 @@ namespace org.jivesoftware.smack
 				user = bound.Descendants().First(e => e.Name.LocalName == "jid").Value;
 				if (features.Element(XName.Get("session", "urn:ietf:params:xml:ns:xmpp-session")) != null)
 					Request("<session xmlns='urn:ietf:params:xml:ns:xmpp-session'/>");
+				roster.Reset();
 				if (config.rosterLoadedAtLogin)
 					roster.Load(Request("<query xmlns='jabber:iq:roster'/>", IQ.Type.GET));
 			}
@@ -490,14 +491,14 @@ namespace org.jivesoftware.smack
 
 		private static SubscriptionMode defaultSubscriptionMode = SubscriptionMode.accept_all;
 		private readonly Connection connection;
-		private readonly SubscriptionMode subscriptionMode = defaultSubscriptionMode;
+		private SubscriptionMode subscriptionMode = defaultSubscriptionMode;
 		private readonly Dictionary<string, RosterEntry> entries = new Dictionary<string, RosterEntry>();
 		private readonly Dictionary<string, Dictionary<string, Presence>> presences = new Dictionary<string, Dictionary<string, Presence>>();
 
 		internal Roster(Connection connection) { this.connection = connection; }
 
-		/// <summary>How rosters made from now on answer subscription requests: accept, reject, or
-		/// leave them to the packet listeners (manual).</summary>
+		/// <summary>How rosters answer subscription requests from their next login on: accept,
+		/// reject, or leave them to the packet listeners (manual).</summary>
 		public static void setDefaultSubscriptionMode(SubscriptionMode mode) => defaultSubscriptionMode = mode;
 
 		public java.util.Collection getEntries()
@@ -523,6 +524,14 @@ namespace org.jivesoftware.smack
 						list.add(presence);
 				return list.iterator();
 			}
+		}
+
+		/// <summary>At login: the default subscription mode, no presences yet.</summary>
+		internal void Reset()
+		{
+			subscriptionMode = defaultSubscriptionMode;
+			lock (presences)
+				presences.Clear();
 		}
 
 		internal void Load(XElement rosterResult)
