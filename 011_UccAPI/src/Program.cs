@@ -22,7 +22,7 @@ namespace UccAPI
 		private static readonly Type[] m_contracts = { typeof(IUccServerConnection), typeof(IUccSoftPhone), typeof(IUccCallRequests),
 			typeof(IUccCallListRequests), typeof(IUccCcbsCallRequests), typeof(IUccRedirectRequests), typeof(IUccFunctionKeyRequests),
 			typeof(IUccVoicemailListRequests), typeof(IUccFaxListRequests), typeof(IUccFaxRequests), typeof(IUccMonitorListRequests),
-			typeof(IUccConcerenceCallRequests) };
+			typeof(IUccConcerenceCallRequests), typeof(IUccChatClient) };
 
 		private static Logger m_logger;
 

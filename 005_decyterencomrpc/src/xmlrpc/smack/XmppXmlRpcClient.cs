@@ -16,7 +16,6 @@ using org.apache.commons.lang;
 using org.apache.commons.logging;
 using org.jivesoftware.smack;
 using org.jivesoftware.smack.provider;
-using org.jivesoftware.smack.util;
 
 namespace de.cyteren.com.rpc.xmlrpc.smack
 {
@@ -152,7 +151,7 @@ namespace de.cyteren.com.rpc.xmlrpc.smack
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 74, 141, 130 })]
 		[IKVM.Attributes.ThrowsAttribute(new string[] { "de.cyteren.com.rpc.RpcException" })]
-		protected internal virtual JID createDefaultServerTransportToken()
+		protected internal override RpcTransportToken createDefaultServerTransportToken()
 		{
 			// A null or empty user name means there is no default server: this returns null
 			// instead of throwing, and the resource is ignored.
