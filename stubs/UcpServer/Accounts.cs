@@ -1,6 +1,6 @@
 // Stand-in for the user accounts of the UC ("UCP") server, read from a plain XML file:
 //
-//   <accounts sipServers="sip1.example.com,sip2.example.com">
+//   <accounts sipServers="sip1.example.com,sip2.example.com" httpPort="8085">
 //     <account login="4711" password="secret">
 //       <phone id="4711-desk" />
 //       <phone id="4711-soft" />
@@ -10,7 +10,9 @@
 //
 // A login is accepted when its password matches; the phones are the phone ids of the account,
 // the first one is its primary phone until a client sets another. sipServers (comma-separated,
-// optional) are the server's SIP addresses, given to every account. An account with a softphone
+// optional) are the server's SIP addresses, given to every account. httpPort (optional) is the
+// loopback port on which the server also serves UCI over HTTP (HttpTransport.cs); every account
+// holds it. An account with a softphone
 // may register a SIP soft phone under that SIP user id, realm and port; one without is refused.
 // The mailboxes, group settings, calls, conferences, lists and redirect settings of an account
 // start empty; a test fills them through the public fields, clients change them by requests.
@@ -26,6 +28,7 @@ namespace UcpServer
         public string Password;
         public readonly List<string> PhoneIds = new List<string>();
         public string PrimaryPhoneId;
+        public int HttpPort;
         public readonly List<string> SipServers = new List<string>();
         /// <summary>
         /// Realm, SIP user id and port of the account's soft phone (no password), or null.
@@ -60,6 +63,7 @@ namespace UcpServer
                     account.PhoneIds.Add(phone.GetAttribute("id"));
                 }
                 account.PrimaryPhoneId = account.PhoneIds.Count > 0 ? account.PhoneIds[0] : "";
+                int.TryParse(doc.DocumentElement.GetAttribute("httpPort"), out account.HttpPort);
                 foreach (string server in doc.DocumentElement.GetAttribute("sipServers").Split(','))
                 {
                     if (server.Trim().Length > 0)

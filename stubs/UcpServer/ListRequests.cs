@@ -129,6 +129,17 @@ namespace UcpServer
         {
         }
 
+        // Placeholders until the call requests that 009 added are served (another issue).
+        public void conference(java.util.List callIds, string phoneId)
+        {
+            throw new v30.exceptions.UciException("conference is not served by the UC-server stand-in yet.");
+        }
+
+        public java.util.List getCurrentMessageWaitingState()
+        {
+            throw new v30.exceptions.UciException("getCurrentMessageWaitingState is not served by the UC-server stand-in yet.");
+        }
+
         public java.util.List getCallIds()
         {
             Account account = CallerAccount();

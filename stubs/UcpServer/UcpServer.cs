@@ -1,6 +1,6 @@
 // Stand-in for the UC ("UCP") server's UCI side. It serves UCI v22 and v30 over the direct RPC
 // transport under the server name cyteren.direct.uci, so only UCI clients in the same process
-// reach it. Each call is authenticated from the caller's transport token: its callback server name
+// reach it, and over HTTP when the accounts file asks for it (HttpTransport.cs). Each call is authenticated from the caller's transport token: its callback server name
 // "applicationName/loginId" and the MD5 digest of "loginId*password", checked against the accounts
 // file. A login opens a session for that callback server; events go to the callback servers of
 // the sessions subscribed to them. State lives in memory only.
@@ -25,6 +25,7 @@ namespace UcpServer
         private readonly Dictionary<string, Account> accounts;
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private DirectRpcServer server;
+        private HttpTransport http;
 
         public UcpServer(Dictionary<string, Account> accounts)
         {
@@ -64,10 +65,12 @@ namespace UcpServer
             server.setRegistry(registry);
             server.enableAuthentication(new LoginConverter(this));
             server.startup();
+            http = HttpTransport.Start(this, registry, accounts.Values);
         }
 
         public void Stop()
         {
+            http?.Stop();
             server.shutdown();
         }
 
@@ -199,7 +202,7 @@ namespace UcpServer
             }
             try
             {
-                var client = DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
+                var client = HttpTransport.CreateEventsClient(session.CallbackServerName) ?? DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
                 callEvent(client.createRpcProxy(eventsInterface));
             }
             catch (Exception e)
@@ -248,12 +251,19 @@ namespace UcpServer
     {
         internal readonly string LoginId;
         internal readonly string CallbackServerName;
-        internal readonly DirectTransportToken TransportToken;
+        internal readonly RpcTransportToken TransportToken;
 
         internal Login(string loginId, DirectTransportToken transportToken)
         {
             LoginId = loginId;
             CallbackServerName = transportToken.getServerName();
+            TransportToken = transportToken;
+        }
+
+        internal Login(string loginId, string callbackServerName, RpcTransportToken transportToken)
+        {
+            LoginId = loginId;
+            CallbackServerName = callbackServerName;
             TransportToken = transportToken;
         }
     }

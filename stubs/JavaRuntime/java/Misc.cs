@@ -1,5 +1,6 @@
 // Stand-in for the few java.net and java.text members the converted code calls:
-// URLConnection.guessContentTypeFromName (MIME type by file extension), SimpleDateFormat (the
+// URLConnection.guessContentTypeFromName (MIME type by file extension), InetAddress (an address of
+// this machine), SimpleDateFormat (the
 // fixed patterns used for XML-RPC dates, local time as in Java) and ParseException.
 using System;
 using System.Collections.Generic;
@@ -24,6 +25,26 @@ namespace java.net
 			string ext = fname == null ? null : Path.GetExtension(fname);
 			return ext != null && types.TryGetValue(ext, out string type) ? type : null;
 		}
+	}
+}
+
+namespace java.net
+{
+	public class InetAddress : java.lang.Object
+	{
+		private readonly System.Net.IPAddress address;
+
+		public InetAddress(System.Net.IPAddress address) { this.address = address; }
+
+		/// <summary>The first address that this machine's host name resolves to.</summary>
+		public static InetAddress getLocalHost()
+		{
+			try { return new InetAddress(System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName())[0]); }
+			catch (System.Exception e) { throw new java.io.IOException(e.Message, e); }
+		}
+
+		public virtual string getHostAddress() => address.ToString();
+		public System.Net.IPAddress ToIPAddress() => address;
 	}
 }
 

@@ -12,7 +12,7 @@ namespace Backend.Tests.Rpc
     public class FileTransferTests
     {
         /// <summary>The server program's part: an uploaded file is offered for download under its id.</summary>
-        private sealed class OfferUploads : FileTransferEventListenerHelper
+        internal sealed class OfferUploads : FileTransferEventListenerHelper
         {
             private readonly RpcFileRegistry registry;
             public OfferUploads(RpcFileRegistry registry) { this.registry = registry; }

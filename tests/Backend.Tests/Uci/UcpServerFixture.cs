@@ -8,7 +8,8 @@ namespace Backend.Tests.Uci
 {
     /// <summary>
     /// Runs the UC server stand-in in the test process, as it runs the back end in its own, with
-    /// one account per test, and writes the UCI client's properties files for v30 and v22.
+    /// one account per test, and writes the UCI client's properties files for v30 and v22 (direct
+    /// transport) and for v30 over HTTP ("http"), the server serving HTTP on a free loopback port.
     /// </summary>
     public sealed class UcpServerFixture : IDisposable
     {
@@ -21,8 +22,9 @@ namespace Backend.Tests.Uci
             Directory = Path.Combine(Path.GetTempPath(), "uci-tests-" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(Directory);
             string accounts = Path.Combine(Directory, "accounts.xml");
+            int httpPort = Rpc.HttpTransportTests.FreePort();
             File.WriteAllText(accounts,
-                "<accounts sipServers=\"127.0.0.1,192.0.2.10\">" +
+                "<accounts sipServers=\"127.0.0.1,192.0.2.10\" httpPort=\"" + httpPort + "\">" +
                 "<account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/><phone id=\"4711-soft\"/></account>" +
                 "<account login=\"4712\" password=\"secret\"><phone id=\"4712-desk\"/></account>" +
                 "<account login=\"4713\" password=\"secret\"><phone id=\"4713-desk\"/></account>" +
@@ -37,6 +39,13 @@ namespace Backend.Tests.Uci
                     ".client.transport.direct.DirectUcpTransportFactory$Configurator\n" +
                     "directUcpTransportFactory.applicationName=backend-tests\n");
             }
+            File.WriteAllText(PropertiesFile("http"),
+                "ucpTransportFactory.configuratorClass=de.cyteren.integration.uci.v30.client.transport.http.HttpUcpTransportFactory$Configurator\n" +
+                "httpUcpTransportFactory.serverHost=127.0.0.1\n" +
+                "httpUcpTransportFactory.serverPort=" + httpPort + "\n" +
+                "httpUcpTransportFactory.useSsl=false\n" +
+                "httpUcpTransportFactory.applicationHost=127.0.0.1\n" +
+                "httpUcpTransportFactory.applicationPort=" + Rpc.HttpTransportTests.FreePort() + "\n");
             Accounts = UcpServer.Account.Load(accounts);
             Server = new UcpServer.UcpServer(Accounts);
             Server.Start();

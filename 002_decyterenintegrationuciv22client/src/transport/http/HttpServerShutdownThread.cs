@@ -31,7 +31,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 		{
 			try
 			{
-				HttpUcpTransportServer.av(this.transportServer).shutdown();
+				HttpUcpTransportServer.getHttpXmlRpcServer(this.transportServer).shutdown();
 			}
 			catch (System.Exception ex)
 			{

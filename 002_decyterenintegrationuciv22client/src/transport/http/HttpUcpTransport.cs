@@ -8,13 +8,13 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 
 		private global::de.cyteren.com.rpc.xmlrpc.http.HttpXmlRpcClient httpXmlRpcClient;
 
-		private readonly global::de.cyteren.integration.uci.v22.client.transport.http.ExceptionConverter exceptionConverter;
+		private readonly global::de.cyteren.integration.uci.v22.client.transport.ExceptionConverter exceptionConverter;
 
 		private readonly global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthTokenConverter authTokenConverter;
 
 		internal HttpUcpTransport(global::de.cyteren.integration.uci.v22.client.transport.http.HttpUcpTransportServer transportServer, global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthTokenConverter authTokenConverter, string serverHost, int serverPort, bool secure, string loginId, string password)
 		{
-			exceptionConverter = new global::de.cyteren.integration.uci.v22.client.transport.http.ExceptionConverter();
+			exceptionConverter = new global::de.cyteren.integration.uci.v22.client.transport.ExceptionConverter();
 			this.transportServer = transportServer;
 			this.authTokenConverter = authTokenConverter;
 			authToken = new global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthToken(serverHost, serverPort, secure, loginId, password);

@@ -8,7 +8,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 
 		internal void addCallbackUrl(global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthToken authToken)
 		{
-			authToken.getUrl().setCallbackUrl(httpXmlRpcServer.getServerAddress());
+			authToken.getUrl().setCallbackUrl((global::de.cyteren.com.rpc.xmlrpc.http.URL) httpXmlRpcServer.getServerAddress());
 		}
 
 		internal void removeEventsListeners(global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthToken authToken)
@@ -95,7 +95,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 			}
 			httpXmlRpcServer.setRegistry(new global::de.cyteren.com.rpc.server.RpcObjectRegistry());
 			httpXmlRpcServer.enableAuthentication(authTokenConverter);
-			global::java.lang.Runtime.getRuntime().addShutdownHook(new ShutdownHook(this));
+			global::java.lang.Runtime.getRuntime().addShutdownHook(new global::de.cyteren.integration.uci.v22.client.transport.http.HttpServerShutdownThread(this));
 		}
 
 		private void registerEvents(global::de.cyteren.integration.uci.v22.client.transport.http.LoginUrlAuthToken authToken, object distributor, global::java.lang.Class eventsInterface)

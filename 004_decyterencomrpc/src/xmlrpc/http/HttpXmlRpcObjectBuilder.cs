@@ -14,7 +14,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 	[SourceFile("HttpXmlRpcObjectBuilder.java")]
 	public class HttpXmlRpcObjectBuilder : java.lang.Object, de.cyteren.com.rpc.xmlrpc.XmlRpcObjectBuilder
 	{
-		private de.cyteren.com.rpc.xmlrpc.XmlRpcObject buildResult;
+		private de.cyteren.com.rpc.xmlrpc.http.XmlRpcObject buildResult;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 162, 109 })]
@@ -37,7 +37,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 			this.buildResult = de.cyteren.com.rpc.xmlrpc.http.HttpXmlRpcResponse.createIncomingFaultResponse(faultCode, faultString);
 		}
 
-		public virtual de.cyteren.com.rpc.xmlrpc.XmlRpcObject getBuildResult()
+		public virtual de.cyteren.com.rpc.xmlrpc.http.XmlRpcObject getBuildResult()
 		{
 			return this.buildResult;
 		}

@@ -112,7 +112,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 			global::de.cyteren.com.rpc.xmlrpc.http.URL uRL = global::de.cyteren.com.rpc.xmlrpc.http.URL.createCallbackUrlFromRequestParameters(httpRequest.getParameterMap());
 			if (global::org.apache.commons.lang.StringUtils.isEmpty(uRL.getHost()))
 			{
-				uRL.setType((!httpRequest.isSecure()) ? global::de.cyteren.com.rpc.xmlrpc.http.URL.Protocol.HTTP : global::de.cyteren.com.rpc.xmlrpc.http.URL.Protocol.HTTPS);
+				uRL.setType((!httpRequest.isSecure()) ? global::de.cyteren.com.rpc.xmlrpc.http.URL.Protocol.http : global::de.cyteren.com.rpc.xmlrpc.http.URL.Protocol.https);
 				uRL.setHost(httpRequest.getRemoteHost());
 				uRL.setPath("/");
 			}
@@ -174,7 +174,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 			base.init(config);
 		}
 
-		protected internal override void doPost(global::javax.servlet.http.HttpServletRequest req, global::javax.servlet.http.HttpServletResponse resp)
+		protected override void doPost(global::javax.servlet.http.HttpServletRequest req, global::javax.servlet.http.HttpServletResponse resp)
 		{
 			if (log.isTraceEnabled())
 			{
@@ -185,7 +185,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 				log.trace((global::System.Object)new global::java.lang.StringBuilder().append("Length: ").append(req.getContentLength()).toString());
 			}
 
-			global::de.cyteren.com.rpc.xmlrpc.http.XmlRpcRequestExecutor xmlRpcRequestExecutor = new de.cyteren.com.rpc.xmlrpc.http.XmlRpcRequestExecutor();
+			global::de.cyteren.com.rpc.xmlrpc.XmlRpcRequestExecutor xmlRpcRequestExecutor = new de.cyteren.com.rpc.xmlrpc.XmlRpcRequestExecutor();
 			global::de.cyteren.com.rpc.xmlrpc.http.HttpXmlRpcResponse httpXmlRpcResponse;
 			try
 			{

@@ -11,7 +11,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
                 mXParser.setFeature("http://xmlpull.org/v1/doc/features.html#process-namespaces", true);
                 mXParser.setInput(reader);
                 global::de.cyteren.com.rpc.xmlrpc.http.HttpXmlRpcObjectBuilder httpXmlRpcObjectBuilder = new global::de.cyteren.com.rpc.xmlrpc.http.HttpXmlRpcObjectBuilder();
-                global::de.cyteren.com.rpc.xmlrpc.http.XmlRpcObjectParser xmlRpcObjectParser = new global::de.cyteren.com.rpc.xmlrpc.http.XmlRpcObjectParser(httpXmlRpcObjectBuilder, "query");
+                global::de.cyteren.com.rpc.xmlrpc.XmlRpcObjectParser xmlRpcObjectParser = new global::de.cyteren.com.rpc.xmlrpc.XmlRpcObjectParser(httpXmlRpcObjectBuilder, "query");
                 xmlRpcObjectParser.parse(mXParser);
                 return httpXmlRpcObjectBuilder.getBuildResult();
             }

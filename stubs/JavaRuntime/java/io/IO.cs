@@ -208,6 +208,25 @@ namespace java.io
 		public override void close() => stream.Dispose();
 	}
 
+	public class ByteArrayInputStream : InputStream
+	{
+		private readonly byte[] buf;
+		private int pos;
+
+		public ByteArrayInputStream(byte[] buf) { this.buf = buf; }
+		public override int read() => pos < buf.Length ? buf[pos++] : -1;
+
+		public override int read(byte[] b, int off, int len)
+		{
+			if (pos >= buf.Length)
+				return len == 0 ? 0 : -1;
+			int n = System.Math.Min(len, buf.Length - pos);
+			Array.Copy(buf, pos, b, off, n);
+			pos += n;
+			return n;
+		}
+	}
+
 	public class FilterInputStream : InputStream
 	{
 		protected volatile InputStream @in;

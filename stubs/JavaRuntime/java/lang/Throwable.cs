@@ -100,6 +100,7 @@ namespace java.lang
 		public Error() { }
 		public Error(string message) : base(message) { }
 		public Error(string message, System.Exception cause) : base(message, cause) { }
+		protected Error(SerializationInfo info, StreamingContext context) : base(info, context) { }
 	}
 
 	[Serializable]

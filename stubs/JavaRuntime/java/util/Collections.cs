@@ -334,6 +334,14 @@ namespace java.util
 		}
 	}
 
+	/// <summary>Dictionary keeps the order of insertion as long as no key is removed, which is
+	/// all the callers do.</summary>
+	[Serializable]
+	public class LinkedHashMap : HashMap
+	{
+		public LinkedHashMap(int initialCapacity) { }
+	}
+
 	public static class Arrays
 	{
 		public static bool equals(byte[] a, byte[] b) => a == b || (a != null && b != null && a.SequenceEqual(b));
