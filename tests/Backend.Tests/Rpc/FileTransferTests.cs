@@ -12,26 +12,31 @@ namespace Backend.Tests.Rpc
     public class FileTransferTests
     {
         /// <summary>The server program's part: an uploaded file is offered for download under its id.</summary>
-        internal sealed class OfferUploads : FileTransferEventListenerHelper
+        private sealed class OfferUploads : FileTransferEventListenerHelper
         {
             private readonly RpcFileRegistry registry;
             public OfferUploads(RpcFileRegistry registry) { this.registry = registry; }
             public override void fileTransferCompleted(FileTransfer transfer) => registry.registerRpcFile(transfer.getRpcFile(), null, null);
         }
 
-        [Fact]
-        public void UploadedFileDownloadsByteForByte()
+        /// <summary>Publishes the upload service as "upload" and the download service as "download".</summary>
+        internal static void PublishFileServices(RpcServer server)
         {
             var registry = new RpcFileRegistry();
             var upload = new RpcFileUploadService("upload", null);
             var download = new RpcFileDownloadService("download", null);
             download.setFileRegisty(registry);
             upload.addEventListener(new OfferUploads(registry));
-            DirectRpcServer server = DirectRpcServer.createWithServerName("filetransfer-1");
             server.setRegistry(new RpcObjectRegistry());
             server.getRegistry().registerRpcService(upload);
             server.getRegistry().registerRpcService(download);
             server.startup();
+        }
+
+        [Fact]
+        public void UploadedFileDownloadsByteForByte()
+        {
+            PublishFileServices(DirectRpcServer.createWithServerName("filetransfer-1"));
             var client = DirectRpcClient.createWithDefaultServer("filetransfer-1");
 
             byte[] content = new byte[20000];

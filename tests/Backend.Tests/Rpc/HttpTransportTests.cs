@@ -165,17 +165,9 @@ namespace Backend.Tests.Rpc
         [Fact]
         public void FileUploadedOverHttpDownloadsWithMatchingChecksums()
         {
-            var files = new RpcFileRegistry();
-            var upload = new RpcFileUploadService("upload", null);
-            var download = new RpcFileDownloadService("download", null);
-            download.setFileRegisty(files);
-            upload.addEventListener(new FileTransferTests.OfferUploads(files));
             int port = FreePort();
             HttpXmlRpcServer server = HttpXmlRpcServer.createHttpServerWithHostName("127.0.0.1", port, "/rpc");
-            server.setRegistry(new RpcObjectRegistry());
-            server.getRegistry().registerRpcService(upload);
-            server.getRegistry().registerRpcService(download);
-            server.startup();
+            FileTransferTests.PublishFileServices(server);
             try
             {
                 byte[] content = new byte[70000];
@@ -199,6 +191,27 @@ namespace Backend.Tests.Rpc
             {
                 server.shutdown();
             }
+        }
+
+        [Fact]
+        public void ServerDoesNotStartOnATakenPortNorForHttps()
+        {
+            int port = FreePort();
+            HttpXmlRpcServer first = Start(port);
+            try
+            {
+                HttpXmlRpcServer second = HttpXmlRpcServer.createHttpServerWithHostName("127.0.0.1", port, "/rpc");
+                second.setRegistry(new RpcObjectRegistry());
+                Assert.Equal(8, Assert.Throws<RpcException>(() => second.startup()).getCode());
+                Assert.False(second.isRunning());
+            }
+            finally
+            {
+                first.shutdown();
+            }
+            HttpXmlRpcServer secure = HttpXmlRpcServer.createHttpsServerWithHostName("127.0.0.1", FreePort(), "/rpc", "keystore", "pw", "keystore", "pw");
+            secure.setRegistry(new RpcObjectRegistry());
+            Assert.Equal(8, Assert.Throws<RpcException>(() => secure.startup()).getCode());
         }
 
         [Fact]

@@ -52,7 +52,7 @@ namespace Backend.Tests.UccApi
             return state;
         }
 
-        private static T Eventually<T>(Func<T> read, Func<T, bool> done)
+        internal static T Eventually<T>(Func<T> read, Func<T, bool> done)
         {
             T value = read();
             for (int i = 0; i < 100 && !done(value); i++)

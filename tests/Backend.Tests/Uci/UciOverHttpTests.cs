@@ -22,17 +22,6 @@ namespace Backend.Tests.Uci
             UccEventQueue.Initialize();
         }
 
-        private static T Eventually<T>(Func<T> read, Func<T, bool> done)
-        {
-            T value = read();
-            for (int i = 0; i < 100 && !done(value); i++)
-            {
-                System.Threading.Thread.Sleep(100);
-                value = read();
-            }
-            return value;
-        }
-
         [Fact]
         public void BackEndLogsInOverHttpAndItsEventsReceiverGetsTheServersEvents()
         {
@@ -42,14 +31,14 @@ namespace Backend.Tests.Uci
             try
             {
                 Assert.True(connection.Login(UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("http")), settings));
-                Assert.Equal(new[] { "4711-desk", "4711-soft" }, Eventually(() => connection.GetPhoneIds(), ids => ids.Count == 2));
+                Assert.Equal(new[] { "4711-desk", "4711-soft" }, UccApi.BackEndTests.Eventually(() => connection.GetPhoneIds(), ids => ids.Count == 2));
 
                 // Another client of the account changes the primary phone; the server's event
                 // reaches the back end over HTTP.
                 string primary = connection.PhoneClient.PrimaryPhoneId == "4711-soft" ? "4711-desk" : "4711-soft";
                 other.connect();
                 ((UciPhoneRequests)other.getRequests(typeof(UciPhoneRequests))).setPrimaryPhoneId(primary);
-                Assert.Equal(primary, Eventually(() => connection.PhoneClient.PrimaryPhoneId, id => id == primary));
+                Assert.Equal(primary, UccApi.BackEndTests.Eventually(() => connection.PhoneClient.PrimaryPhoneId, id => id == primary));
             }
             finally
             {

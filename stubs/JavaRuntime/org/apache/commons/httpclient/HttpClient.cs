@@ -1,5 +1,5 @@
 // Stand-in for commons-httpclient 3: the members the RPC library's HTTP transport calls. An
-// HttpConnection opens a TCP socket (wrapped in SslStream under the "https" scheme); a PostMethod
+// HttpConnection opens a TCP socket (in an SslStream when its Protocol has a secure socket factory); a PostMethod
 // writes one HTTP/1.0 POST on it and reads the status and the body back. Faults of the socket and
 // of the stream surface as java.io.IOException, as in the library.
 using System;
@@ -34,7 +34,6 @@ namespace org.apache.commons.httpclient
 		public virtual void setProtocol(protocol.Protocol protocol) => this.protocol = protocol;
 		public virtual string getHost() => host;
 		public virtual int getPort() => port;
-		public virtual bool isOpen() => stream != null;
 
 		/// <summary>Connects within the connection timeout (0: no limit).</summary>
 		public virtual void open()
@@ -83,12 +82,6 @@ namespace org.apache.commons.httpclient
 	{
 		void abort();
 	}
-
-	[Serializable]
-	public class HttpClientError : java.lang.Error
-	{
-		public HttpClientError(string message) : base(message) { }
-	}
 }
 
 namespace org.apache.commons.httpclient.@params
@@ -135,9 +128,6 @@ namespace org.apache.commons.httpclient.protocol
 			this.defaultPort = defaultPort;
 		}
 
-		public virtual string getScheme() => scheme;
-		public virtual int getDefaultPort() => defaultPort;
-		public virtual ProtocolSocketFactory getSocketFactory() => factory;
 		public virtual bool isSecure() => factory is SecureProtocolSocketFactory;
 	}
 }
