@@ -26,16 +26,16 @@ namespace Backend.Tests.Uci
         public void BackEndLogsInOverHttpAndItsEventsReceiverGetsTheServersEvents()
         {
             var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));
-            var settings = new UccConnectionSettings { LoginId = "4711", Password = "secret", UseSoftPhone = false, NetworkHost = "localhost" };
-            UciProxy other = UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("v30")).createUciProxy("4711", "secret");
+            var settings = new UccConnectionSettings { LoginId = "4715", Password = "secret", UseSoftPhone = false, NetworkHost = "localhost" };
+            UciProxy other = UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("v30")).createUciProxy("4715", "secret");
             try
             {
                 Assert.True(connection.Login(UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("http")), settings));
-                Assert.Equal(new[] { "4711-desk", "4711-soft" }, UccApi.BackEndTests.Eventually(() => connection.GetPhoneIds(), ids => ids.Count == 2));
+                Assert.Equal(new[] { "4715-desk", "4715-soft" }, UccApi.BackEndTests.Eventually(() => connection.GetPhoneIds(), ids => ids.Count == 2));
 
                 // Another client of the account changes the primary phone; the server's event
                 // reaches the back end over HTTP.
-                string primary = connection.PhoneClient.PrimaryPhoneId == "4711-soft" ? "4711-desk" : "4711-soft";
+                string primary = connection.PhoneClient.PrimaryPhoneId == "4715-soft" ? "4715-desk" : "4715-soft";
                 other.connect();
                 ((UciPhoneRequests)other.getRequests(typeof(UciPhoneRequests))).setPrimaryPhoneId(primary);
                 Assert.Equal(primary, UccApi.BackEndTests.Eventually(() => connection.PhoneClient.PrimaryPhoneId, id => id == primary));
@@ -45,7 +45,7 @@ namespace Backend.Tests.Uci
                 other.disconnect();
                 connection.Logout();
             }
-            Assert.False(fixture.Server.IsLoggedIn("4711"));
+            Assert.False(fixture.Server.IsLoggedIn("4715"));
         }
 
         [Fact]
