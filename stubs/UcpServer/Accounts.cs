@@ -10,12 +10,12 @@
 //
 // A login is accepted when its password matches; the phones are the phone ids of the account,
 // the first one is its primary phone until a client sets another. sipServers (comma-separated,
-// optional) are the server's SIP addresses, given to every account. httpPort (optional) is the
-// loopback port on which the server also serves UCI over HTTP (HttpTransport.cs); every account
-// holds it. An account with a softphone
+// optional) are the server's SIP addresses, given to every account. An account with a softphone
 // may register a SIP soft phone under that SIP user id, realm and port; one without is refused.
 // The mailboxes, group settings, calls, conferences, lists and redirect settings of an account
 // start empty; a test fills them through the public fields, clients change them by requests.
+// httpPort (optional) is the loopback port on which the server also serves UCI over HTTP
+// (HttpTransport.cs); every account holds it.
 using System.Collections.Generic;
 using System.Xml;
 using v30 = de.cyteren.integration.uci.java.v30;

@@ -1,9 +1,10 @@
 // Stand-in for the UC ("UCP") server's UCI side. It serves UCI v22 and v30 over the direct RPC
 // transport under the server name cyteren.direct.uci, so only UCI clients in the same process
-// reach it, and over HTTP when the accounts file asks for it (HttpTransport.cs). Each call is authenticated from the caller's transport token: its callback server name
+// reach it. Each call is authenticated from the caller's transport token: its callback server name
 // "applicationName/loginId" and the MD5 digest of "loginId*password", checked against the accounts
 // file. A login opens a session for that callback server; events go to the callback servers of
-// the sessions subscribed to them. State lives in memory only.
+// the sessions subscribed to them. State lives in memory only. It also serves UCI over HTTP when
+// the accounts file asks for it (HttpTransport.cs).
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
