@@ -119,6 +119,8 @@ namespace de.cyteren.com.rpc.xmlrpc.jetty
             }
             catch (System.Exception e)
             {
+                // Also reached when the server is shut down under a running call; nothing may
+                // escape the pool thread.
                 log.warn("Could not answer HTTP request", e);
                 try
                 {
@@ -128,9 +130,12 @@ namespace de.cyteren.com.rpc.xmlrpc.jetty
                 {
                 }
             }
-            finally
+            try
             {
                 context.Response.Close();
+            }
+            catch (System.Exception)
+            {
             }
         }
 
