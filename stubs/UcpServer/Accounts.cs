@@ -1,6 +1,6 @@
 // Stand-in for the user accounts of the UC ("UCP") server, read from a plain XML file:
 //
-//   <accounts sipServers="sip1.example.com,sip2.example.com">
+//   <accounts sipServers="sip1.example.com,sip2.example.com" httpPort="8085">
 //     <account login="4711" password="secret" name="Alice Smith" jabberId="alice@example.com" email="alice@example.com" files="files/4711">
 //       <phone id="4711-desk" />
 //       <phone id="4711-soft" />
@@ -26,6 +26,8 @@
 // list entry the name in its file field; a fax sent is stored there.
 // The mailboxes, group settings, calls, conferences, lists and redirect settings of an account
 // start empty; a test fills them through the public fields, clients change them by requests.
+// httpPort (optional) is the loopback port on which the server also serves UCI over HTTP
+// (HttpTransport.cs); every account holds it.
 using System.Collections.Generic;
 using System.Xml;
 using v30 = de.cyteren.integration.uci.java.v30;
@@ -41,6 +43,7 @@ namespace UcpServer
         public string Email = "";
         public readonly List<string> PhoneIds = new List<string>();
         public string PrimaryPhoneId;
+        public int HttpPort;
         public readonly List<string> SipServers = new List<string>();
         /// <summary>
         /// The folder of the account's recordings and faxes (see above), or null.
@@ -85,6 +88,7 @@ namespace UcpServer
                 {
                     account.FilesFolder = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)), element.GetAttribute("files"));
                 }
+                int.TryParse(doc.DocumentElement.GetAttribute("httpPort"), out account.HttpPort);
                 foreach (string server in doc.DocumentElement.GetAttribute("sipServers").Split(','))
                 {
                     if (server.Trim().Length > 0)

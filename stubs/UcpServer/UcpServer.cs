@@ -5,6 +5,7 @@
 // file. A login opens a session for that callback server; events go to the callback servers of
 // the sessions subscribed to them. State lives in memory, but for the files of the lists and
 // the faxes sent (Files.cs); calls are switched in Calls.cs, conferences in Conferences.cs.
+// It also serves UCI over HTTP when the accounts file asks for it (HttpTransport.cs).
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -26,6 +27,7 @@ namespace UcpServer
         private readonly Dictionary<string, Account> accounts;
         private readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         private DirectRpcServer server;
+        private HttpTransport http;
 
         public UcpServer(Dictionary<string, Account> accounts)
         {
@@ -74,6 +76,7 @@ namespace UcpServer
             server.startup();
             Registry = registry;
             UccSipPhone.UccSipUserAgent.CallAnswered += OnSoftPhoneAnswered;
+            http = HttpTransport.Start(this, registry, accounts.Values);
         }
 
         /// <summary>
@@ -84,6 +87,7 @@ namespace UcpServer
         public void Stop()
         {
             UccSipPhone.UccSipUserAgent.CallAnswered -= OnSoftPhoneAnswered;
+            http?.Stop();
             server.shutdown();
         }
 
@@ -215,7 +219,8 @@ namespace UcpServer
             }
             try
             {
-                var client = (de.cyteren.com.rpc.client.RpcClient)XmppTransport.ClientFor(session.CallbackServerName) ?? DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
+                var client = HttpTransport.CreateEventsClient(session.CallbackServerName) ?? (de.cyteren.com.rpc.client.RpcClient)XmppTransport.ClientFor(session.CallbackServerName)
+                    ?? DirectRpcClient.createWithDefaultServer(session.CallbackServerName);
                 callEvent(client.createRpcProxy(eventsInterface));
             }
             catch (Exception e)
@@ -273,6 +278,13 @@ namespace UcpServer
 
         internal Login(string loginId, DirectTransportToken transportToken) : this(loginId, transportToken.getServerName(), transportToken)
         {
+        }
+
+        internal Login(string loginId, string callbackServerName, RpcTransportToken transportToken)
+        {
+            LoginId = loginId;
+            CallbackServerName = callbackServerName;
+            TransportToken = transportToken;
         }
 
         internal Login(string loginId, string callbackServerName, RpcTransportToken transportToken)
