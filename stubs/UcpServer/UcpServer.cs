@@ -286,13 +286,6 @@ namespace UcpServer
             CallbackServerName = callbackServerName;
             TransportToken = transportToken;
         }
-
-        internal Login(string loginId, string callbackServerName, RpcTransportToken transportToken)
-        {
-            LoginId = loginId;
-            CallbackServerName = callbackServerName;
-            TransportToken = transportToken;
-        }
     }
 
     /// <summary>
