@@ -10,6 +10,7 @@ namespace de.cyteren.integration.uci.java.v30.types
     public class CallList : global::java.lang.Object, global::java.io.Serializable.__Interface
     {
         private const long serialVersionUID = 1L;
+        [global::IKVM.Attributes.Signature("Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/CallListEntry;>;")]
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]
         private global::java.util.List entries;
 

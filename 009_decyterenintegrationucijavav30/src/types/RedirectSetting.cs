@@ -24,6 +24,7 @@ namespace de.cyteren.integration.uci.java.v30.types
         private global::de.cyteren.integration.uci.java.v30.values.RedirectSettingDestinationType destinationType;
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]
         private string destination;
+        [global::IKVM.Attributes.Signature("Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/Mailbox;>;")]
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]
         private global::java.util.List mailboxes;
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]

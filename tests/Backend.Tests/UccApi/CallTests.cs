@@ -40,12 +40,12 @@ namespace Backend.Tests.UccApi
             }
         }
 
-        protected UccServerConnection LogIn(string loginId, bool useSoftPhone = false)
+        protected UccServerConnection LogIn(string loginId, bool useSoftPhone = false, string properties = "v30")
         {
             var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));
             connections.Add(connection);
             var settings = new UccConnectionSettings { LoginId = loginId, Password = "secret", UseSoftPhone = useSoftPhone, NetworkHost = "localhost" };
-            Assert.True(connection.Login(UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("v30")), settings));
+            Assert.True(connection.Login(UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile(properties)), settings));
             return connection;
         }
 

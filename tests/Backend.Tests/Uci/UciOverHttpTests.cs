@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using de.cyteren.integration.uci.java.v30.messages.requests;
+using de.cyteren.integration.uci.java.v30.types;
+using de.cyteren.integration.uci.java.v30.values;
 using de.cyteren.integration.uci.v30.client;
 using UccAPI;
 using Xunit;
@@ -12,14 +14,10 @@ namespace Backend.Tests.Uci
     /// transport factory, against the UC-server stand-in serving UCI over HTTP.
     /// </summary>
     [Collection("UcpServer")]
-    public class UciOverHttpTests
+    public class UciOverHttpTests : UccApi.BackEndSession
     {
-        private readonly UcpServerFixture fixture;
-
-        public UciOverHttpTests(UcpServerFixture fixture)
+        public UciOverHttpTests(UcpServerFixture fixture) : base(fixture)
         {
-            this.fixture = fixture;
-            UccEventQueue.Initialize();
         }
 
         [Fact]
@@ -46,6 +44,44 @@ namespace Backend.Tests.Uci
                 connection.Logout();
             }
             Assert.False(fixture.Server.IsLoggedIn("4715"));
+        }
+
+        [Fact]
+        public void ValueObjectsReachTheBackEndOverHttpAsRequestResultsAndEvents()
+        {
+            UcpServer.Account account = fixture.Accounts["4713"];
+            var group = new GroupSetting();
+            group.setId("g1");
+            group.setName("Sales");
+            var redirect = new RedirectSetting();
+            redirect.setType(RedirectSettingType.ALWAYS);
+            redirect.setCalledNumber("4713");
+            redirect.setDestinationType(RedirectSettingDestinationType.PHONENUMBER);
+            redirect.setDestination(Outside);
+            lock (account)
+            {
+                account.GroupSettings.Add(group);
+                account.RedirectSettings.Add(redirect);
+            }
+            try
+            {
+                UccServerConnection connection = LogIn("4713", false, "http");
+                Assert.Equal("Sales", connection.GetCachedGroupSettings().Single().Name);
+                Assert.Equal(Outside, UccApi.BackEndTests.Eventually(() => connection.GetCachedRedirectSettings(), l => l.Count > 0).Single().Destination);
+
+                // The placed call's states come as Call objects in the server's call events.
+                string callId = connection.PlaceCallWithPhone(Outside, "4713-desk", "");
+                NextState(callId, UccCallState.CallStateRingback);
+                NextState(callId, UccCallState.CallStateConnected);
+            }
+            finally
+            {
+                lock (account)
+                {
+                    account.GroupSettings.Clear();
+                    account.RedirectSettings.Clear();
+                }
+            }
         }
 
         [Fact]

@@ -685,7 +685,12 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 					// Each field is translated with its own declared RPC type rather than
 					// AUTOMATIC, so a field can force, for example, STRING or STRUCT.
 					object value = this.javaValueToRpcValue(fieldValue, valueField.getGenericType(), valueField.getRpcType());
-					hashMap.put(valueField.getRpcName(), value);
+					// XML-RPC has no null: a null field is left out, and the reading side keeps
+					// the constructor's value for it.
+					if (value != null)
+					{
+						hashMap.put(valueField.getRpcName(), value);
+					}
 				}
 			}
 			return hashMap;

@@ -9,6 +9,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.call")]
 	[RpcInterface("uci.v30.events.call")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCallEvents
 	{
 		void receiveCallState(Call call);

@@ -10,6 +10,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.ccbscall")]
 	[RpcInterface("uci.v30.events.ccbscall")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCcbsCallEvents
 	{
 		void receiveCcbsCallState(CcbsCall ccbsCall);

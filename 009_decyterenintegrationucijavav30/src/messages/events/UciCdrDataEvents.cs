@@ -9,6 +9,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.cdrdata")]
 	[RpcInterface("uci.v30.events.cdrdata")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCdrDataEvents
 	{
 		void callCdrEvent(CdrDataInfo cdrDataInfo);

@@ -10,6 +10,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.conferencecall")]
 	[RpcInterface("uci.v30.events.conferencecall")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciConferenceCallEvents
 	{
 		void receiveConferenceCallState(ConferenceCall conferenceCall);

@@ -9,6 +9,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.fax")]
 	[RpcInterface("uci.v30.events.fax")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciFaxEvents
 	{
 		void faxStateChanged(Fax fax);

@@ -9,6 +9,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.faxlist")]
 	[RpcInterface("uci.v30.events.faxlist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciFaxListEvents
 	{
 		void newFaxListEntry(FaxListEntry faxListEntry);

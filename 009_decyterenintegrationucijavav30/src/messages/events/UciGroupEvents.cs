@@ -8,8 +8,10 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.group")]
 	[RpcInterface("uci.v30.events.group")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciGroupEvents
 	{
+		[Signature("(Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/GroupSetting;>;)V")]
 		void groupSettingsChanged(global::java.util.List groupSettings);
 	}
 }

@@ -10,10 +10,12 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.phone")]
 	[RpcInterface("uci.v30.events.phone")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciPhoneEvents
 	{
 		void newSoftPhoneRegisteredEvent(SoftPhoneRegistrationInfo softPhoneRegistrationInfo);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;)V")]
 		void phonesChangedEvent(global::java.util.List phoneIds);
 
 		void primaryPhoneChangedEvent(string phoneId);

@@ -8,8 +8,10 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.redirect")]
 	[RpcInterface("uci.v30.events.redirect")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciRedirectEvents
 	{
+		[Signature("(Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/RedirectSetting;>;)V")]
 		void redirectSettingsChanged(global::java.util.List redirectSettings);
 	}
 }

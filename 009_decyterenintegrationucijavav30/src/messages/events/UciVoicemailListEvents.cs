@@ -8,6 +8,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.events
 	/// </summary>
 	[UciService("uci.v30.events.voicemaillist")]
 	[RpcInterface("uci.v30.events.voicemaillist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciVoicemailListEvents
 	{
 		void voicemailListChanged(string mailboxId);

@@ -10,6 +10,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.calllist")]
 	[RpcInterface("uci.v30.requests.calllist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCallListRequests
 	{
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
@@ -21,6 +22,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void deleteCallListEntry(string callListEntryId);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void deleteCallListEntries(global::java.util.List callListEntryIds);
 	}

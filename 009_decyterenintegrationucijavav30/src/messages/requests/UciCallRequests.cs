@@ -11,8 +11,10 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.call")]
 	[RpcInterface("uci.v30.requests.call")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCallRequests
 	{
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getCallIds();
 
@@ -73,12 +75,14 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void switchPhone(string callId);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;Ljava/lang/String;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void conference(global::java.util.List callIds, string phoneId);
 
 		/// <summary>
 		/// The message waiting indication of each voice mailbox of the user (MessageWaitingIndicationInfo).
 		/// </summary>
+		[Signature("()Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/MessageWaitingIndicationInfo;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getCurrentMessageWaitingState();
 	}

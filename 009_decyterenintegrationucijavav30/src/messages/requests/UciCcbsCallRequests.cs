@@ -8,6 +8,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.ccbscall")]
 	[RpcInterface("uci.v30.requests.ccbscall")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciCcbsCallRequests
 	{
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]

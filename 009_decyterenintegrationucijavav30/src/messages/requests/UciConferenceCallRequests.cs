@@ -10,11 +10,14 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.conferencecall")]
 	[RpcInterface("uci.v30.requests.conferencecall")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciConferenceCallRequests
 	{
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getAllConferences();
 
+		[Signature("(Ljava/lang/String;)Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/ConferenceCall;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getAllConferenceCallsInRoom(string roomId);
 

@@ -10,14 +10,18 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.faxlist")]
 	[RpcInterface("uci.v30.requests.faxlist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciFaxListRequests
 	{
+		[Signature("(Ljava/util/Date;Ljava/util/Date;Lde/cyteren/integration/uci/java/v30/values/FaxListEntryFolder;Ljava/lang/String;Lde/cyteren/integration/uci/java/v30/values/FaxListEntryProperties;Lde/cyteren/integration/uci/java/v30/values/OrderDirection;II)Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/FaxListEntry;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getFaxList(global::java.util.Date endDate, global::java.util.Date startDate, FaxListEntryFolder folder, string groupRestriction, FaxListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void deleteFaxListEntries(global::java.util.List faxListEntryIds);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;Lde/cyteren/integration/uci/java/v30/values/FaxListEntryFolder;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void moveFaxListEntries(global::java.util.List faxListEntryIds, FaxListEntryFolder folder);
 

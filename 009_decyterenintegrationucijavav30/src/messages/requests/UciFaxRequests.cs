@@ -9,6 +9,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.fax")]
 	[RpcInterface("uci.v30.requests.fax")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciFaxRequests
 	{
 		/// <summary>

@@ -11,8 +11,10 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.functionkey")]
 	[RpcInterface("uci.v30.requests.functionkey")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciFunctionKeyRequests
 	{
+		[Signature("()Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/FunctionKey;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getFunctionKeys();
 
@@ -29,9 +31,11 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		ContactInfo getContactInfoForKey(string functionKeyId);
 
+		[Signature("(Ljava/lang/String;)Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/RedirectSetting;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getRedirectSettingsForKey(string functionKeyId);
 
+		[Signature("(Ljava/lang/String;)Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/CallInfo;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getCallInfoForKey(string functionKeyId);
 

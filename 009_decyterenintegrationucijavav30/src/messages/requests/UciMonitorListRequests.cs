@@ -10,11 +10,13 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.monitorlist")]
 	[RpcInterface("uci.v30.requests.monitorlist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciMonitorListRequests
 	{
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		MonitorList getMonitorList(global::java.util.Date endDate, global::java.util.Date startDate, MonitorListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void deleteMonitorListEntries(global::java.util.List monitorListEntryIds);
 

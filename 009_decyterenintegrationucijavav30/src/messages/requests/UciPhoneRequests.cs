@@ -10,8 +10,10 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.phone")]
 	[RpcInterface("uci.v30.requests.phone")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciPhoneRequests
 	{
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getPhoneIds();
 
@@ -21,6 +23,7 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void setPrimaryPhoneId(string phoneId);
 
+		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getAvailableServerAddresses();
 

@@ -10,17 +10,21 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 	/// </summary>
 	[UciService("uci.v30.requests.voicemaillist")]
 	[RpcInterface("uci.v30.requests.voicemaillist")]
+	[RpcValueTranslation(version = 30)]
 	public interface UciVoicemailListRequests
 	{
+		[Signature("()Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/Mailbox;>;")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		global::java.util.List getMailboxes();
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		VoicemailList getVoicemailList(global::java.util.Date endDate, global::java.util.Date startDate, string mailboxRestriction, VoicemailListEntryFolder folder, VoicemailListEntryProperties orderBy, OrderDirection orderDirection, int startOffset, int requestCount);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void deleteVoicemailListEntries(global::java.util.List voicemailListEntryIds);
 
+		[Signature("(Ljava/util/List<Ljava/lang/String;>;Lde/cyteren/integration/uci/java/v30/values/VoicemailListEntryFolder;)V")]
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		void moveVoicemailListEntries(global::java.util.List voicemailListEntryIds, VoicemailListEntryFolder folder);
 
