@@ -20,7 +20,7 @@ namespace de.cyteren.integration.uci.java.v30.types
         private bool loggedOn;
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]
         private string logonId;
-        [global::IKVM.Attributes.Signature("Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/PhoneNumber;>;" +
+        [global::IKVM.Attributes.Signature("Ljava/util/List<Ljava/lang/String;>;" +
         "")]
         [global::de.cyteren.com.rpc.annotation.RpcValueAttribute(new object[] { (byte)64, "Lde/cyteren/com/rpc/annotation/RpcValue;" })]
         private global::java.util.List phoneNumbers;
@@ -52,14 +52,14 @@ namespace de.cyteren.integration.uci.java.v30.types
             this.name = name;
         }
 
-        [global::IKVM.Attributes.Signature("()Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/PhoneNumber;>;" +
+        [global::IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;" +
         "")]
         public virtual global::java.util.List getPhoneNumbers()
         {
             return phoneNumbers;
         }
 
-        [global::IKVM.Attributes.Signature("(Ljava/util/List<Lde/cyteren/integration/uci/java/v30/types/PhoneNumber;>;)V" +
+        [global::IKVM.Attributes.Signature("(Ljava/util/List<Ljava/lang/String;>;)V" +
         "")]
         public virtual void setPhoneNumbers(global::java.util.List phoneNumbers)
         {
