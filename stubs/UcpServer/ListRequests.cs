@@ -529,8 +529,9 @@ namespace UcpServer
                     }
                 }
             }
-            server.SendToAccount(account, ClassLiteral<v30.messages.events.UciRedirectEvents>.Value,
-                events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ServiceRequests.ToList(settings.Select(Copy))));
+            List<v30.types.RedirectSetting> changed = settings.Select(Copy).ToList();
+            server.Post(account, ClassLiteral<v30.messages.events.UciRedirectEvents>.Value,
+                events => ((v30.messages.events.UciRedirectEvents)events).redirectSettingsChanged(ServiceRequests.ToList(changed)));
             server.Switch(() => server.KeysFollow(account));
         }
     }

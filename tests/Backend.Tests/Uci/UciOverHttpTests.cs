@@ -67,7 +67,11 @@ namespace Backend.Tests.Uci
             {
                 UccServerConnection connection = LogIn("4713", false, "http");
                 Assert.Equal("Sales", connection.GetCachedGroupSettings().Single().Name);
-                Assert.Equal(Outside, UccApi.BackEndTests.Eventually(() => connection.GetCachedRedirectSettings(), l => l.Count > 0).Single().Destination);
+                UccRedirectSetting setting = UccApi.BackEndTests.Eventually(() => connection.GetCachedRedirectSettings(), l => l.Count > 0).Single();
+                Assert.Equal(Outside, setting.Destination);
+                setting.Destination = "0305555";
+                connection.SetRedirectSetting(setting);
+                Assert.Equal("0305555", Next<UccRedirectionsChangedEvent>(e => e.IsUpdate).Redirections.Single().Destination);
 
                 // The placed call's states come as Call objects in the server's call events.
                 string callId = connection.PlaceCallWithPhone(Outside, "4713-desk", "");
