@@ -4,6 +4,7 @@
 // of the stream surface as java.io.IOException, as in the library.
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
@@ -38,13 +39,28 @@ namespace org.apache.commons.httpclient
 		/// <summary>Connects within the connection timeout (0: no limit).</summary>
 		public virtual void open()
 		{
-			var client = new TcpClient();
+			TcpClient client = null;
 			try
 			{
-				var connect = client.ConnectAsync(host, port);
+				// A non-blocking connect polled on this thread: Mono completes async connects on its
+				// thread pool, and a busy pool would turn a loopback connect into a time-out.
+				IPAddress address = Dns.GetHostAddresses(host)[0];
+				client = new TcpClient(address.AddressFamily);
+				client.Client.Blocking = false;
+				try
+				{
+					client.Client.Connect(address, port);
+				}
+				catch (SocketException e) when (e.SocketErrorCode == SocketError.WouldBlock || e.SocketErrorCode == SocketError.InProgress)
+				{
+				}
 				int timeout = connectionParams.getConnectionTimeout();
-				if (!connect.Wait(timeout > 0 ? timeout : -1))
+				if (!client.Client.Poll(timeout > 0 ? timeout * 1000 : -1, SelectMode.SelectWrite))
 					throw new java.io.IOException("Connect to " + host + ":" + port + " timed out");
+				var error = (SocketError)(int)client.Client.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+				if (error != SocketError.Success)
+					throw new SocketException((int)error);
+				client.Client.Blocking = true;
 				Stream s = client.GetStream();
 				if (protocol.isSecure())
 				{
@@ -57,12 +73,12 @@ namespace org.apache.commons.httpclient
 			}
 			catch (java.io.IOException)
 			{
-				client.Close();
+				client?.Close();
 				throw;
 			}
 			catch (Exception e)
 			{
-				client.Close();
+				client?.Close();
 				Exception cause = e is AggregateException a ? a.InnerException : e;
 				throw new java.io.IOException("Could not connect to " + host + ":" + port + ": " + cause.Message, cause);
 			}
