@@ -43,13 +43,7 @@ namespace Backend.Tests.Outlook
 
         private static T Eventually<T>(Func<T> read, Func<T, bool> done)
         {
-            T value = read();
-            for (int i = 0; i < 150 && !done(value); i++)
-            {
-                Thread.Sleep(100);
-                value = read();
-            }
-            return value;
+            return UccApi.BackEndTests.Eventually(read, done, 150);
         }
 
         [Fact]

@@ -52,10 +52,13 @@ namespace Backend.Tests.UccApi
             return state;
         }
 
-        internal static T Eventually<T>(Func<T> read, Func<T, bool> done)
+        /// <summary>
+        /// Reads until the value is done, every 100 ms, at most tries times more.
+        /// </summary>
+        internal static T Eventually<T>(Func<T> read, Func<T, bool> done, int tries = 100)
         {
             T value = read();
-            for (int i = 0; i < 100 && !done(value); i++)
+            for (int i = 0; i < tries && !done(value); i++)
             {
                 System.Threading.Thread.Sleep(100);
                 value = read();

@@ -72,15 +72,7 @@ namespace Backend.Tests.Xmpp
 
         internal static bool Eventually(Func<bool> done)
         {
-            for (int i = 0; i < 150; i++)
-            {
-                if (done())
-                {
-                    return true;
-                }
-                System.Threading.Thread.Sleep(100);
-            }
-            return false;
+            return UccApi.BackEndTests.Eventually(done, finished => finished, 150);
         }
 
         /// <summary>The first event of the type that matches, taken from those received.</summary>
