@@ -1145,14 +1145,7 @@ namespace UccAPI
                 return;
             }
 
-            LinkedList conferenceCalls = new LinkedList();
-            foreach (String uciCallId in uciCallIds)
-            {
-                if (!String.IsNullOrEmpty(uciCallId))
-                {
-                    conferenceCalls.add(uciCallId);
-                }
-            }
+            java.util.List conferenceCalls = ToJavaList(uciCallIds.FindAll(uciCallId => !String.IsNullOrEmpty(uciCallId)));
 
             try
             {
