@@ -89,8 +89,15 @@ namespace OutlookConnector
                 new SettingsStore().Store(Settings);
             }
 
-            PhoneNumberConverter = new UccPhoneNumberConverter(string.Empty, Settings.AreaCode, string.Empty, Settings.InternalNumberLength);
-            PhoneNumberConverter.CountryCode = Settings.CountryCode;
+            // The back end's default dial parameters (UccPhoneClient) until the settings or the back
+            // end's line configuration give a country code.
+            PhoneNumberConverter = new UccPhoneNumberConverter(string.Empty, "721", "DE", 3);
+            if (!string.IsNullOrEmpty(Settings.CountryCode))
+            {
+                PhoneNumberConverter.CountryCode = Settings.CountryCode;
+                PhoneNumberConverter.AreaCode = Settings.AreaCode;
+                PhoneNumberConverter.InternalNumberLength = Settings.InternalNumberLength;
+            }
 
             m_mapiFolderCache = new MapiFolderCache(OutlookApp);
             m_mapiFolderCache.Initialize(Settings.SearchFolders);

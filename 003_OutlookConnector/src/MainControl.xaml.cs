@@ -27,6 +27,7 @@ namespace OutlookConnector
 
         private readonly Settings settings;
         private System.Timers.Timer m_registerExplorerEventsTimer;
+        private IDisposable m_searchSubscription;
 
         private OutlookConnector.ViewModels.MainControlViewModel ViewModel
         {
@@ -180,6 +181,18 @@ namespace OutlookConnector
                 var entry = ((FrameworkElement) sender).DataContext as OutlookCallHistoryViewModel;
                 ViewModel.CallLogEntryClicked(entry);
             }
+        }
+
+        private void SearchBox_OnTextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
+        {
+            // The typed term goes through the view model's search; its results replace the listed ones.
+            if (m_searchSubscription != null)
+            {
+                m_searchSubscription.Dispose();
+            }
+            SearchResults.Items.Clear();
+            m_searchSubscription = ViewModel.SearchResultGenerator(SearchBox.Text)
+                .Subscribe(item => Dispatcher.BeginInvoke(new Action(() => SearchResults.Items.Add(item))));
         }
 
         private void UIElement_OnKeyDown(object sender, KeyEventArgs e)

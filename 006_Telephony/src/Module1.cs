@@ -438,8 +438,7 @@ internal partial class Module1
                 *(int*)((nint)lpAddressStatus + 8) = 64;
                 ht(manager, hdLine, (uint *)((nint)lpAddressStatus + 16));
                 hu(manager, hdLine, (uint *)((nint)lpAddressStatus + 20));
-                // The same value is written to both offset 20 and offset 24.
-                hu(manager, hdLine, (uint *)((nint)lpAddressStatus + 24));
+                hv(manager, hdLine, (uint *)((nint)lpAddressStatus + 24));
                 *(int*)((nint)lpAddressStatus + 28) = 2;
             }
         }

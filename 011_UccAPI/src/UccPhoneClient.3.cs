@@ -831,7 +831,7 @@ namespace UccAPI
                     /// exit loop for max count restriction 
                     if (maxCount != 0)
                     {
-                        if (resultList.Count > maxCount)
+                        if (resultList.Count >= maxCount)
                             break;
                     }
                 }

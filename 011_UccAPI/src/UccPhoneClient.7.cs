@@ -210,7 +210,7 @@ namespace UccAPI
                     m_sentFaxes[fax.getId()] = uccFax;
                 }
             }
-            UccEventQueue.Enqueue(new UccFaxStateChangedEvent(uccFax));
+            UccEventQueue.Enqueue(new UccFaxStateChangedEvent(new UccFax(fax)));
         }
 
         public void newFaxListEntry(FaxListEntry faxListEntry)

@@ -469,7 +469,7 @@ namespace UccAPI
 
     internal bool IsInternalNumber(string number)
     {
-      if (string.IsNullOrEmpty(null))
+      if (string.IsNullOrEmpty(number))
       {
         return false;
       }

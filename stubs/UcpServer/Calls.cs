@@ -443,7 +443,7 @@ namespace UcpServer
                     monitoring.setCallbacknumber(FarNumber(leg));
                     monitoring.setMonitortimestart(call.getConnectedTimestamp());
                     monitoring.setMonitortimeend(new java.util.Date());
-                    monitoring.setDuration(seconds);
+                    monitoring.setDuration(seconds * 1000L);
                     account.MonitorListEntries.Add(monitoring);
                 }
             }

@@ -101,6 +101,15 @@ namespace UccWrapper.UccServiceReference
 
         [EnumMember]
         PICKUP = 5,
+
+        [EnumMember]
+        BLINDTRANSFER = 6,
+
+        [EnumMember]
+        TRANSFER = 7,
+
+        [EnumMember]
+        BL_BACK = 8,
     }
 
     [DataContract(Name = "UccServerConnectionState", Namespace = "http://schemas.datacontract.org/2004/07/UccAPI")]

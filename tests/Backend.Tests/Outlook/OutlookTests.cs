@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Microsoft.Exchange.WebServices.Data;
@@ -56,6 +57,36 @@ namespace Backend.Tests.Outlook
             Assert.Equal("Personal Folders", settings.SearchFolders.Single().Name);
             Assert.Equal("Contacts", AddinModule.CurrentInstance.Settings.SearchFolders.Single().SubFolders.Single().Name);
             Assert.Equal("49", AddinModule.CurrentInstance.PhoneNumberConverter.CountryCode);
+            Assert.True(AddinModule.CurrentInstance.PhoneNumberConverter.IsInternalNumber("123"));
+        }
+
+        [Fact]
+        public void TheFirstStartBuildsThePhoneNumberCacheWithTheDefaultDialParameters()
+        {
+            var contacts = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
+            var contact = (ContactItem)contacts.Items.Add(OlItemType.olContactItem);
+            contact.FirstName = "Otto";
+            contact.LastName = "Normal";
+            contact.ItemProperties["BusinessTelephoneNumber"].Value = "0711 987654";
+            contact.Save();
+            string settingsFile = new SettingsStore().FilePath;
+            string stored = File.ReadAllText(settingsFile);
+            try
+            {
+                // Outlook loads the add-in again, as on its first start, before any settings are stored.
+                fixture.Module.DisconnectFromHost();
+                File.Delete(settingsFile);
+                fixture.Module.ConnectToHost(fixture.Outlook);
+                fixture.InitializePhoneNumberCache();
+                Assert.Equal("Otto Normal", NameFor("+49711987654"));
+            }
+            finally
+            {
+                fixture.Module.DisconnectFromHost();
+                File.WriteAllText(settingsFile, stored);
+                fixture.Module.ConnectToHost(fixture.Outlook);
+                fixture.InitializePhoneNumberCache();
+            }
         }
 
         [Fact]

@@ -49,6 +49,15 @@ namespace Backend.Tests.Telephony
             });
         }
 
+        /// <summary>The back end's event, read as WCF reads it for the callback.</summary>
+        private static UccEventBase AsReceived(UccAPI.UccEventBase uccEvent)
+        {
+            var stream = new MemoryStream();
+            new DataContractSerializer(typeof(UccAPI.UccEventBase)).WriteObject(stream, uccEvent);
+            stream.Position = 0;
+            return (UccEventBase)new DataContractSerializer(typeof(UccEventBase)).ReadObject(stream);
+        }
+
         private static CallState[] States(TapiHost host)
         {
             return host.Events(LINE_MESSAGE.LINE_CALLSTATE).Select(e => (CallState)e.Param1).ToArray();
@@ -123,12 +132,8 @@ namespace Backend.Tests.Telephony
                 Line line = host.OpenLine("Dave", backEnd);
                 CyterenConnector connector = line.Connection;
 
-                // The back end's event, read as WCF reads it for the callback.
                 var backEndCall = new UccAPI.UccCall { UciCallId = "in-1", CallState = UccAPI.UccCallState.CallStateIncoming, PeerNumberTapi = "0049891234", CallerName = "Erin" };
-                var stream = new MemoryStream();
-                new DataContractSerializer(typeof(UccAPI.UccEventBase)).WriteObject(stream, new UccAPI.UccNewCallEvent(backEndCall));
-                stream.Position = 0;
-                connector.OnUccEvent((UccEventBase)new DataContractSerializer(typeof(UccEventBase)).ReadObject(stream));
+                connector.OnUccEvent(AsReceived(new UccAPI.UccNewCallEvent(backEndCall)));
 
                 TapiHost.TapiEvent newCall = host.Events(LINE_MESSAGE.LINE_NEWCALL).Single();
                 TapiHost.TapiEvent offering = host.Events(LINE_MESSAGE.LINE_CALLSTATE).Single();
@@ -142,6 +147,20 @@ namespace Backend.Tests.Telephony
 
                 host.Calls.AnswerCall((nint)newCall.Param1);
                 Assert.Equal(new[] { "AcceptCall in-1" }, backEnd.Requests);
+            }
+        }
+
+        [Fact]
+        public void ATransferredCallsForwardTypeIsRead()
+        {
+            using (var host = new TapiHost())
+            {
+                Line line = host.OpenLine("Ivy", new RecordingBackEnd());
+                var backEndCall = new UccAPI.UccCall { UciCallId = "tr-1", CallState = UccAPI.UccCallState.CallStateIncoming, PeerNumberTapi = "0049891234",
+                    ForwardType = UccAPI.UccForwardType.TRANSFER };
+                line.Connection.OnUccEvent(AsReceived(new UccAPI.UccNewCallEvent(backEndCall)));
+
+                Assert.Equal(UccForwardType.TRANSFER, host.Calls[(nint)host.Events(LINE_MESSAGE.LINE_NEWCALL).Single().Param1].ForwardType);
             }
         }
 
@@ -266,6 +285,7 @@ namespace Backend.Tests.Telephony
                 Assert.Equal(0, Module1.LineGetAddressStatus(host.Manager, hdLine, 0, &addressStatus));
                 Assert.Equal(1u, addressStatus.dwNumActiveCalls);
                 Assert.Equal(1u, addressStatus.dwNumOnHoldCalls);
+                Assert.Equal(0u, addressStatus.dwNumOnHoldPendCalls);
 
                 linecallstatus_tag callStatus = new linecallstatus_tag { dwTotalSize = 56 };
                 Assert.Equal(0, host.LineGetCallStatus(active, &callStatus));

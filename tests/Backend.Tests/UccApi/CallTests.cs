@@ -243,6 +243,7 @@ namespace Backend.Tests.UccApi
             Assert.Empty(read(UccCdrCallDirection.CdrInbound));
             Assert.Equal(2, Eventually(() => connection.GetCachedCallListEx(UccCdrCallDirection.CdrDirectionBoth, UccCdrCallResult.CdrResultBoth, "", 1, 0, true),
                 l => l.Count == 2).Count);
+            Assert.Equal(2, connection.GetCachedCallListEx(UccCdrCallDirection.CdrDirectionBoth, UccCdrCallResult.CdrResultBoth, "", 1, 2, false).Count);
 
             string callback = callList.PlaceCallbackCallWithPhone(outbound[2].Id, "4711-desk", null);
             Assert.Equal("0305555", NextState(callback, UccCallState.CallStateConnected).CalledNumber);
@@ -250,6 +251,21 @@ namespace Backend.Tests.UccApi
             callList.DeleteCallListEntry(outbound[0].Id);
             callList.DeleteCallListEntries(new List<string> { outbound[1].Id });
             Assert.Equal(new[] { "0305555" }, read(UccCdrCallDirection.CdrOutbound).Select(e => e.CalledNumber));
+        }
+
+        [Fact]
+        public void AMonitoredCallIsListedWithItsDuration()
+        {
+            UccServerConnection connection = LogIn("4711");
+            string callId = PlaceConnectedCall(connection, Outside);
+            connection.Monitor(callId);
+            System.Threading.Thread.Sleep(1100);
+            connection.HangupCall(callId);
+            Next<UccCallRemovedEvent>(e => e.CallId == callId);
+
+            UccMonitorListEntry entry = ((IUccMonitorListRequests)connection).GetMonitorList(DateTime.Now.AddMinutes(1), DateTime.Now.AddHours(-1),
+                UccMonitorListEntryProperties.Monitortimestart, UccOrderDirection.OrderAscending, 0, 0).Last();
+            Assert.InRange(entry.Duration, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(10));
         }
 
         [Fact]

@@ -169,9 +169,10 @@ namespace Backend.Tests.UccApi
 
             Assert.Equal("fax-1", carol.SendFax(Outside, "fax-1", text, pdf));
 
-            // The events carry the fax that the back end keeps up to date.
-            Next<UccFaxStateChangedEvent>(e => e.Fax.Id == "fax-1");
             UccFax fax = Eventually(() => carol.GetFaxState("fax-1"), f => f.State == UccFaxState.FaxSent);
+            // Each event carries the state it reports.
+            Assert.Equal(UccFaxState.FaxSending, Next<UccFaxStateChangedEvent>(e => e.Fax.Id == "fax-1").Fax.State);
+            Assert.Equal(UccFaxState.FaxSent, Next<UccFaxStateChangedEvent>(e => e.Fax.Id == "fax-1").Fax.State);
             Assert.Equal(new object[] { UccFaxState.FaxSent, 1, 1 }, new object[] { fax.State, fax.SentPages, fax.TotalPages });
             Assert.Equal(new[] { "fax-1" }, carol.GetFaxIds());
             Next<UccFaxListChangedEvent>(e => e.HasNewFax);

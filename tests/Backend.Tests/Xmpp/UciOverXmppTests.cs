@@ -27,7 +27,7 @@ namespace Backend.Tests.Xmpp
             transport.Start(ucp.Server);
         }
 
-        private UciProxyFactory XmppProxyFactory()
+        private string XmppProperties()
         {
             string properties = Path.Combine(xmpp.Directory, "uci-proxy-xmpp-" + Guid.NewGuid().ToString("N") + ".properties");
             File.WriteAllText(properties,
@@ -36,7 +36,12 @@ namespace Backend.Tests.Xmpp
                 "xmppUcpTransportFactory.serverPort=" + xmpp.Port + "\n" +
                 "xmppUcpTransportFactory.useSsl=false\n" +
                 "xmppUcpTransportFactory.applicationName=backend-tests\n");
-            return UciProxyFactory.createFromPropertiesFile(properties);
+            return properties;
+        }
+
+        private UciProxyFactory XmppProxyFactory()
+        {
+            return UciProxyFactory.createFromPropertiesFile(XmppProperties());
         }
 
         private UccServerConnection LogIn(string password, out bool loggedIn)
@@ -69,6 +74,40 @@ namespace Backend.Tests.Xmpp
                 connection.Logout();
             }
             Assert.False(ucp.Server.IsLoggedIn("4711"));
+        }
+
+        [Fact]
+        public void BackEndStartedOverTheXmppTransportEndsAfterItsStop()
+        {
+            // The start reads its settings beside UccAPI.exe: a copy of the build, with the XMPP transport
+            // to the stand-in of its own process, which serves as this test's transport does.
+            string dir = ProgramRunner.NewTempDir();
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            }
+            File.Copy(XmppProperties(), Path.Combine(dir, "uci-proxy.properties"), true);
+            string accounts = Path.Combine(dir, "accounts.xml");
+            File.WriteAllText(accounts, "<accounts><xmpp host=\"" + ProsodyFixture.Domain + "\" port=\"" + xmpp.Port + "\" user=\"cyteren.xmpp.uci\" password=\"" +
+                ProsodyFixture.Password + "\"/><account login=\"4711\" password=\"secret\"><phone id=\"4711-desk\"/></account></accounts>");
+            transport.Stop();
+            try
+            {
+                var process = ProgramRunner.Start("mono", "\"" + Path.Combine(dir, "UcpServer.exe") + "\" \"" + accounts + "\" -- \"" + Path.Combine(dir, "UccAPI.exe") + "\"", dir);
+                bool ended = process.WaitForExit(60000);
+                if (!ended)
+                {
+                    process.Kill();
+                }
+                string log = File.ReadAllText(Path.Combine(dir, "CYTEREN", "UccAPI", "logs", "UccAPI.log"));
+                Assert.Contains("Connection state: ConnectionStateLoggedIn", log);
+                Assert.Contains("Bye", log);
+                Assert.True(ended, "the back end did not end after its stop");
+            }
+            finally
+            {
+                transport.Start(ucp.Server);
+            }
         }
 
         [Fact]

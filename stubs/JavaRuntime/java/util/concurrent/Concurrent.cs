@@ -358,10 +358,21 @@ namespace java.util.concurrent
 			}
 		}
 
+		/// <summary>Takes no new tasks; queued tasks still run. A worker waiting for a task is woken
+		/// with an empty one, so each worker ends once the queue is empty.</summary>
 		public void shutdown()
 		{
 			lock (this)
+			{
 				isShutdown = true;
+				for (int i = 0; i < workers; i++)
+					workQueue.offer(new NoTask());
+			}
+		}
+
+		private sealed class NoTask : java.lang.Object, Runnable
+		{
+			public void run() { }
 		}
 
 		private sealed class Worker : java.lang.Object, Runnable
