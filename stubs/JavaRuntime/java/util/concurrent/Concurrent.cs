@@ -345,11 +345,11 @@ namespace java.util.concurrent
 				lock (this)
 					timed = workers > corePoolSize || isShutdown;
 				var task = (Runnable)(timed ? workQueue.poll(isShutdown ? 0 : keepAliveMillis, TimeUnit.MILLISECONDS) : workQueue.take());
-				if (task != null)
+				if (task != null && !(task is NoTask))
 					return task;
 				lock (this)
 				{
-					if (workQueue.isEmpty())
+					if (task is NoTask || workQueue.isEmpty())
 					{
 						workers--;
 						return null;
@@ -358,8 +358,8 @@ namespace java.util.concurrent
 			}
 		}
 
-		/// <summary>Takes no new tasks; queued tasks still run. A worker waiting for a task is woken
-		/// with an empty one, so each worker ends once the queue is empty.</summary>
+		/// <summary>Takes no new tasks; queued tasks still run. Behind them each worker finds an
+		/// empty task that ends it, so a worker waiting for a task ends too.</summary>
 		public void shutdown()
 		{
 			lock (this)
