@@ -243,6 +243,48 @@ namespace UccAPI
 			m_phoneNumberConverter.SetServiceNumbers( serviceNumbers);
 		}
 
+		/// <summary>
+		/// Dials with the server's line configuration and tells the clients of it. The internal
+		/// number length is the longest range end of the local blocks. Without a configuration the
+		/// dial parameters stay as they are.
+		/// </summary>
+		private void SetLineConfiguration(GlobalLineConfiguration lineConfig)
+		{
+			if (lineConfig == null)
+				return;
+
+			m_logger.Info( "Line configuration: {0}", lineConfig);
+			List<UccLineConfigNumberRange> numberRanges = new List<UccLineConfigNumberRange>();
+			int internalNumberLength = 0;
+			m_phoneNumberConverter.ClearInternalNumberRanges();
+			foreach (bool isFederation in new bool[] { false, true })
+			{
+				java.util.List blocks = isFederation ? lineConfig.getFederationInternalNumberBlocks() : lineConfig.getLocalInternalNumberBlocks();
+				for (int i = 0; blocks != null && i < blocks.size(); i++)
+				{
+					InternalNumberBlock block = (InternalNumberBlock)blocks.get( i);
+					string prefix = block.getPrefix() ?? string.Empty;
+					string rangeEnd = block.getInternalNumberRangeEnd();
+					m_phoneNumberConverter.AddInternalNumberRange( prefix, block.getInternalNumberRangeStart(), rangeEnd, isFederation);
+					numberRanges.Add( new UccLineConfigNumberRange( prefix, block.getInternalNumberRangeStart(), rangeEnd, isFederation));
+					if (!isFederation)
+						internalNumberLength = Math.Max( internalNumberLength, rangeEnd.Length);
+				}
+			}
+			SetDialParameters( lineConfig.getExternalPrefix() ?? string.Empty, lineConfig.getAreaCode() ?? string.Empty, lineConfig.getCountry(),
+				(internalNumberLength > 0) ? internalNumberLength : m_phoneNumberConverter.InternalNumberLength);
+			m_phoneNumberConverter.CountryCode = lineConfig.getCountryCode();
+
+			List<string> serviceNumbers = new List<string>();
+			java.util.List uciServiceNumbers = lineConfig.getServiceNumbers();
+			for (int i = 0; uciServiceNumbers != null && i < uciServiceNumbers.size(); i++)
+				serviceNumbers.Add( (string)uciServiceNumbers.get( i));
+			SetServiceNumbers( serviceNumbers);
+
+			UccEventQueue.Enqueue( new UccLineConfigChangedEvent( m_phoneNumberConverter.PublicAccessPrefix, m_phoneNumberConverter.CountryCode,
+				lineConfig.getCountry(), m_phoneNumberConverter.AreaCode, m_phoneNumberConverter.InternalNumberLength, true, numberRanges));
+		}
+
 		internal List<UccCountryInfo> CountryInfos
 		{
 			get
@@ -420,6 +462,15 @@ namespace UccAPI
 				catch( Exception e) 
 				{
 					m_logger.ErrorException( "getGroupSettings", e);
+				}
+				try
+				{
+					if (m_phoneRequests != null)
+						SetLineConfiguration( m_phoneRequests.getGlobalLineConfiguration());
+				}
+				catch( Exception e)
+				{
+					m_logger.ErrorException( "getGlobalLineConfiguration", e);
 				}
 
 				// Conferences are loaded before running calls and stale ones removed afterwards,

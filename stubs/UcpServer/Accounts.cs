@@ -7,6 +7,10 @@
 //       <softphone sipUserId="4711-soft" realm="example.com" port="5060" />
 //       <key id="k1" name="Bob" position="1" watches="4712" number="4712-desk" />
 //       <key id="k2" name="Hotline" position="2" number="0800123" />
+//       <lineConfig countryCode="41" country="CH" areaCode="44" externalPrefix="0" serviceNumbers="1818,0800.*">
+//         <block start="200" end="299" />
+//         <block prefix="8" start="100" end="999" federation="true" />
+//       </lineConfig>
 //     </account>
 //   </accounts>
 //
@@ -28,6 +32,11 @@
 // start empty; a test fills them through the public fields, clients change them by requests.
 // httpPort (optional) is the loopback port on which the server also serves UCI over HTTP
 // (HttpTransport.cs); every account holds it.
+// lineConfig (optional) is the account's line configuration, which a client dials with: the
+// country code, the country's two-letter code, the area code, the prefix for an outside line, the
+// service numbers (comma-separated; digits, or a pattern) and the internal number blocks, each a
+// range with an optional one-character prefix, local or (federation="true") of the federation.
+// Without it the server has no line configuration for the account.
 using System.Collections.Generic;
 using System.Xml;
 using v30 = de.cyteren.integration.uci.java.v30;
@@ -66,6 +75,10 @@ namespace UcpServer
         public readonly List<v30.types.FaxListEntry> FaxListEntries = new List<v30.types.FaxListEntry>();
         public readonly List<v30.types.RedirectSetting> RedirectSettings = new List<v30.types.RedirectSetting>();
         public readonly List<Key> Keys = new List<Key>();
+        /// <summary>
+        /// The line configuration (see above), or null.
+        /// </summary>
+        public v30.types.GlobalLineConfiguration LineConfiguration;
 
         /// <summary>
         /// Reads the accounts file, keyed by login id.
@@ -110,6 +123,29 @@ namespace UcpServer
                     account.Keys.Add(new Key { Id = key.GetAttribute("id"), Name = key.GetAttribute("name"), Watches = watches,
                         Position = key.HasAttribute("position") ? int.Parse(key.GetAttribute("position")) : account.Keys.Count + 1,
                         Number = key.HasAttribute("number") ? key.GetAttribute("number") : watches });
+                }
+                var lineConfig = (XmlElement)element.SelectSingleNode("lineConfig");
+                if (lineConfig != null)
+                {
+                    account.LineConfiguration = new v30.types.GlobalLineConfiguration();
+                    account.LineConfiguration.setCountryCode(lineConfig.GetAttribute("countryCode"));
+                    account.LineConfiguration.setCountry(lineConfig.GetAttribute("country"));
+                    account.LineConfiguration.setAreaCode(lineConfig.GetAttribute("areaCode"));
+                    account.LineConfiguration.setExternalPrefix(lineConfig.GetAttribute("externalPrefix"));
+                    var localBlocks = new java.util.ArrayList();
+                    var federationBlocks = new java.util.ArrayList();
+                    foreach (XmlElement block in lineConfig.SelectNodes("block"))
+                    {
+                        var numberBlock = new v30.types.InternalNumberBlock();
+                        numberBlock.setPrefix(block.GetAttribute("prefix"));
+                        numberBlock.setInternalNumberRangeStart(block.GetAttribute("start"));
+                        numberBlock.setInternalNumberRangeEnd(block.GetAttribute("end"));
+                        (block.GetAttribute("federation") == "true" ? federationBlocks : localBlocks).add(numberBlock);
+                    }
+                    account.LineConfiguration.setLocalInternalNumberBlocks(localBlocks);
+                    account.LineConfiguration.setFederationInternalNumberBlocks(federationBlocks);
+                    account.LineConfiguration.setServiceNumbers(ServiceRequests.ToList(
+                        lineConfig.GetAttribute("serviceNumbers").Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)));
                 }
                 accounts[account.Login] = account;
             }

@@ -198,5 +198,13 @@ namespace UcpServer
                 events => ((v30.messages.events.UciPhoneEvents)events).newSoftPhoneRegisteredEvent(info), session);
             return config;
         }
+
+        /// <summary>
+        /// The line configuration of the accounts file, or null for an account without one.
+        /// </summary>
+        public v30.types.GlobalLineConfiguration getGlobalLineConfiguration()
+        {
+            return ServiceRequests.LoggedIn(server).Account.LineConfiguration;
+        }
     }
 }

@@ -259,6 +259,52 @@ namespace Backend.Tests.UccApi
         }
 
         [Fact]
+        public void TheAccountsLineConfigurationIsDialledWithAndPassedOnAtLogin()
+        {
+            var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));
+            UccPhoneNumberConverter converter = connection.PhoneClient.PhoneNumberConverter;
+            Assert.False(converter.IsInternalNumber("2500"));
+            var ownState = new CallbackChannel();
+            using (new OperationContextScope(ownState.Context))
+            {
+                connection.RegisterCallback((int)UccEventTypeFilter.UccOwnStateAndSettingsEvents);
+            }
+            try
+            {
+                Assert.True(connection.Login(UciProxyFactory.createFromPropertiesFile(fixture.PropertiesFile("v30")),
+                    new UccConnectionSettings { LoginId = "4717", Password = "secret", NetworkHost = "localhost" }));
+                IUccSoftPhone softPhone = connection;
+                Assert.Equal(new object[] { "0", "41", "44", 4 },
+                    new object[] { softPhone.GetPublicAccessPrefix(), softPhone.GetCountryCode(), softPhone.GetAreaCode(), softPhone.GetInternalNumberLength() });
+                UccEventBase received;
+                while (ownState.Events.TryTake(out received, TimeSpan.FromSeconds(10)) && !(received is UccLineConfigChangedEvent))
+                {
+                }
+                var lineConfig = Assert.IsType<UccLineConfigChangedEvent>(received);
+                Assert.True(lineConfig.IsGlobalLineConfig);
+                Assert.Equal(new[] { ":2000-2999 False", "8:100-999 True" },
+                    lineConfig.NumberRanges.Select(r => r.Prefix + ":" + r.StartRange + "-" + r.EndRange + " " + r.IsFederation));
+                Assert.True(converter.IsInternalNumber("2500"));
+                Assert.True(converter.IsInternalNumber("8250"));
+                Assert.True(converter.IsServiceNumber("1818"));
+            }
+            finally
+            {
+                using (new OperationContextScope(ownState.Context))
+                {
+                    connection.UnRegisterCallback();
+                }
+                connection.Logout();
+            }
+
+            bool loggedIn;
+            UccServerConnection withoutLineConfig = LogIn("4713", "secret", false, "localhost", out loggedIn);
+            withoutLineConfig.Logout();
+            Assert.Equal(new object[] { "", "49", "721", 3 }, new object[] { withoutLineConfig.GetPublicAccessPrefix(), withoutLineConfig.GetCountryCode(),
+                withoutLineConfig.GetAreaCode(), withoutLineConfig.GetInternalNumberLength() });
+        }
+
+        [Fact]
         public void SendFaxShowDialogRaisesThePrintToFaxDialogEventUnchanged()
         {
             var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));

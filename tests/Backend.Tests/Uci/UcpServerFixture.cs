@@ -35,6 +35,9 @@ namespace Backend.Tests.Uci
                 "<account login=\"4714\" password=\"secret\"><phone id=\"4714-soft\"/><softphone sipUserId=\"4714-soft\" realm=\"ucp\" port=\"5060\"/></account>" +
                 "<account login=\"4715\" password=\"secret\"><phone id=\"4715-desk\"/><phone id=\"4715-soft\"/></account>" +
                 "<account login=\"4716\" password=\"secret\" name=\"Carol White\" files=\"files-4716\"><phone id=\"4716-desk\"/></account>" +
+                "<account login=\"4717\" password=\"secret\"><phone id=\"4717-desk\"/><lineConfig countryCode=\"41\" country=\"CH\" areaCode=\"44\" " +
+                "externalPrefix=\"0\" serviceNumbers=\"1818\"><block start=\"2000\" end=\"2999\"/><block prefix=\"8\" start=\"100\" end=\"999\" federation=\"true\"/>" +
+                "</lineConfig></account>" +
                 "</accounts>");
             foreach (string version in new[] { "v30", "v22" })
             {

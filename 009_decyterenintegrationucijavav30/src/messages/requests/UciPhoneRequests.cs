@@ -5,8 +5,8 @@ using de.cyteren.integration.uci.java.v30.types;
 namespace de.cyteren.integration.uci.java.v30.messages.requests
 {
 	/// <summary>
-	/// Requests about the phones of the logged-in user: its phone ids, the primary phone, and the
-	/// registration of a SIP soft phone.
+	/// Requests about the phones of the logged-in user: its phone ids, the primary phone, the
+	/// registration of a SIP soft phone, and the line configuration its numbers are dialled with.
 	/// </summary>
 	[UciService("uci.v30.requests.phone")]
 	[RpcInterface("uci.v30.requests.phone")]
@@ -29,5 +29,11 @@ namespace de.cyteren.integration.uci.java.v30.messages.requests
 
 		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
 		SoftPhoneConfig registerSipPhone(SoftPhoneSetting setting);
+
+		/// <summary>
+		/// The line configuration of the user's account, or null when the server has none for it.
+		/// </summary>
+		[Throws(new string[] { "de.cyteren.integration.uci.java.v30.exceptions.UciException" })]
+		GlobalLineConfiguration getGlobalLineConfiguration();
 	}
 }
