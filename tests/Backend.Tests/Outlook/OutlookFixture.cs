@@ -59,7 +59,7 @@ namespace Backend.Tests.Outlook
             InitializePhoneNumberCache();
         }
 
-        private static ContactItem AddContact(MAPIFolder folder, string firstName, string lastName, string business, string mobile)
+        internal static ContactItem AddContact(MAPIFolder folder, string firstName, string lastName, string business, string mobile)
         {
             var contact = (ContactItem)folder.Items.Add(OlItemType.olContactItem);
             contact.FirstName = firstName;

@@ -63,12 +63,7 @@ namespace Backend.Tests.Outlook
         [Fact]
         public void TheFirstStartBuildsThePhoneNumberCacheWithTheDefaultDialParameters()
         {
-            var contacts = fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts);
-            var contact = (ContactItem)contacts.Items.Add(OlItemType.olContactItem);
-            contact.FirstName = "Otto";
-            contact.LastName = "Normal";
-            contact.ItemProperties["BusinessTelephoneNumber"].Value = "0711 987654";
-            contact.Save();
+            OutlookFixture.AddContact(fixture.Outlook.Session.GetDefaultFolder(OlDefaultFolders.olFolderContacts), "Otto", "Normal", "0711 987654", "");
             string settingsFile = new SettingsStore().FilePath;
             string stored = File.ReadAllText(settingsFile);
             try
