@@ -254,35 +254,29 @@ namespace UccAPI
 				return;
 
 			m_logger.Info( "Line configuration: {0}", lineConfig);
-			List<UccLineConfigNumberRange> numberRanges = new List<UccLineConfigNumberRange>();
+			List<UccLineConfigNumberRange> numberRanges = ConvertEntries( lineConfig.getLocalInternalNumberBlocks(), block => ToNumberRange( block, false));
+			numberRanges.AddRange( ConvertEntries( lineConfig.getFederationInternalNumberBlocks(), block => ToNumberRange( block, true)));
 			int internalNumberLength = 0;
 			m_phoneNumberConverter.ClearInternalNumberRanges();
-			foreach (bool isFederation in new bool[] { false, true })
+			foreach (UccLineConfigNumberRange numberRange in numberRanges)
 			{
-				java.util.List blocks = isFederation ? lineConfig.getFederationInternalNumberBlocks() : lineConfig.getLocalInternalNumberBlocks();
-				for (int i = 0; blocks != null && i < blocks.size(); i++)
-				{
-					InternalNumberBlock block = (InternalNumberBlock)blocks.get( i);
-					string prefix = block.getPrefix() ?? string.Empty;
-					string rangeEnd = block.getInternalNumberRangeEnd();
-					m_phoneNumberConverter.AddInternalNumberRange( prefix, block.getInternalNumberRangeStart(), rangeEnd, isFederation);
-					numberRanges.Add( new UccLineConfigNumberRange( prefix, block.getInternalNumberRangeStart(), rangeEnd, isFederation));
-					if (!isFederation)
-						internalNumberLength = Math.Max( internalNumberLength, rangeEnd.Length);
-				}
+				m_phoneNumberConverter.AddInternalNumberRange( numberRange.Prefix, numberRange.StartRange, numberRange.EndRange, numberRange.IsFederation);
+				if (!numberRange.IsFederation)
+					internalNumberLength = Math.Max( internalNumberLength, numberRange.EndRange.Length);
 			}
 			SetDialParameters( lineConfig.getExternalPrefix() ?? string.Empty, lineConfig.getAreaCode() ?? string.Empty, lineConfig.getCountry(),
 				(internalNumberLength > 0) ? internalNumberLength : m_phoneNumberConverter.InternalNumberLength);
 			m_phoneNumberConverter.CountryCode = lineConfig.getCountryCode();
-
-			List<string> serviceNumbers = new List<string>();
-			java.util.List uciServiceNumbers = lineConfig.getServiceNumbers();
-			for (int i = 0; uciServiceNumbers != null && i < uciServiceNumbers.size(); i++)
-				serviceNumbers.Add( (string)uciServiceNumbers.get( i));
-			SetServiceNumbers( serviceNumbers);
+			SetServiceNumbers( ConvertEntries( lineConfig.getServiceNumbers(), number => (string)number));
 
 			UccEventQueue.Enqueue( new UccLineConfigChangedEvent( m_phoneNumberConverter.PublicAccessPrefix, m_phoneNumberConverter.CountryCode,
 				lineConfig.getCountry(), m_phoneNumberConverter.AreaCode, m_phoneNumberConverter.InternalNumberLength, true, numberRanges));
+		}
+
+		private static UccLineConfigNumberRange ToNumberRange( object entry, bool isFederation)
+		{
+			InternalNumberBlock block = (InternalNumberBlock)entry;
+			return new UccLineConfigNumberRange( block.getPrefix() ?? string.Empty, block.getInternalNumberRangeStart(), block.getInternalNumberRangeEnd(), isFederation);
 		}
 
 		internal List<UccCountryInfo> CountryInfos
