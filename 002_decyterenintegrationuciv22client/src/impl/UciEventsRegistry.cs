@@ -51,6 +51,10 @@ namespace de.cyteren.integration.uci.v22.client.impl
 							.toString();
 						throw new global::java.lang.IllegalArgumentException(reason);
 					}
+					else
+					{
+						subscribed = true;
+					}
 					if (subscribed)
 					{
 						eventsProviderSupport.subscribeEvents(listener);
