@@ -54,9 +54,9 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 					// "UCI-alice"; the application name, password, host, port and SSL flag are
 					// passed through as given.
 					xmppXmlRpcClient = de.cyteren.com.rpc.xmlrpc.smack.XmppXmlRpcClient.createWithNewConnection(new global::java.lang.StringBuilder().append("UCI-").append(loginId).toString(), applicationName, password, host, port, useSsl, true, false);
-					// Sets a fresh converter, not the exceptionConverter field, so transport-event
-					// subscribers on that field are not handed to this client by the shown code.
-					xmppXmlRpcClient.setExceptionConverter(new ExceptionConverter());
+					// Sets the exceptionConverter field, so transport-event subscribers on that
+					// field are handed to this client.
+					xmppXmlRpcClient.setExceptionConverter(exceptionConverter);
 					xmppXmlRpcClient.setDefaultXmlRpcServerJid(UCI_XMPP_USER, UCI_XMPP_RESOURCE);
 					xmppXmlRpcClient.open();
 				}
@@ -210,8 +210,8 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			}
 		}
 
-		// Goes through the exceptionConverter field; the client's converter comes from a separate
-		// instance.
+		// Goes through the exceptionConverter field, the same instance the client's converter
+		// uses.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 102, 108})]
 		public virtual void  subscribeUcpTransportEvents(UcpTransportEvents listener)
