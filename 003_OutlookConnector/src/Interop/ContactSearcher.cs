@@ -89,7 +89,16 @@ namespace OutlookConnector.Interop
                 logger.Trace("AdvancedSearch('{0}', {1}, true, {2})", folder.FolderPath, nameSearchCriteria, searchId);
                 // The searchId tag is what HandleSearchComplete uses to route the result back to
                 // this SearchInfo.
-                var searchObject = outlookApp.AdvancedSearch("'" + folder.FolderPath + "'", nameSearchCriteria, true, searchId);
+                Search searchObject;
+                try
+                {
+                    searchObject = outlookApp.AdvancedSearch("'" + folder.FolderPath + "'", nameSearchCriteria, true, searchId);
+                }
+                catch
+                {
+                    _semaphore.Release();
+                    throw;
+                }
                 searchInfo.Searches.Add(searchObject);
             }
         }
