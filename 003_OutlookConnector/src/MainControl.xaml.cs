@@ -122,7 +122,7 @@ namespace OutlookConnector
         {
             Logger.Trace("");
             m_registerExplorerEventsTimer.Stop();
-            if (ViewModel.ListenForExplorerSelectionChangeEvents())
+            if ((bool)Dispatcher.Invoke(new Func<bool>(() => ViewModel.ListenForExplorerSelectionChangeEvents())))
             {
                 return;
             }
