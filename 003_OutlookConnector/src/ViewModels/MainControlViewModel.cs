@@ -818,11 +818,19 @@ namespace OutlookConnector.ViewModels
         popup.Deactivated += popup_Deactivated;
       }));
 
-      // The popup closes on the first hangup or connected state for this call id.
+      // The popup closes on the first hangup or connected state for this call, found by its
+      // current id in the popup map.
       // FirstOrDefaultAsync ends the subscription after that, which also detaches the
       // CallStateChanged handler.
       Observable.FromEvent<UccCall>(x => CallController.CallStateChanged += x, x => CallController.CallStateChanged -= x)
-        .Where(x => x.UciCallId == callId).Where(x => x.CallState == UccCallState.CallStateHangup || x.CallState == UccCallState.CallStateConnected).FirstOrDefaultAsync()
+        .Where(x =>
+               {
+                 lock (m_callPopUpViewModelsDictionary)
+                 {
+                   CallPopupViewModel mapped;
+                   return m_callPopUpViewModelsDictionary.TryGetValue(x.UciCallId, out mapped) && mapped == callPopupVm;
+                 }
+               }).Where(x => x.CallState == UccCallState.CallStateHangup || x.CallState == UccCallState.CallStateConnected).FirstOrDefaultAsync()
         .ObserveOn(Dispatcher)
         .Subscribe(x =>
                    {
