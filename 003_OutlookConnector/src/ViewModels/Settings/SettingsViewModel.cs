@@ -391,6 +391,14 @@ namespace OutlookConnector.ViewModels.Settings
 				logger.ErrorException("Cannot connect to EWS",ex);
 				IsGalValid = false;
 			}
+			finally{
+				// The shared controller goes back to the saved credentials; only SaveSettings
+				// applies the entered ones.
+				try{
+					var savedEwsSettings = AddinModule.CurrentInstance.EwsSettings;
+					_exchangeController.Initialize(savedEwsSettings.User, String.IsNullOrEmpty(savedEwsSettings.EncryptedPassword) ? savedEwsSettings.Password : PasswordEncryption.decrypt(savedEwsSettings.EncryptedPassword), savedEwsSettings.Url, savedEwsSettings.ExchangeVersion);
+				}catch{}
+			}
 		}
 
 		/// <summary>
@@ -540,7 +548,7 @@ namespace OutlookConnector.ViewModels.Settings
 				MaxCountArchiveFiles = _maxCountArchiveFiles,
 				IsCallPopupEnabledForInternalIncomingCalls = IsCallPopupEnabledForInternalIncomingCalls,
 				IsCallPopupEnabledForExternalIncomingCalls = IsCallPopupEnabledForExternalIncomingCalls,
-				SearchFolders = Folders.SelectDeep(x => x.SubFolders).Where(x => x.IsSelected).Select(x => new PrivateFolder()
+				SearchFolders = Folders == null ? AddinModule.CurrentInstance.Settings.SearchFolders : Folders.SelectDeep(x => x.SubFolders).Where(x => x.IsSelected).Select(x => new PrivateFolder()
 				{
 					EntryId = x.EntryId,
 					StoreId = x.StoreId,
