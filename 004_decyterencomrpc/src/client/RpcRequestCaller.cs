@@ -264,7 +264,7 @@ namespace de.cyteren.com.rpc.client
 					// Proxy methods of the Object interface like "hashCode()", "toString()", "equals()"
 					if (rpcMethod.getDeclaringClass().Equals((java.lang.Class)typeof(object)))
 					{
-						return rpcMethod.invoke(proxy, prarameters);
+						return rpcMethod.invoke(this, prarameters);
 					}
 					or = OutgoingRequest.createRequestWithPrefix(rpcNamePrefix, rpcInterface, rpcMethod, prarameters, targetTransportToken, rpcClient);
 					((OutgoingRequestEventListener)eventsSupport.getEventsDistributor()).requestCreated(or);

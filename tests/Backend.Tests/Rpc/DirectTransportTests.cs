@@ -83,6 +83,9 @@ namespace Backend.Tests.Rpc
             Assert.Equal(11, moved.X);
             Assert.Equal(22, moved.Y);
             Assert.Equal(3, geo.divide(7, 2));
+            // The proxy's own hashCode and toString are answered on this side, not sent again to the proxy.
+            Assert.Equal(geo.GetHashCode(), geo.GetHashCode());
+            Assert.NotNull(geo.ToString());
         }
 
         [Fact]
