@@ -21,7 +21,7 @@ namespace de.cyteren.com.rpc.common.authentication
         {
             /// <summary>
             /// ThreadStatic gives each thread its own slot, held strongly until that thread
-            /// overwrites it.
+            /// overwrites or removes it.
             /// </summary>
             [ThreadStatic]
             private static object field;
@@ -30,6 +30,9 @@ namespace de.cyteren.com.rpc.common.authentication
             }
             public sealed override void set(object value) {
                 field = value;
+            }
+            public sealed override void remove() {
+                field = null;
             }
         }
 
