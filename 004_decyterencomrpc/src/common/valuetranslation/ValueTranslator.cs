@@ -955,6 +955,11 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 		/// </summary>
 		public static bool isFileTranslationRequiredForType(Type type, int version)
 		{
+			return ValueTranslator.isFileTranslationRequiredForType(type, version, new HashSet());
+		}
+
+		private static bool isFileTranslationRequiredForType(Type type, int version, Set visitedTypes)
+		{
 			ParameterizedType parameterizedType = null;
 			if (type is ParameterizedType)
 			{
@@ -977,23 +982,23 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 				{
 					if (ClassLiteral<Map>.Value.isAssignableFrom(typeClass))
 					{
-						result = ValueTranslator.isFileTranslationRequiredForType(ValueTranslator.getMapValueTypeParameter(parameterizedType), version);
+						result = ValueTranslator.isFileTranslationRequiredForType(ValueTranslator.getMapValueTypeParameter(parameterizedType), version, visitedTypes);
 					}
 					else
 					{
 						if (ClassLiteral<List>.Value.isAssignableFrom(typeClass))
 						{
-							result = ValueTranslator.isFileTranslationRequiredForType(ValueTranslator.getListValueTypeParameter(parameterizedType), version);
+							result = ValueTranslator.isFileTranslationRequiredForType(ValueTranslator.getListValueTypeParameter(parameterizedType), version, visitedTypes);
 						}
 						else
 						{
 							if (typeClass.isArray())
 							{
-								result = ValueTranslator.isFileTranslationRequiredForType(typeClass.getComponentType(), version);
+								result = ValueTranslator.isFileTranslationRequiredForType(typeClass.getComponentType(), version, visitedTypes);
 							}
 							else
 							{
-								if (ValueTranslator.isRpcValueObject(typeClass))
+								if (ValueTranslator.isRpcValueObject(typeClass) && visitedTypes.add(typeClass))
 								{
 									// Only fields selected for the given version count, so a file
 									// field outside that version does not require file
@@ -1002,7 +1007,7 @@ namespace de.cyteren.com.rpc.common.valuetranslation
 									while (iterator.hasNext())
 									{
 										ValueField valueField = (ValueField)iterator.next();
-										if (ValueTranslator.isFileTranslationRequiredForType(valueField.getGenericType(), version))
+										if (ValueTranslator.isFileTranslationRequiredForType(valueField.getGenericType(), version, visitedTypes))
 										{
 											result = true;
 											return result;
