@@ -120,10 +120,10 @@ namespace de.cyteren.com.rpc.server
 		[LineNumberTable(new byte[] { 82, 159, 24, 105, 109 })]
 		public virtual RpcMethod createAndAddRpcMethod(Method method, string rpcMethodNameSuffix)
 		{
-			// Methods a superinterface declares have that superinterface as their declaring class,
-			// so they are rejected here with an IllegalArgumentException. Each accepted call
+			// Methods not declared by the rpc interface or one of its superinterfaces are rejected
+			// here with an IllegalArgumentException. Each accepted call
 			// appends a new entry bound to this object.
-			Validate.isTrue((object)method.getDeclaringClass() == (object)rpcInterface, new StringBuilder().append("Cannot add methods that don't belong to this RPC object's RPC interface ").append(rpcInterface.getName()).toString());
+			Validate.isTrue(method.getDeclaringClass().isAssignableFrom(rpcInterface), new StringBuilder().append("Cannot add methods that don't belong to this RPC object's RPC interface ").append(rpcInterface.getName()).toString());
 			ObjectBoundRpcMethod objectBoundMethod = new ObjectBoundRpcMethod(this, method, rpcMethodNameSuffix);
 			rpcMethods.add(objectBoundMethod);
 			return objectBoundMethod;
