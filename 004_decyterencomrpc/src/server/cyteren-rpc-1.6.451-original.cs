@@ -442,14 +442,14 @@ namespace de.cyteren.com.rpc.server
 			public void fileRemvedByTimeout(RpcFile rpcFile, global::java.lang.Integer remaningDownloads)
 			{
 				// A null count marks an upload entry. If such an entry expires while
-				// deleteUploadFiles is false, execution falls through, so deleteDownloadFiles then
-				// decides whether the file is deleted.
+				// deleteUploadFiles is false, the file is kept; deleteDownloadFiles applies only
+				// to download entries.
 				if (remaningDownloads == null && this.owner.deleteUploadFiles)
 				{
 					AutomaticFileTransfer.deleteFile(rpcFile.getFile());
 					return;
 				}
-				if (this.owner.deleteDownloadFiles)
+				if (remaningDownloads != null && this.owner.deleteDownloadFiles)
 				{
 					AutomaticFileTransfer.deleteFile(rpcFile.getFile());
 				}
