@@ -93,6 +93,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http {
         timeoutTimerTask.cancel();
       }
       catch (Exception ex2) {
+        connection.close();
         java.lang.Exception exception2 = ByteCodeHelper.MapException<java.lang.Exception>(ex2, ByteCodeHelper.MapFlags.None);
         if (exception2 == null) {
           // Non-Java exceptions are rethrown unchanged; only Java exceptions are wrapped.
@@ -103,6 +104,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http {
       }
       // Any status other than 200 fails, including other 2xx codes, and the body is not read.
       if (num != 200) {
+        connection.close();
         throw new de.cyteren.com.rpc.RpcException(-8, "HTTP Error: " + num);
       }
       HttpXmlRpcObjectParser httpXmlRpcObjectParser = new HttpXmlRpcObjectParser();
@@ -111,6 +113,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http {
         xmlRpcObject = httpXmlRpcObjectParser.parseStreamAsClient(postMethod.getResponseBodyAsStream());
       }
       catch (java.io.IOException ex5) {
+        connection.close();
         throw new de.cyteren.com.rpc.RpcException(-8, "Could not parse HTTP response", ex5);
       }
       if (xmlRpcObject != null && HttpXmlRpcOutgoingRequestProcessor.log.isTraceEnabled()) {
