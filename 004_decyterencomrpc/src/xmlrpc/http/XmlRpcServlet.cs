@@ -231,8 +231,9 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 
 				resp.setStatus(200);
 				resp.setContentType("text/xml");
-				resp.getOutputStream().print(httpXmlRpcResponse.toXml());
-				resp.setContentLength(global::java.lang.String.instancehelper_getBytes(httpXmlRpcResponse.toXml()).Length);
+				global::System.Byte[] body = global::java.lang.String.instancehelper_getBytes(httpXmlRpcResponse.toXml(), "UTF-8");
+				resp.setContentLength(body.Length);
+				resp.getOutputStream().write(body);
 				resp.getOutputStream().flush();
 				resp.getOutputStream().close();
 			}

@@ -71,6 +71,7 @@ namespace java.lang
 
 		/// <summary>The platform default charset, UTF-8.</summary>
 		public static byte[] instancehelper_getBytes(string s) => System.Text.Encoding.UTF8.GetBytes(s);
+		public static byte[] instancehelper_getBytes(string s, string charsetName) => System.Text.Encoding.GetEncoding(charsetName).GetBytes(s);
 
 		/// <summary>Whether the whole string matches the (Java) regular expression.</summary>
 		public static bool instancehelper_matches(string s, string regex) => System.Text.RegularExpressions.Regex.IsMatch(s, "\\A(?:" + regex + ")\\z");
