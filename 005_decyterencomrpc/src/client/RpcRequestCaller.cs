@@ -321,7 +321,7 @@ namespace de.cyteren.com.rpc.client
 				// remote requests or fire events.
 				if (rpcMethod.getDeclaringClass() == ClassLiteral<global::java.lang.Object>.Value)
 				{
-					return rpcMethod.invoke(proxy, prarameters, getCallerId());
+					return rpcMethod.invoke(this, prarameters, getCallerId());
 				}
 				outgoingRequest = OutgoingRequest.createRequestWithPrefix(rpcNamePrefix, rpcInterface, rpcMethod, prarameters, targetTransportToken, rpcClient);
 				((OutgoingRequestEventListener)eventsSupport.getEventsDistributor()).requestCreated(outgoingRequest);
