@@ -262,8 +262,8 @@ namespace de.cyteren.com.xmpp.smack
             }
             public override void run()
             {
-                // Once connected, the task cancels its own timer, so retries stop after the first
-                // success.
+                // Once connected, the task cancels its own timer unless auto-reconnect is on, so
+                // retries stop after the first success; otherwise it keeps watching the link.
                 if (!this._enclosing.isConnected())
                 {
                     XmppConnector.log.debug((object)"ReconnectTimerTask: Timer triggered a connection attempt.");
@@ -278,7 +278,7 @@ namespace de.cyteren.com.xmpp.smack
                         XmppConnector.log.debug((object)"ReconnectTimerTask: Reconnect attempt failed.");
                     }
                 }
-                else
+                else if (!this._enclosing.xmppAutoReconnect)
                 {
                     this._enclosing.stopReconnectTimer();
                 }
