@@ -150,9 +150,9 @@ namespace de.cyteren.com.rpc.server
 		})]
 		public virtual RpcMethod createAndAddRpcMethod(global::java.lang.reflect.Method method, string rpcMethodNameSuffix)
 		{
-			// Only methods whose declaring class is exactly this interface are accepted. Any other
+			// Only methods declared by this interface or one it extends are accepted. Any other
 			// method is rejected with an IllegalArgumentException before anything is added.
-			Validate.isTrue(method.getDeclaringClass() == this.rpcInterface, new StringBuilder().append("Cannot add methods that don't belong to this RPC object's RPC interface ").append(this.rpcInterface.getName()).toString());
+			Validate.isTrue(method.getDeclaringClass().isAssignableFrom(this.rpcInterface), new StringBuilder().append("Cannot add methods that don't belong to this RPC object's RPC interface ").append(this.rpcInterface.getName()).toString());
 			// There is no duplicate check, so adding the same method twice gives two entries.
 			global::de.cyteren.com.rpc.server.ObjectBoundRpcMethod objectBoundRpcMethod = new global::de.cyteren.com.rpc.server.ObjectBoundRpcMethod(this, method, rpcMethodNameSuffix);
 			this.rpcMethods.add(objectBoundRpcMethod);
