@@ -294,6 +294,11 @@ namespace Backend.Tests.Telephony
                 Assert.Equal(0, host.LineGetCallStatus(held, &callStatus));
                 Assert.Equal((uint)CallState.OnHold, callStatus.dwCallState);
                 Assert.Equal(201326752u, callStatus.dwCallFeatures);
+
+                // A call whose id changes is counted once under its new id.
+                connector.OnUccEvent(new UccCallIdChangedEvent { OldCallId = "s2", NewCallId = "s2-new" });
+                Assert.Equal(0, Module1.LineGetLineDevStatus(host.Manager, hdLine, &devStatus));
+                Assert.Equal(1u, devStatus.dwNumActiveCalls);
             }
         }
     }

@@ -143,7 +143,7 @@ namespace Cyteren.Tsp.Telephony
 			if (call != null)
 			{
 				call.SetUciCallId(newCallId);
-				m_Calls.Remove(call.Id);
+				m_Calls.Remove(oldCallId);
 				m_Calls.Add(call.Id, call);
 			}
 			else
@@ -423,7 +423,7 @@ namespace Cyteren.Tsp.Telephony
 			try
 			{
 				bool windowsUserChanged = false;
-				if (wcInfo.WindowsUserName.CompareTo(m_WcInfo.WindowsUserName) != 0)
+				if (string.Compare(wcInfo.WindowsUserName, m_WcInfo.WindowsUserName) != 0)
 				{
 					log.Info("UpdateWcInfo: Update {0} for WinClient with different WindowsUserName {1}.", Name, wcInfo.WindowsUserName);
 					windowsUserChanged = true;
@@ -438,7 +438,7 @@ namespace Cyteren.Tsp.Telephony
 
 				// Update WC info
 				if (m_WcInfo.NamedPipe.CompareTo(wcInfo.NamedPipe) != 0 ||
-					m_WcInfo.WindowsUserName.CompareTo(wcInfo.WindowsUserName) != 0 ||
+					string.Compare(m_WcInfo.WindowsUserName, wcInfo.WindowsUserName) != 0 ||
 					m_WcInfo.PermanentLineId != wcInfo.PermanentLineId)
 				{
 					// A running client with a changed pipe, user or line id is reconnected from
@@ -454,7 +454,7 @@ namespace Cyteren.Tsp.Telephony
 					if (windowsUserChanged)
 					{
 						// Construct new line name
-						m_Name = GetLineNamePrefix () + GetLineNameSeparator() + wcInfo.WindowsUserName.ToLower();
+						m_Name = (wcInfo.WindowsUserName != null) ? GetLineNamePrefix () + GetLineNameSeparator() + wcInfo.WindowsUserName.ToLower() : GetLineNamePrefix ();
 					}
 
 					log.Trace("UpdateWcInfo: Updated {0} for WinClient {1}", Name, wcInfo);
