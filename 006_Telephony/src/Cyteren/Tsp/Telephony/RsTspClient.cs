@@ -78,6 +78,10 @@ namespace Cyteren.Tsp.Telephony
 
                     var addrHeaders =  new AddressHeader[] { };
                     pointAddress = new EndpointAddress(pipeFactoryDestination, addrHeaders);
+                    if (m_server != null)
+                    {
+                        Disconnect();
+                    }
                     var client = new UccClientRegistryClient(instancecontext, pipeBinding, pointAddress);
                     // Stored before the registration call, so if that call throws, the Disconnect
                     // in the catch clears it again.
@@ -114,6 +118,17 @@ namespace Cyteren.Tsp.Telephony
                 {
                     log.Trace("Disconnect: Disconnecting from TSP registry service...");
                     m_attached = false;
+                    if (m_server != null)
+                    {
+                        try
+                        {
+                            m_server.Close();
+                        }
+                        catch (Exception)
+                        {
+                            m_server.Abort();
+                        }
+                    }
                     m_server = null;
                 }
                 catch (Exception ex)
