@@ -94,8 +94,12 @@ namespace de.cyteren.integration.uci.v22.client.impl
 						string message = "It is not allowed to register different Interfaces for the same UCI service name. Trying to register: " + serviceInterface.getName() + ", already registered: " + eventsProviderSupport.getEventsInterface().getName();
 						throw new global::java.lang.IllegalArgumentException(message);
 					}
-					// Stays false for an existing provider too, so a second listener for an
-					// already known service is neither added nor reported as subscribed.
+					else
+					{
+						flag = true;
+					}
+					// An existing provider of the same interface also sets the flag, so a later
+					// listener is added without a server request.
 					if (flag)
 					{
 						eventsProviderSupport.subscribeEvents(listener);
