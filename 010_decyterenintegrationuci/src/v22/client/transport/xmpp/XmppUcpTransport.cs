@@ -74,7 +74,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			try
 			{
 				xmppXmlRpcClient = global::de.cyteren.com.rpc.xmlrpc.smack.XmppXmlRpcClient.createWithNewConnection("UCI-" + loginId, applicationName, password, host, port, useSsl, true, false);
-				xmppXmlRpcClient.setExceptionConverter(new global::de.cyteren.integration.uci.v22.client.transport.xmpp.ExceptionConverter());
+				xmppXmlRpcClient.setExceptionConverter(exceptionConverter);
 				xmppXmlRpcClient.setDefaultXmlRpcServerJid(UCI_XMPP_USER, UCI_XMPP_RESOURCE);
 				xmppXmlRpcClient.open();
 			}
