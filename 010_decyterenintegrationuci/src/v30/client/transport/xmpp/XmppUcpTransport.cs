@@ -107,7 +107,8 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
                     xmppXmlRpcClient.setDefaultXmlRpcServerJid(UCI_XMPP_USER, UCI_XMPP_RESOURCE);
                     xmppXmlRpcClient.open();
                 } catch (global::de.cyteren.com.xmpp.smack.XmppConnectionException e) {
-                    close();
+                    closeServer();
+                    closeClient();
                     int errorCode = 1;
                     int connectionCode = e.getCode();
                     if (connectionCode == 2) {
@@ -131,7 +132,8 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
                     xmppXmlRpcServer.setRegistry(rpcObjectRegistry);
                     xmppXmlRpcServer.startup();
                 } catch (global::de.cyteren.com.rpc.RpcException e) {
-                    close();
+                    closeServer();
+                    closeClient();
                     throw new UcpConnectionFailedException(1, "Could not create XML-RPC server", e);
                 }
             }
