@@ -369,8 +369,11 @@ namespace UccAPI
 
             try
             {
-                m_cachedFunctionKeys.Clear();
-                m_cachedFunctionKeysDictionary.Clear();
+                lock( m_cachedFunctionKeys )
+                {
+                    m_cachedFunctionKeys.Clear();
+                    m_cachedFunctionKeysDictionary.Clear();
+                }
 
                 m_proxy.unsubscibeEvents( this , typeof( UciFunctionKeyEvents ) );
             }
@@ -423,7 +426,10 @@ namespace UccAPI
         /// </summary>
         internal List<UccFunctionKey> GetFunctionKeys()
         {
-            return new List<UccFunctionKey>( m_cachedFunctionKeys );
+            lock( m_cachedFunctionKeys )
+            {
+                return new List<UccFunctionKey>( m_cachedFunctionKeys );
+            }
         }
 
         /// <summary>
@@ -881,6 +887,8 @@ namespace UccAPI
 
                 m_logger.Trace( "{0}" , id );
 
+                lock( m_cachedFunctionKeys )
+                {
 		        UccFunctionKey uccKey = null;
 
 		        // A known key is updated in place, so the list entry and the dictionary entry stay
@@ -911,6 +919,7 @@ namespace UccAPI
 		        }
                 
                 UccEventQueue.Enqueue( new UccFunctionKeyStateEvent( uccKey ) );
+                }
 	        }
 	        catch( Exception ex )
 	        {
@@ -925,51 +934,54 @@ namespace UccAPI
         {
             m_logger.Trace( "" );
             
-            m_cachedFunctionKeys.Clear();
-            m_cachedFunctionKeysDictionary.Clear();
-
-            if( null != functionKeys )
+            lock( m_cachedFunctionKeys )
             {
-                for( int i = 0; i < functionKeys.size(); ++i )
+                m_cachedFunctionKeys.Clear();
+                m_cachedFunctionKeysDictionary.Clear();
+
+                if( null != functionKeys )
                 {
-                    try
+                    for( int i = 0; i < functionKeys.size(); ++i )
                     {
-                        UCT.FunctionKey functionKey = (UCT.FunctionKey)functionKeys.get(i);
+                        try
+                        {
+                            UCT.FunctionKey functionKey = (UCT.FunctionKey)functionKeys.get(i);
                         
-                        if( null == functionKey )
-                        {
-                            continue;
-                        }
+                            if( null == functionKey )
+                            {
+                                continue;
+                            }
                         
-                        UccFunctionKey uccKey = new UccFunctionKey( functionKey );
+                            UccFunctionKey uccKey = new UccFunctionKey( functionKey );
 
-                        if( UccFunctionKeyType.TypeBusyLampField == uccKey.KeyType )
-                        {
-                            GetAvatarFromCacheOrServer( uccKey );
+                            if( UccFunctionKeyType.TypeBusyLampField == uccKey.KeyType )
+                            {
+                                GetAvatarFromCacheOrServer( uccKey );
+                            }
+
+                            // Every key goes into the ordered list, even with a duplicate id.
+                            m_cachedFunctionKeys.Add( uccKey );
+
+                            // For duplicate ids the dictionary keeps the first key, so state updates
+                            // reach only that entry.
+                            if( m_cachedFunctionKeysDictionary.ContainsKey( uccKey.Id ) )
+                            {
+                                continue;
+                            }
+
+                            m_cachedFunctionKeysDictionary[uccKey.Id] = uccKey;
                         }
-
-                        // Every key goes into the ordered list, even with a duplicate id.
-                        m_cachedFunctionKeys.Add( uccKey );
-
-                        // For duplicate ids the dictionary keeps the first key, so state updates
-                        // reach only that entry.
-                        if( m_cachedFunctionKeysDictionary.ContainsKey( uccKey.Id ) )
+                        catch( Exception ex )
                         {
-                            continue;
+                            m_logger.ErrorException( "functionKeysChanged" , ex );
                         }
-
-                        m_cachedFunctionKeysDictionary[uccKey.Id] = uccKey;
-                    }
-                    catch( Exception ex )
-                    {
-                        m_logger.ErrorException( "functionKeysChanged" , ex );
                     }
                 }
-            }
             
-            // Listeners get a copy, so later cache rebuilds do not change a list already handed
-            // out.
-            UccEventQueue.Enqueue( new UccFunctionKeysChangedEvent( new List<UccFunctionKey>( m_cachedFunctionKeys ) ) );
+                // Listeners get a copy, so later cache rebuilds do not change a list already handed
+                // out.
+                UccEventQueue.Enqueue( new UccFunctionKeysChangedEvent( new List<UccFunctionKey>( m_cachedFunctionKeys ) ) );
+            }
         }
 
         /// <summary>
