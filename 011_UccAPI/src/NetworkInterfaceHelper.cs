@@ -87,12 +87,18 @@ namespace UccAPI
                 var bestRouteNextHop = GetBestRoute(address, out bestRouteInterfaceIndex);
                 if (!AdapterInfo.IsNullIpAddress( bestRouteNextHop))
                 {
-                    m_logger.Info("Use next hop of best route: {0} on interface {1}", bestRouteNextHop, bestRouteInterfaceIndex);
+                    m_logger.Info("Found next hop of best route: {0} on interface {1}", bestRouteNextHop, bestRouteInterfaceIndex);
                     if (AdapterInfo.m_indexedIpAdapterInfos.TryGetValue((uint)index, out adapterInfo))
                     {
                         m_logger.Info("Best route interface: Adapter {0}, {1}", adapterInfo.AdapterName, adapterInfo.AdapterDescription);
                     }
-                    return bestRouteNextHop;
+                    using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                    {
+                        socket.Connect(address, 9);
+                        var ownIp = ((IPEndPoint)socket.LocalEndPoint).Address.ToString();
+                        m_logger.Info("Own IP address on best route: {0}", ownIp);
+                        return ownIp;
+                    }
                 }
 
                 m_logger.Trace("Did not find best route -> fallback to first IP of best interface {0}", adapterInfo.IpAddressList.IpAddress.Address);
