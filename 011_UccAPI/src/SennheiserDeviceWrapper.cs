@@ -86,9 +86,9 @@ namespace UccAPI
                 {
                     try
                     {
-                        // Disconnect with reuse set to true lets this same Socket object call
-                        // Connect again below. A failure here is ignored so the reconnect is still
-                        // attempted.
+                        // Disconnect with reuse set to true lets this same Socket object connect
+                        // again below through the asynchronous connect methods. A failure here is
+                        // ignored so the reconnect is still attempted.
                         m_tcpSocket.Disconnect(true);
                     }
                     catch (Exception) {}
@@ -104,7 +104,7 @@ namespace UccAPI
 
                 m_tcpSocket.DontFragment = false;
                 m_tcpSocket.NoDelay = true;
-                m_tcpSocket.Connect("127.0.0.1", port);
+                m_tcpSocket.EndConnect(m_tcpSocket.BeginConnect("127.0.0.1", port, null, null));
                 // The socket is passed as the state object so the callback works on the socket
                 // that started the receive.
                 m_tcpSocket.BeginReceive(m_receiveBuffer, 0, maxReceiveBuffer, SocketFlags.None,
@@ -170,10 +170,14 @@ namespace UccAPI
                     return;
                 }
 
-                // A size of zero means the peer closed the connection. The empty string passed on
-                // is then discarded by OnMessageReceived at the "No XML" check.
+                // A size of zero means the peer closed the connection, so the receive is not
+                // started again.
                 int receiveSize = socket.EndReceive(asyncResult);
                 m_logger.Trace("Received bytes: {0}", receiveSize);
+                if (receiveSize == 0)
+                {
+                    return;
+                }
 
                 string receivedClientMessage = string.Empty;
                 if (receiveSize > 0)
