@@ -29,7 +29,7 @@ namespace UccAPI
 
         /// <summary>
         /// Instances are only built inside the library; clients receive them through the data
-        /// contract and read them via get-only properties.
+        /// contract and read them via properties that are read-only outside this class.
         /// </summary>
         internal UccCountryInfo(string countryCode, string internationalCallPrefix, string longDistanceCallPrefix, string countryName, string languageCode, HashSet<string> emergenyNumbers)
         {
@@ -54,6 +54,7 @@ namespace UccAPI
         public string CountryCode
         {
             get { return m_countryCode; }
+            private set { m_countryCode = value; }
         }
 
         /// <summary>A string representing the InternationalCallPrefix</summary>
@@ -61,6 +62,7 @@ namespace UccAPI
         public string InternationalCallPrefix
         {
             get { return m_internationalCallPrefix; }
+            private set { m_internationalCallPrefix = value; }
         }
 
         /// <summary>A string representing the LongDistanceCallPrefix</summary>
@@ -68,6 +70,7 @@ namespace UccAPI
         public string LongDistanceCallPrefix
         {
             get { return m_longDistanceCallPrefix; }
+            private set { m_longDistanceCallPrefix = value; }
         }
 
         /// <summary>A string representing InternationalCallPrefix + CountryCode</summary>
@@ -75,6 +78,7 @@ namespace UccAPI
         public string CountryCodeWithPrefix
         {
             get { return m_countryCodeWithPrefix; }
+            private set { m_countryCodeWithPrefix = value; }
         }
 
         /// <summary>A string representing the name of this country</summary>
@@ -82,6 +86,7 @@ namespace UccAPI
         public string CountryName
         {
             get { return m_countryName; }
+            private set { m_countryName = value; }
         }
 
         /// <summary>A string representing the localized name of this country</summary>
@@ -89,6 +94,7 @@ namespace UccAPI
         public string CountryNameLocalized
         {
             get { return m_countryNameLocalized; }
+            private set { m_countryNameLocalized = value; }
         }
 
         /// <summary>A string representing the LanguageCode</summary>
@@ -96,6 +102,7 @@ namespace UccAPI
         public string LanguageCode
         {
             get { return m_languageCode; }
+            private set { m_languageCode = value; }
         }
 
         /// <summary>A HashSet containing EmergencyNumbers as strings.</summary>
@@ -103,6 +110,7 @@ namespace UccAPI
         public HashSet<string> EmergencyNumbers
         {
             get { return m_emergencyNumbers; }
+            private set { m_emergencyNumbers = value; }
         }
 
         /// <summary>
