@@ -31,10 +31,9 @@ namespace UccAPI
         private static object m_wcfCallbacksLock = new object();
         private static Task m_processEventTask = null;
         /// <summary>
-        /// A named, system-wide auto-reset event. The worker opens it again by this name, so the
-        /// name must stay identical in both places.
+        /// A process-local auto-reset event. The worker waits on this same instance.
         /// </summary>
-        private static EventWaitHandle m_newEventSync = new EventWaitHandle(false, EventResetMode.AutoReset, "UccEventQueueSync");
+        private static EventWaitHandle m_newEventSync = new EventWaitHandle(false, EventResetMode.AutoReset);
         /// <summary>
         /// Maps each client's callback channel to the filter it registered with. A filter of 0
         /// means the client receives every event.
@@ -78,6 +77,10 @@ namespace UccAPI
                 }
 
                 m_logger.Info("Start new event processing task");
+                if (m_eventQueue.Count > 0)
+                {
+                    m_newEventSync.Set();
+                }
                 m_processEventTask = Task.Factory.StartNew(ProcessEvents);
             }
         }
@@ -101,6 +104,10 @@ namespace UccAPI
             // Must not be called from the worker or from a handler running on it, because the task
             // would then wait for itself.
             m_processEventTask.Wait();
+            lock (m_eventQueueLock)
+            {
+                m_processEventTask = null;
+            }
             m_logger.Info("Worker thread completed.");
         }
 
@@ -362,9 +369,8 @@ namespace UccAPI
         /// </summary>
         private static void ProcessEvents()
         {
-            // If event handle is no longer available (e.g. when parent process was terminated)
-            // then exit this task
-            EventWaitHandle eventQueueSync = EventWaitHandle.OpenExisting("UccEventQueueSync");
+            // If event handle is not available then exit this task
+            EventWaitHandle eventQueueSync = m_newEventSync;
             if (eventQueueSync == null)
             {
                 return;
@@ -404,9 +410,16 @@ namespace UccAPI
                     UccEventHandler uccEventHandler = m_uccEventHandler;
                     if (uccEventHandler != null)
                     {
-                        // Runs on the worker thread, and an exception here is not caught. It would
-                        // end the task, and later events would no longer be delivered.
-                        uccEventHandler(uccEvent);
+                        // Runs on the worker thread; an exception here is logged and the worker
+                        // continues with the next steps.
+                        try
+                        {
+                            uccEventHandler(uccEvent);
+                        }
+                        catch (Exception ex)
+                        {
+                            m_logger.ErrorException("Local UCC event handler failed", ex);
+                        }
                     }
 
                     // Forward event to all registered remote applications
