@@ -86,9 +86,9 @@ namespace UccNlog
             // The line number is 0 when no pdb symbols are deployed.
             var lineNumber = callersFrame.GetFileLineNumber();
 
-            // The message is always passed through string.Format, even with no args, so literal
-            // braces in a message must be doubled or the call throws.
-            string formatted = string.Format(message, args);
+            // The message is passed through string.Format only when args are given, so literal
+            // braces in a message without args are logged as they are.
+            string formatted = (args == null || args.Length == 0) ? message : string.Format(message, args);
 
             // call the logger with the formatted text
             string msgStr = string.Format("{0}{1}{2} at line {3}: {4}", typeName, showTypeName == true ? "." : string.Empty, methodName, lineNumber, formatted);
