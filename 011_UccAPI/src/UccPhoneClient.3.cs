@@ -653,8 +653,8 @@ namespace UccAPI
         private void GetStartAndEndDate(UccCdrTimespanFilter callFilter, out java.util.Date startDate, out java.util.Date endDate)
         {
             // The end of the range is one hour past local now, so records stamped up to an hour
-            // ahead of this clock still fall inside it. For CdrToday the start is midnight of that
-            // shifted day, so between 23:00 and midnight the range starts at the next day's 0:00.
+            // ahead of this clock still fall inside it. For CdrToday the start is midnight of the
+            // current local day, taken without the shift.
             DateTime now = DateTime.Now + new TimeSpan(1, 0, 0);
             DateTime endDateDotNet;
             DateTime startDateDotNet;
@@ -662,7 +662,7 @@ namespace UccAPI
             {
                 case UccCdrTimespanFilter.CdrToday:
                     endDateDotNet = now;
-                    startDateDotNet = new DateTime(now.Year, now.Month, now.Day);
+                    startDateDotNet = DateTime.Today;
                     break;
 
                 case UccCdrTimespanFilter.CdrLast7Days:
