@@ -832,12 +832,12 @@ namespace UccAPI
 
                 RemoveVideoIfRequired(uciCallId);
 
-                if (mapped.IsBusyAndCcbsPossible || mapped.CallState == UccCallState.CallStateCCBS)
+                if (mapped != null && (mapped.IsBusyAndCcbsPossible || mapped.CallState == UccCallState.CallStateCCBS))
                 {
                     m_logger.Info("removeAvailableCcbs({0})", uciCallId);
                     m_ccbsCallRequests.removeAvailableCcbs(mapped.UciCallId);
                 }
-                else if (mapped.CallState == UccCallState.CallStateHangup)
+                else if (mapped != null && mapped.CallState == UccCallState.CallStateHangup)
                 {
                     m_logger.Info("KillCall({0})", uciCallId);
                     KillCall(uciCallId);
