@@ -42,7 +42,8 @@ namespace UccAPI
             }
             set
             {
-                //do nothing
+                //copy list
+                m_mailboxes = value != null ? new List<UccMailbox>(value) : new List<UccMailbox>();
             }
         }
 
