@@ -93,8 +93,8 @@ namespace UccSettingsUtils
                         prop.PropertyName = value.Name;
                         prop.PropertyType = value.Property.PropertyType.ToString();
                         // SerializedValue is null for a value with no serialized form, and that
-                        // throws here, which skips the whole save.
-                        prop.PropertyValue = value.SerializedValue.ToString();
+                        // is stored as no value.
+                        prop.PropertyValue = value.SerializedValue != null ? value.SerializedValue.ToString() : null;
                         prop.IsUsingDefault = value.UsingDefaultValue.ToString();
                         collection.Props.Add(prop);
                     }
