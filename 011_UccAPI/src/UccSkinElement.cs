@@ -157,15 +157,15 @@ namespace UccAPI
                                 return m_isSprite;
                             }
 
-                            // Two extra zero bytes end the buffer; the UTF-8 decode keeps them as
-                            // two NUL characters after the closing tag.
+                            // Two extra zero bytes end the buffer; the UTF-8 decode leaves them out
+                            // so no NUL characters follow the closing tag.
                             byte[] sectionData = new byte[endPos - startPos + 2];
                             // must be converted, add terminating zero-bytes
                             Buffer.SetByte( sectionData, endPos - startPos, (byte)0 );
                             Buffer.SetByte( sectionData, endPos - startPos + 1, (byte)0 );
                             Buffer.BlockCopy( rawImage, startPos, sectionData, 0, endPos - startPos );
 
-                            string sectionString = Encoding.UTF8.GetString( sectionData );
+                            string sectionString = Encoding.UTF8.GetString( sectionData, 0, endPos - startPos );
 
                             XmlDocument xmpDocument = new XmlDocument();
                             // No resolver, so the XMP text cannot make the parser fetch external
