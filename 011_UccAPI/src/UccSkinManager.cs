@@ -24,7 +24,7 @@ namespace UccAPI
         private static UccSkinFormat                    m_fallbackFormat = new UccSkinFormat();
 
         /// <summary>
-        /// Returns the last path segment, e.g. "C:\app\skins\Blue" gives "Blue"; a path with an
+        /// Returns the last path segment, e.g. "C:\app\skins\Blue" gives "Blue"; a file path with an
         /// extension gives its folder name.
         /// </summary>
         private static string GetSubdirPart( string fullPath )
@@ -32,7 +32,7 @@ namespace UccAPI
             string subdirPart = fullPath;
             string pathWithoutName = fullPath;
 
-            if ( Path.HasExtension( fullPath ) )
+            if ( !Directory.Exists( fullPath ) && Path.HasExtension( fullPath ) )
             {
                 pathWithoutName = Path.GetDirectoryName( fullPath );
             }
