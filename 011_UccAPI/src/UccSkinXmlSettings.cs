@@ -211,6 +211,16 @@ namespace UccAPI
                 {
                     if ( skinCategory.Name.ToLower() == "default" )
                     {
+                        foreach ( UccSkinFormat skinFormat in skinCategory.Formats )
+                        {
+                            if ( skinFormat.Name.ToLower() == "default" )
+                            {
+                                continue;
+                            }
+
+                            UpdateFormatFromDefault( skinFormat, defaultFormat );
+                            CalculateColors( skinFormat );
+                        }
                         continue;
                     }
 
