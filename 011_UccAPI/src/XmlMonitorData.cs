@@ -18,7 +18,7 @@ namespace UccAPI
         /// <summary>
         /// Timestamp for when the data was received.
         /// </summary>
-        [XmlText]
+        [XmlElement]
         public DateTime Timestamp;
     }
 }
