@@ -61,9 +61,9 @@ namespace UccNlog
 			String methodName = callersFrame.GetMethod().Name;
 			// Returns 0 when no symbol file is available.
 			int lineNum = callersFrame.GetFileLineNumber();
-			// The message always goes through String.Format, even without args, so literal braces
+			// The message goes through String.Format only when args are given; then literal braces
 			// must be doubled or a FormatException is thrown.
-			string formatted = String.Format(message, args);
+			string formatted = (args == null || args.Length == 0) ? message : String.Format(message, args);
 			String formattedMessage = String.Format("{0}{1}{2} at line {3}: {4}", typeName, showTypeName ? "." : String.Empty, methodName, lineNum, formatted);
 
 			if (exception == null)
