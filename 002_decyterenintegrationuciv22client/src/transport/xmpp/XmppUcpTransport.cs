@@ -63,8 +63,9 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 				catch (de.cyteren.com.xmpp.smack.XmppConnectionException xmppex)
 				{
 					// Tears down any partly built client so a later open() starts from null rather
-					// than a half-opened connection.
-					close();
+					// than a half-opened connection; registered listeners are kept.
+					closeServer();
+					closeClient();
 					// Connection codes 2 and 3 are kept as they are; every other code is reported
 					// as 1.
 					int code = 1;
@@ -102,9 +103,10 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 				}
 				catch (de.cyteren.com.rpc.RpcException rex)
 				{
-					// A failed server start closes the whole transport, client included, and
-					// close() also clears the registry, so registered listeners are lost.
-					close();
+					// A failed server start closes the whole transport, client included; the
+					// registered listeners are kept for the next open().
+					closeServer();
+					closeClient();
 					throw new UcpConnectionFailedException(1, "Could not create XML-RPC server", rex);
 				}
 			}

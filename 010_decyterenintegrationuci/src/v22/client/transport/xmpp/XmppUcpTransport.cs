@@ -80,9 +80,10 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			}
 			catch (global::de.cyteren.com.xmpp.smack.XmppConnectionException e)
 			{
-				// close() also clears the listener registry, so listeners must be registered again
-				// after a failed open.
-				close();
+				// The listener registry is kept, so a later open() starts the server for the
+				// listeners registered before.
+				closeServer();
+				closeClient();
 				// Connection error codes 2 and 3 pass through unchanged. Any other code is
 				// reported as 1.
 				int code = 1;
@@ -123,7 +124,8 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			{
 				// A failed server start also closes the client, leaving the whole transport
 				// closed.
-				close();
+				closeServer();
+				closeClient();
 				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(1, "Could not create XML-RPC server", e);
 			}
 		}
