@@ -134,8 +134,9 @@ namespace de.cyteren.com.rpc.xmlrpc.http
                 }
                 resp.setStatus(200);
                 ((global::javax.servlet.ServletResponse)resp).setContentType("text/xml");
-                ((global::javax.servlet.ServletResponse)resp).getOutputStream().print(xmlRpcResponse.toXml());
-                ((global::javax.servlet.ServletResponse)resp).setContentLength(global::java.lang.String.instancehelper_getBytes(xmlRpcResponse.toXml()).Length);
+                byte[] body = global::java.lang.String.instancehelper_getBytes(xmlRpcResponse.toXml(), "UTF-8");
+                ((global::javax.servlet.ServletResponse)resp).setContentLength(body.Length);
+                ((global::javax.servlet.ServletResponse)resp).getOutputStream().write(body);
                 ((global::java.io.OutputStream)((global::javax.servlet.ServletResponse)resp).getOutputStream()).flush();
                 ((global::java.io.OutputStream)((global::javax.servlet.ServletResponse)resp).getOutputStream()).close();
             }
