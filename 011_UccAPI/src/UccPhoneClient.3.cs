@@ -705,7 +705,7 @@ namespace UccAPI
             if (days == 1)
             {
                 till = now;
-                from = new DateTime(now.Year, now.Month, now.Day);
+                from = DateTime.Today;
             }
             else
             {
