@@ -16,10 +16,9 @@ namespace UccAPI
         public UccXmlCdr[] Cdrs;
 
         /// <summary>
-        /// Timestamp for when the data was received; serialized as the element's text content
-        /// rather than as a child element.
+        /// Timestamp for when the data was received; serialized as a child element.
         /// </summary>
-        [XmlText]
+        [XmlElement]
         public DateTime Timestamp;
     }
 }
