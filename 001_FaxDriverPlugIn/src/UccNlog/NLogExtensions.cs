@@ -59,9 +59,9 @@ namespace UccNlog
             var callersMethod = callersFrame.GetMethod().Name;
             // This is 0 when no symbol file is available.
             var callersLine = callersFrame.GetFileLineNumber();
-            // The message is always treated as a format string, even without args, so literal
+            // The message is treated as a format string only when args are given; then literal
             // braces must be doubled.
-            var customMessage = string.Format(message, args);
+            var customMessage = (args == null || args.Length == 0) ? message : string.Format(message, args);
 
             var finalMessage = string.Format("{0}{1}{2} at line {3}: {4}",
                 declaringType, showTypeName ? "." : string.Empty,
