@@ -55,6 +55,7 @@ namespace Cyteren.Tsp.Telephony
             {
                 return true;
             }
+            UccServerConnectionClient serverConnection = null;
             try
             {
                 log.Trace("Start: Connecting {0} to UC Client at {1}", m_Line.Name, m_Line.WcInfo.NamedPipe);
@@ -62,7 +63,7 @@ namespace Cyteren.Tsp.Telephony
                 binding.Security.Transport.ProtectionLevel = ProtectionLevel.EncryptAndSign;
                 var address = new EndpointAddress(m_Line.WcInfo.NamedPipe);
 
-                var serverConnection = new UccServerConnectionClient(new InstanceContext(this), binding, address);
+                serverConnection = new UccServerConnectionClient(new InstanceContext(this), binding, address);
                 serverConnection.InnerChannel.Faulted += OnChannelFaulted;
                 serverConnection.RegisterCallback(EventFilter);
                 m_ConnectionState = serverConnection.ConnectionState();
@@ -75,6 +76,14 @@ namespace Cyteren.Tsp.Telephony
             catch (Exception ex)
             {
                 log.ErrorException("Start: Could not connect to UC Client.", ex);
+                try
+                {
+                    serverConnection?.Abort();
+                }
+                catch (Exception)
+                {
+                    // Mono's client builds its channel in Abort, which fails for a pipe there.
+                }
                 return false;
             }
         }
