@@ -54,17 +54,18 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 					// "UCI-alice"; the application name, password, host, port and SSL flag are
 					// passed through as given.
 					xmppXmlRpcClient = de.cyteren.com.rpc.xmlrpc.smack.XmppXmlRpcClient.createWithNewConnection(new global::java.lang.StringBuilder().append("UCI-").append(loginId).toString(), applicationName, password, host, port, useSsl, true, false);
-					// Sets a fresh converter, not the exceptionConverter field, so transport-event
-					// subscribers on that field are not handed to this client by the shown code.
-					xmppXmlRpcClient.setExceptionConverter(new ExceptionConverter());
+					// Sets the exceptionConverter field, so transport-event subscribers on that
+					// field are handed to this client.
+					xmppXmlRpcClient.setExceptionConverter(exceptionConverter);
 					xmppXmlRpcClient.setDefaultXmlRpcServerJid(UCI_XMPP_USER, UCI_XMPP_RESOURCE);
 					xmppXmlRpcClient.open();
 				}
 				catch (de.cyteren.com.xmpp.smack.XmppConnectionException xmppex)
 				{
 					// Tears down any partly built client so a later open() starts from null rather
-					// than a half-opened connection.
-					close();
+					// than a half-opened connection; registered listeners are kept.
+					closeServer();
+					closeClient();
 					// Connection codes 2 and 3 are kept as they are; every other code is reported
 					// as 1.
 					int code = 1;
@@ -102,9 +103,10 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 				}
 				catch (de.cyteren.com.rpc.RpcException rex)
 				{
-					// A failed server start closes the whole transport, client included, and
-					// close() also clears the registry, so registered listeners are lost.
-					close();
+					// A failed server start closes the whole transport, client included; the
+					// registered listeners are kept for the next open().
+					closeServer();
+					closeClient();
 					throw new UcpConnectionFailedException(1, "Could not create XML-RPC server", rex);
 				}
 			}
@@ -210,8 +212,8 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			}
 		}
 
-		// Goes through the exceptionConverter field; the client's converter comes from a separate
-		// instance.
+		// Goes through the exceptionConverter field, the same instance the client's converter
+		// uses.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 102, 108})]
 		public virtual void  subscribeUcpTransportEvents(UcpTransportEvents listener)
