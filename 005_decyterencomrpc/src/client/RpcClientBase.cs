@@ -121,7 +121,7 @@ public abstract class RpcClientBase : global::java.lang.Object, RpcClient {
     [IKVM.Attributes.LineNumberTable(225)]
     private OutgoingRequestProcessorFactory getRequestProcessorFactory() {
         // A new factory is created for every proxy and bound to this client.
-        return new ExRpcClientBaseanon42(this);
+        return new RpcClientBaseProcessorFactory(this);
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -303,7 +303,7 @@ public abstract class RpcClientBase : global::java.lang.Object, RpcClient {
         // currentRequests is also the monitor for waiting and notifying. It is final and must
         // never be replaced, or waiters and notifiers would lock different objects.
         this.currentRequests = (global::java.util.Set)new global::java.util.HashSet();
-        this.requestCallerEventListener = (RpcRequestCaller.OutgoingRequestEventListener)new ExRpcClientBaseanon42_0(this);
+        this.requestCallerEventListener = (RpcRequestCaller.OutgoingRequestEventListener)new RpcClientBasePendingRequestsListener(this);
     }
     
     [IKVM.Attributes.SignatureAttribute("(TTransportToken;)V")]

@@ -6,11 +6,11 @@ namespace de.cyteren.com.rpc.client
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "de.cyteren.com.rpc.client.OutgoingRequestProcessorFactory" })]
     [IKVM.Attributes.EnclosingMethodAttribute("de.cyteren.com.rpc.client.RpcClientBase", "getRequestProcessorFactory", "()Lde.cyteren.com.rpc.client.OutgoingRequestProcessorFactory;")]
-    internal sealed class ExRpcClientBaseanon42 : global::java.lang.Object, OutgoingRequestProcessorFactory
+    internal sealed class RpcClientBaseProcessorFactory : global::java.lang.Object, OutgoingRequestProcessorFactory
     {
         private RpcClientBase client;
 
-        internal ExRpcClientBaseanon42(RpcClientBase client)
+        internal RpcClientBaseProcessorFactory(RpcClientBase client)
         {
             this.client = client;
         }
@@ -26,11 +26,11 @@ namespace de.cyteren.com.rpc.client
     /// from its sending until it returns, which waitForPendingRequests waits for.
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "de.cyteren.com.rpc.client.RpcRequestCaller$OutgoingRequestEventListener" })]
-    internal sealed class ExRpcClientBaseanon42_0 : global::java.lang.Object, RpcRequestCaller.OutgoingRequestEventListener
+    internal sealed class RpcClientBasePendingRequestsListener : global::java.lang.Object, RpcRequestCaller.OutgoingRequestEventListener
     {
         private RpcClientBase client;
 
-        internal ExRpcClientBaseanon42_0(RpcClientBase client)
+        internal RpcClientBasePendingRequestsListener(RpcClientBase client)
         {
             this.client = client;
         }
