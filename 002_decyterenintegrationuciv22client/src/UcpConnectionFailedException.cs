@@ -70,12 +70,12 @@ namespace de.cyteren.integration.uci.v22.client
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
 		public class Codes : global::java.lang.Object
 		{
-			public const int TRANSPORT_FAILURE = (int)1;
-			public const int UNKNOWN_HOST = (int)2;
-			public const int AUTHENTICATION_FAILED = (int)3;
-			public const int NO_UCP_SERVER = (int)4;
-			public const int LOGIN_FAILED = (int)5;
-			public const int SUBSCRIBE_EVENTS_FAILED = (int)6;
+			public const int TRANSPORT_FAILURE = 1;
+			public const int UNKNOWN_HOST = 2;
+			public const int AUTHENTICATION_FAILED = 3;
+			public const int NO_UCP_SERVER = 4;
+			public const int LOGIN_FAILED = 5;
+			public const int SUBSCRIBE_EVENTS_FAILED = 6;
 			[Modifiers(Modifiers.Public)]
 			[LineNumberTable(27)]
 			[MethodImpl(MethodImplOptions.NoInlining)]

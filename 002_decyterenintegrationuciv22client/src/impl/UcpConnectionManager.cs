@@ -304,7 +304,7 @@ namespace de.cyteren.integration.uci.v22.client.impl
                     bool loggedIn = this.connectionRequests.login();
                     if (!loggedIn)
                     {
-                        throw new UcpConnectionFailedException(5, "Could not login at UCP server.");
+                        throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.LOGIN_FAILED, "Could not login at UCP server.");
                     }
 
                     bool subscribed;
@@ -332,7 +332,7 @@ namespace de.cyteren.integration.uci.v22.client.impl
                         // reporting failure. This leaves the session state consistent.
                         this.detach();
                         string message = "Could not subscribe to events " + ikvm.@internal.ClassLiteral<UcpConnectionEvents>.Value.getName() + " at UCP server.";
-                        throw new UcpConnectionFailedException(6, message, cause);
+                        throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.SUBSCRIBE_EVENTS_FAILED, message, cause);
                     }
 
                     // Only a successful subscription marks the link as attached. A false result
@@ -341,7 +341,7 @@ namespace de.cyteren.integration.uci.v22.client.impl
                 }
                 catch (de.cyteren.integration.uci.java.v22.exceptions.UciIllegalAccessException ex)
                 {
-                    throw new UcpConnectionFailedException(5, "The user does not have the right to log in to UCI.", ex);
+                    throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.LOGIN_FAILED, "The user does not have the right to log in to UCI.", ex);
                 }
             }
             catch (de.cyteren.integration.uci.java.v22.ucp.exceptions.UcpCommunicationException ex)
@@ -354,17 +354,17 @@ namespace de.cyteren.integration.uci.v22.client.impl
                     int code = ((RpcException)cause).getCode();
                     if (code == 2)
                     {
-                        throw new UcpConnectionFailedException(4, "Transport is connected but there is no UCP server responding.", cause);
+                        throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.NO_UCP_SERVER, "Transport is connected but there is no UCP server responding.", cause);
                     }
 
                     if (code == 5)
                     {
-                        throw new UcpConnectionFailedException(3, "Authentication failed at UCP server.", cause);
+                        throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.AUTHENTICATION_FAILED, "Authentication failed at UCP server.", cause);
                     }
                 }
 
                 System.Exception failureCause = (cause == null) ? ex : cause;
-                throw new UcpConnectionFailedException(1, "Failure during xml-rpc call.", failureCause);
+                throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Failure during xml-rpc call.", failureCause);
             }
         }
 

@@ -59,9 +59,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 			}
 			else
 			{
-				int code = 1;
-				string message = "The HTTP transport has not been set up to allow reception of server events.";
-				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(code, message);
+				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "The HTTP transport has not been set up to allow reception of server events.");
 			}
 		}
 
@@ -81,9 +79,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 			}
 			catch (global::de.cyteren.com.rpc.RpcException ex)
 			{
-				int code = 1;
-				string message = new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString();
-				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(code, message, ex);
+				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString(), ex);
 			}
 		}
 	}

@@ -135,9 +135,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.http
 			}
 			catch (global::de.cyteren.com.rpc.RpcException ex)
 			{
-				int code = 1;
-				string message = "Could not start http XML-RPC server";
-				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(code, message, ex);
+				throw new global::de.cyteren.integration.uci.v22.client.UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not start http XML-RPC server", ex);
 			}
 		}
 

@@ -66,18 +66,18 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 					// than a half-opened connection; registered listeners are kept.
 					closeServer();
 					closeClient();
-					// Connection codes 2 and 3 are kept as they are; every other code is reported
-					// as 1.
-					int code = 1;
+					// An unknown host and a failed authentication are kept as they are; every other
+					// code is reported as a transport failure.
+					int code = UcpConnectionFailedException.Codes.TRANSPORT_FAILURE;
 					switch (xmppex.getCode())
 					{
 						
-					case 2: 
-						code = 2;
+					case de.cyteren.com.xmpp.smack.XmppConnectionException.Codes.UNKNOWN_HOST: 
+						code = UcpConnectionFailedException.Codes.UNKNOWN_HOST;
 						break;
 					
-					case 3: 
-						code = 3;
+					case de.cyteren.com.xmpp.smack.XmppConnectionException.Codes.AUTHENTICATION_FAILED: 
+						code = UcpConnectionFailedException.Codes.AUTHENTICATION_FAILED;
 						break;
 					}
 					throw new UcpConnectionFailedException(code, "Could not start XMPP transport.", xmppex);
@@ -107,7 +107,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 					// registered listeners are kept for the next open().
 					closeServer();
 					closeClient();
-					throw new UcpConnectionFailedException(1, "Could not create XML-RPC server", rex);
+					throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create XML-RPC server", rex);
 				}
 			}
 		}
@@ -208,7 +208,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.xmpp
 			}
 			catch (de.cyteren.com.rpc.RpcException rpcex)
 			{
-				throw new UcpConnectionFailedException(1, new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString(), rpcex);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString(), rpcex);
 			}
 		}
 

@@ -139,9 +139,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.direct
 			}
 			catch (RpcException cause)
 			{
-				int errorCode = 1;
-				string message = "Could not create RPC server";
-				throw new UcpConnectionFailedException(errorCode, message, cause);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create RPC server", cause);
 			}
 		}
 		
@@ -267,9 +265,7 @@ namespace de.cyteren.integration.uci.v22.client.transport.direct
 				// A failed proxy creation closes the whole transport, so the caller must open it
 				// again before retrying.
 				this.close();
-				int errorCode = 1;
-				string message = "Could not create RPC proxy";
-				throw new UcpConnectionFailedException(errorCode, message, cause);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create RPC proxy", cause);
 			}
 		}
 	}

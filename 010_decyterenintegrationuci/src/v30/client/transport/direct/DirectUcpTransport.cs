@@ -150,7 +150,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.direct
 			{
 				// Any RPC failure during creation or startup is reported as a connection failure
 				// with code 1.
-				throw new UcpConnectionFailedException(1, "Could not create RPC server", e);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create RPC server", e);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.direct
 				// A proxy failure closes the whole transport, including any event server, so open
 				// must be called again before retrying.
 				this.close();
-				throw new UcpConnectionFailedException(1, "Could not create RPC proxy", e);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create RPC proxy", e);
 			}
 		}
 		

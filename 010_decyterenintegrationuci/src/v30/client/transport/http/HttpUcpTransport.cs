@@ -136,7 +136,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.http
 				this.transportServer.addEventsListener(this.authToken, listener, eventsInterface);
 				return;
 			}
-			throw new UcpConnectionFailedException(1, "The HTTP transport has not been set up to allow reception of server events.");
+			throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "The HTTP transport has not been set up to allow reception of server events.");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.http
 			}
 			catch (global::de.cyteren.com.rpc.RpcException e)
 			{
-				throw new UcpConnectionFailedException(1, new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString(), e);
+				throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString(), e);
 			}
 		}
 	}

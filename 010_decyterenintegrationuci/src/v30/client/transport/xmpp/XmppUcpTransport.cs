@@ -62,7 +62,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
                 return xmppXmlRpcClient.createRpcProxy(requestsInterface);
             } catch (global::de.cyteren.com.rpc.RpcException e) {
                 string message = new global::java.lang.StringBuilder().append("Could not create XML-RPC proxy for interface ").append(requestsInterface.getName()).toString();
-                throw new UcpConnectionFailedException(1, message, e);
+                throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, message, e);
             }
         }
 
@@ -109,12 +109,12 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
                 } catch (global::de.cyteren.com.xmpp.smack.XmppConnectionException e) {
                     closeServer();
                     closeClient();
-                    int errorCode = 1;
+                    int errorCode = UcpConnectionFailedException.Codes.TRANSPORT_FAILURE;
                     int connectionCode = e.getCode();
-                    if (connectionCode == 2) {
-                        errorCode = 2;
-                    } else if (connectionCode == 3) {
-                        errorCode = 3;
+                    if (connectionCode == global::de.cyteren.com.xmpp.smack.XmppConnectionException.Codes.UNKNOWN_HOST) {
+                        errorCode = UcpConnectionFailedException.Codes.UNKNOWN_HOST;
+                    } else if (connectionCode == global::de.cyteren.com.xmpp.smack.XmppConnectionException.Codes.AUTHENTICATION_FAILED) {
+                        errorCode = UcpConnectionFailedException.Codes.AUTHENTICATION_FAILED;
                     }
                     throw new UcpConnectionFailedException(errorCode, "Could not start XMPP transport.", e);
                 }
@@ -134,7 +134,7 @@ namespace de.cyteren.integration.uci.v30.client.transport.xmpp {
                 } catch (global::de.cyteren.com.rpc.RpcException e) {
                     closeServer();
                     closeClient();
-                    throw new UcpConnectionFailedException(1, "Could not create XML-RPC server", e);
+                    throw new UcpConnectionFailedException(UcpConnectionFailedException.Codes.TRANSPORT_FAILURE, "Could not create XML-RPC server", e);
                 }
             }
         }
