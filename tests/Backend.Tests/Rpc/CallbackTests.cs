@@ -70,7 +70,7 @@ namespace Backend.Tests.Rpc
         public void ringing(string number) => Ringing = number;
     }
 
-    /// <summary>Job 2: the server calls back into a callback server named by the caller, and
+    /// <summary>The server calls back into a callback server named by the caller, and
     /// asynchronous procedures do not block the caller.</summary>
     public class CallbackTests
     {

@@ -54,7 +54,7 @@ namespace Backend.Tests.Rpc
         public void refuseUndeclared(int code) => throw new RpcException(code, "refused");
     }
 
-    /// <summary>Job 1: calls through a DirectRpcClient proxy reach an object published on a DirectRpcServer.</summary>
+    /// <summary>Calls through a DirectRpcClient proxy reach an object published on a DirectRpcServer.</summary>
     public class DirectTransportTests
     {
         private static IGeometry Start(string name, Geometry geometry = null)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Backend.Tests.Rpc
 {
-    /// <summary>Job 4: a file uploaded through RpcFileUploadAgent/Service and downloaded through
+    /// <summary>A file uploaded through RpcFileUploadAgent/Service and downloaded through
     /// RpcFileDownloadAgent/Service over the direct transport arrives unchanged.</summary>
     public class FileTransferTests
     {

@@ -71,7 +71,7 @@ namespace Backend.Tests.Rpc
         public RpcAuthToken convert(RpcTransportToken token) => ((URL)token).getUser() == "alice" && ((URL)token).getAuth() == "pw" ? new UserToken((URL)token) : null;
     }
 
-    /// <summary>Jobs 1 and 2 of the HTTP transport: calls and file transfer through HttpXmlRpcClient
+    /// <summary>Calls and file transfer through HttpXmlRpcClient
     /// to an HttpXmlRpcServer on a loopback port.</summary>
     public class HttpTransportTests
     {

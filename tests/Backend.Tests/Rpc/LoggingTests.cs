@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Backend.Tests.Rpc
 {
-    /// <summary>Job 5: where the program's appSettings name de.cyteren.logging.Log4NLogger under
+    /// <summary>Where the program's appSettings name de.cyteren.logging.Log4NLogger under
     /// "org.apache.commons.logging.Log", LogFactory hands out Log4NLogger and the messages reach log4net.</summary>
     public class LoggingTests
     {

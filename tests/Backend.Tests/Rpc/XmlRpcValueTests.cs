@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Backend.Tests.Rpc
 {
-    /// <summary>Job 3: XML-RPC values written by XmlRpcObjectSerializer are read back by XmlRpcObjectParser.</summary>
+    /// <summary>XML-RPC values written by XmlRpcObjectSerializer are read back by XmlRpcObjectParser.</summary>
     public class XmlRpcValueTests
     {
         private sealed class Collector : Object, XmlRpcObjectBuilder

@@ -10,7 +10,7 @@ using Xunit;
 namespace Backend.Tests.Uci
 {
     /// <summary>
-    /// Job 3 of the HTTP transport: the back end, its uci-proxy.properties naming the HTTP
+    /// Over the HTTP transport: the back end, its uci-proxy.properties naming the HTTP
     /// transport factory, against the UC-server stand-in serving UCI over HTTP.
     /// </summary>
     [Collection("UcpServer")]

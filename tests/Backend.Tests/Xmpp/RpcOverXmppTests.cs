@@ -67,7 +67,7 @@ namespace Backend.Tests.Xmpp
         public void lookedUp(string name) => LookedUp.Add(name);
     }
 
-    /// <summary>Job 5: an RPC server published over XMPP (jabber:iq:rpc IQs through prosody) and a
+    /// <summary>An RPC server published over XMPP (jabber:iq:rpc IQs through prosody) and a
     /// client on another account with its callback server on the same connection.</summary>
     public class RpcOverXmppTests : IClassFixture<ProsodyFixture>
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Backend.Tests.Xmpp
 {
     /// <summary>
-    /// Job 6: the back end's UCI client configured with the XMPP transport factory reaches the
+    /// The back end's UCI client configured with the XMPP transport factory reaches the
     /// UC-server stand-in, which serves UCI over XMPP on its own account at prosody.
     /// </summary>
     [Collection("UcpServer")]
