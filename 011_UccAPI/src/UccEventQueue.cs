@@ -369,18 +369,11 @@ namespace UccAPI
         /// </summary>
         private static void ProcessEvents()
         {
-            // If event handle is not available then exit this task
-            EventWaitHandle eventQueueSync = m_newEventSync;
-            if (eventQueueSync == null)
-            {
-                return;
-            }
-
             while (true)
             {
                 // Because signals are given only on the empty-to-one transition, the inner loop
                 // has to empty the queue completely before waiting again.
-                eventQueueSync.WaitOne();
+                m_newEventSync.WaitOne();
 
                 // Process all queued events
                 while (true)

@@ -157,15 +157,11 @@ namespace UccAPI
                                 return m_isSprite;
                             }
 
-                            // Two extra zero bytes end the buffer; the UTF-8 decode leaves them out
-                            // so no NUL characters follow the closing tag.
-                            byte[] sectionData = new byte[endPos - startPos + 2];
-                            // must be converted, add terminating zero-bytes
-                            Buffer.SetByte( sectionData, endPos - startPos, (byte)0 );
-                            Buffer.SetByte( sectionData, endPos - startPos + 1, (byte)0 );
+                            // The section ends at the closing tag, so no NUL characters follow it.
+                            byte[] sectionData = new byte[endPos - startPos];
                             Buffer.BlockCopy( rawImage, startPos, sectionData, 0, endPos - startPos );
 
-                            string sectionString = Encoding.UTF8.GetString( sectionData, 0, endPos - startPos );
+                            string sectionString = Encoding.UTF8.GetString( sectionData );
 
                             XmlDocument xmpDocument = new XmlDocument();
                             // No resolver, so the XMP text cannot make the parser fetch external
