@@ -209,21 +209,8 @@ namespace UccAPI
                 // apply to categories
                 foreach ( UccSkinCategory skinCategory in uccSkin.Categories )
                 {
-                    if ( skinCategory.Name.ToLower() == "default" )
-                    {
-                        foreach ( UccSkinFormat skinFormat in skinCategory.Formats )
-                        {
-                            if ( skinFormat.Name.ToLower() == "default" )
-                            {
-                                continue;
-                            }
-
-                            UpdateFormatFromDefault( skinFormat, defaultFormat );
-                            CalculateColors( skinFormat );
-                        }
-                        continue;
-                    }
-
+                    // The default category's own default format is defaultFormat itself, so its
+                    // other formats inherit from the skin default like any category's do.
                     UccSkinFormat categoryFormat = skinCategory.GetFormat( "default" );
                     if ( categoryFormat == null )
                     {
