@@ -122,7 +122,7 @@ namespace OutlookConnector
         {
             Logger.Trace("");
             m_registerExplorerEventsTimer.Stop();
-            if ((bool)Dispatcher.Invoke(new Func<bool>(() => ViewModel.ListenForExplorerSelectionChangeEvents())))
+            if (Dispatcher.Invoke(() => ViewModel.ListenForExplorerSelectionChangeEvents()))
             {
                 return;
             }
