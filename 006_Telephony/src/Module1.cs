@@ -1309,9 +1309,9 @@ internal partial class Module1
                     catch (OutOfMemoryException)
                     {
                         // If the larger growth runs out of memory, the list falls back to growing
-                        // by 8 bytes. If that also fails, the outer catch leaves the list
-                        // unchanged and the method returns -1.
-                        IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                        // by four slots (16 bytes). If that also fails, the outer catch leaves the
+                        // list unchanged and the method returns -1.
+                        IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
                         // End is rebased by its offset from the old begin so that the used entries
                         // keep their position in the moved block.
                         end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);

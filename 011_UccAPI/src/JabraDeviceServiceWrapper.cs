@@ -108,12 +108,14 @@ namespace UccAPI
         }
 
         /// <summary>
-        /// Hides the base Dispose. The integration client is disconnected and device events are
-        /// removed before the worker is stopped. Failures at each step are swallowed so the base
-        /// cleanup still runs.
+        /// Hides the base Dispose. The worker is stopped first, so queued essential actions still
+        /// reach the devices; then the integration client is disconnected and device events are
+        /// removed. Failures at each step are swallowed so the base cleanup still runs.
         /// </summary>
         public new void Dispose()
         {
+            UnInitializeActionProcessor();
+
             try
             {
                 IIntegrationService integrationService = m_integrationService;

@@ -46,6 +46,10 @@ namespace UccAPI
         /// connect event arrives.
         /// </summary>
         private HashSet<string> m_connectedHeadsets = new HashSet<string>();
+        /// <summary>
+        /// The start of an event whose end has not arrived yet; the next read is appended to it.
+        /// </summary>
+        private string m_receivedText = string.Empty;
 
         internal SennheiserDeviceWrapper()
         {
@@ -182,8 +186,8 @@ namespace UccAPI
                 string receivedClientMessage = string.Empty;
                 if (receiveSize > 0)
                 {
-                    // Each receive, up to 1024 bytes, is decoded and parsed as one message on its
-                    // own.
+                    // Each receive, up to 1024 bytes, is decoded on its own; events split or
+                    // joined across receives are separated when parsed.
                     receivedClientMessage = Encoding.UTF8.GetString(this.m_receiveBuffer, 0, receiveSize);
                     m_logger.Trace("Received message from Sennheiser SDK: {0}", receivedClientMessage);
                 }
@@ -207,11 +211,13 @@ namespace UccAPI
         }
 
         /// <summary>
-        /// Parses one received chunk and routes it by the name of its root element. Names not
-        /// listed are logged and ignored.
+        /// Parses the received events, each starting with its XML declaration, and routes each by
+        /// the name of its root element. Names not listed are logged and ignored.
         /// </summary>
         private void OnMessageReceived(string message)
         {
+            message = m_receivedText + message;
+            m_receivedText = string.Empty;
             // Any bytes in front of the XML declaration are dropped. A chunk with no declaration
             // at all is discarded.
             int startIndex = message.IndexOf("<?xml version");
@@ -223,6 +229,14 @@ namespace UccAPI
             if (startIndex != 0)
             {
                 message = message.Substring(startIndex);
+            }
+            // A further declaration starts the next event, which is handled after this one.
+            int nextIndex = message.IndexOf("<?xml version", 1);
+            string nextMessage = string.Empty;
+            if (nextIndex != -1)
+            {
+                nextMessage = message.Substring(nextIndex);
+                message = message.Substring(0, nextIndex);
             }
 
             try
@@ -292,9 +306,18 @@ namespace UccAPI
                         break;
                 }
             }
+            catch (XmlException) when (nextIndex == -1)
+            {
+                // The last event of the read is incomplete: its rest comes with the next read.
+                m_receivedText = message;
+            }
             catch (Exception ex)
             {
                 m_logger.ErrorException("", ex);
+            }
+            if (nextMessage.Length > 0)
+            {
+                OnMessageReceived(nextMessage);
             }
         }
 

@@ -33,11 +33,11 @@ namespace UccAPI {
         
         /// <summary>
         /// The parameter is named voicemailId, but this operation fetches a fax entry; pass the
-        /// same id that GetFaxFileUrl takes. A FileStream cannot be carried by a data contract, so
-        /// this operation only works in-process and not over a real channel.
+        /// same id that GetFaxFileUrl takes. The file is returned as a Stream, which WCF carries as
+        /// the message body.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
-        System.IO.FileStream GetFaxFile(string voicemailId);
+        System.IO.Stream GetFaxFile(string voicemailId);
     }
 
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://cyteren/ucclient", Name="UccFaxRequests", SessionMode=System.ServiceModel.SessionMode.Required)]
@@ -114,8 +114,8 @@ namespace UccAPI {
         System.Collections.Generic.List<UccAPI.UccCallInfo> GetCallInfoForKey(string functionKeyId);
 
         /// <summary>
-        /// System.Drawing.Image is abstract and not a data contract type, so like the FileStream
-        /// operations this only works when the caller shares the process.
+        /// System.Drawing.Image is abstract and not a data contract type, so this only works when
+        /// the caller shares the process.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
         System.Drawing.Image GetImageForKey(string functionKeyId);
@@ -145,7 +145,7 @@ namespace UccAPI {
         /// id.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
-        System.IO.FileStream GetMonitorFile(string voicemailId);
+        System.IO.Stream GetMonitorFile(string voicemailId);
     }
 
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://cyteren/ucclient", Name="UccRedirectRequests", SessionMode=System.ServiceModel.SessionMode.Required)]
@@ -357,7 +357,7 @@ namespace UccAPI {
         /// GetVoicemailFileUrl.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
-        System.IO.FileStream GetVoicemailFile(string voicemailId);
+        System.IO.Stream GetVoicemailFile(string voicemailId);
         
         /// <summary>
         /// The WithNumber variants call back a number, while the WithPhone variants ring a phone id

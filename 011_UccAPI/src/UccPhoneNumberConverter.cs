@@ -46,7 +46,11 @@ namespace UccAPI
     private static HashSet<string> m_defaultEmergencyNumbers = null;
     private string m_publicAccessPrefix;
     private string m_internationalCallPrefix;
-    private string m_longDistanceCallPrefix;
+    /// <summary>
+    /// Starts as the default zone's prefix, the one that goes with the "00" that an unknown
+    /// language or country code sets, so a converter built with such a code has one.
+    /// </summary>
+    private string m_longDistanceCallPrefix = "0";
     private string m_countryCode;
     private string m_areaCode;
     private string m_languageCode;
@@ -522,7 +526,7 @@ namespace UccAPI
           numberWithoutPublicAccessPrefix = m_internationalCallPrefix + number;
           // The own country code is replaced by the long-distance prefix. Example: country 49,
           // prefix "0", number "4930123" gives "030123"; "331234" gives "00331234".
-          if (number.StartsWith(m_countryCode))
+          if (!string.IsNullOrEmpty(m_countryCode) && number.StartsWith(m_countryCode))
           {
             numberWithoutOwnCountryCode = m_longDistanceCallPrefix + number.Substring(m_countryCode.Length);
           }

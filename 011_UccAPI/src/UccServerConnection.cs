@@ -646,7 +646,7 @@ namespace UccAPI
             return m_phoneClient.GetVoicemailFileUrl(entryId);
         }
 
-        public System.IO.FileStream GetVoicemailFile(string voicemailId)
+        public System.IO.Stream GetVoicemailFile(string voicemailId)
         {
             return m_phoneClient.GetVoicemailFile(voicemailId);
         }
@@ -711,7 +711,7 @@ namespace UccAPI
             return m_phoneClient.GetFaxFileUrl(entryId);
         }
 
-        public System.IO.FileStream GetFaxFile(string voicemailId)
+        public System.IO.Stream GetFaxFile(string voicemailId)
         {
             return m_phoneClient.GetFaxFile(voicemailId);
         }
@@ -765,7 +765,7 @@ namespace UccAPI
             return m_phoneClient.GetMonitorFileUrl(entryId);
         }
 
-        public System.IO.FileStream GetMonitorFile(string voicemailId)
+        public System.IO.Stream GetMonitorFile(string voicemailId)
         {
             return m_phoneClient.GetMonitorFile(voicemailId);
         }

@@ -694,11 +694,12 @@ namespace UccAPI
         /// <returns></returns>
         public static bool IsLike(string pattern, string text, bool caseSensitive = false)
         {
-            // The rest of the pattern is used as a regex, so characters such as '.' or '(' keep
-            // their regex meaning. The match is not anchored: "ab" matches "xaby".
-            pattern = pattern.Replace("?", ".");
-            pattern = pattern.Replace("*", ".*?");
-            return new Regex(pattern, caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase).IsMatch(text);
+            // The rest of the pattern is matched literally, and against the whole text: "ab" does
+            // not match "xaby".
+            pattern = Regex.Escape(pattern);
+            pattern = pattern.Replace("\\?", ".");
+            pattern = pattern.Replace("\\*", ".*?");
+            return new Regex("^" + pattern + "$", caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase).IsMatch(text);
         }
         /// <summary>
         /// filters forbidden characters from chatPresenceMessgage and returns the result

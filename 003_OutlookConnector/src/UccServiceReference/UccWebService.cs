@@ -463,7 +463,7 @@ namespace OutlookConnector.UccServiceReference {
             return base.Channel.GetVoicemailFileUrl(entryId);
         }
 
-        public System.IO.FileStream GetVoicemailFile(string voicemailId) {
+        public System.IO.Stream GetVoicemailFile(string voicemailId) {
             return base.Channel.GetVoicemailFile(voicemailId);
         }
         
@@ -525,7 +525,7 @@ namespace OutlookConnector.UccServiceReference {
             return base.Channel.GetMonitorFileUrl(entryId);
         }
         
-        public System.IO.FileStream GetMonitorFile(string voicemailId) {
+        public System.IO.Stream GetMonitorFile(string voicemailId) {
             return base.Channel.GetMonitorFile(voicemailId);
         }
     }

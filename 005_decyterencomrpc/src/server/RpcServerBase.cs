@@ -100,7 +100,8 @@ namespace de.cyteren.com.rpc.server
 			global::java.util.concurrent.CountDownLatch countDownLatch = new global::java.util.concurrent.CountDownLatch(1);
 			global::java.lang.Runtime.getRuntime().addShutdownHook(new global::de.cyteren.com.rpc.server.RunAndWaitShutdownHook(this, countDownLatch));
 			countDownLatch.@await();
-			// Runs only if the latch is released before the process halts.
+			// Runs only if the latch is released before the process halts; the hook has shut the
+			// server down already in any case.
 			shutdown();
 		}
 		

@@ -1,8 +1,8 @@
 namespace de.cyteren.com.rpc.server
 {
 	/// <summary>
-	/// Shutdown hook for runAndWait that only releases the waiting thread, which then performs the
-	/// shutdown itself.
+	/// Shutdown hook for runAndWait that releases the waiting thread and shuts the server down
+	/// before it returns, since the runtime may halt before the waiting thread gets to run.
 	/// </summary>
 	internal sealed class RunAndWaitShutdownHook : global::java.lang.Thread
 	{
@@ -19,6 +19,14 @@ namespace de.cyteren.com.rpc.server
 		public override void run()
 		{
 			latch.countDown();
+			try
+			{
+				server.shutdown();
+			}
+			catch (global::de.cyteren.com.rpc.RpcException e)
+			{
+				global::de.cyteren.com.rpc.server.RpcServerBase.getLog().warn("runAndWait: Could not shutdown() this RpcServer.", e);
+			}
 		}
 	}
 }

@@ -160,6 +160,13 @@ namespace Backend.Tests.Rpc
             {
                 server.shutdown();
             }
+            // A configured factory that cannot be loaded fails the servlet's init instead of leaving it open.
+            Assert.Throws<java.lang.ClassNotFoundException>(() => new XmlRpcServlet().init(new FactoryConfig()));
+        }
+
+        private class FactoryConfig : javax.servlet.ServletConfig
+        {
+            public string getInitParameter(string name) => name == "authConverterFactory" ? "no.such.Factory" : null;
         }
 
         [Fact]

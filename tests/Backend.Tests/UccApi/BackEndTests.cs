@@ -305,6 +305,56 @@ namespace Backend.Tests.UccApi
         }
 
         [Fact]
+        public void ConverterBuiltWithAnUnknownLanguageCodeStillParsesAndConvertsNumbers()
+        {
+            var converter = new UccPhoneNumberConverter(string.Empty, "721", "XX", 3);
+            string number, prefix, withoutPublicAccessPrefix, withoutOwnCountryCode, canonical;
+            bool international, longDistance, publicAccessPrefix;
+            Assert.Equal(UccParsedNumberFormat.IsMsn, converter.ParsePhoneNumber("12345", UccPhoneNumberSource.IsFromUnknownSource,
+                out number, out prefix, out international, out longDistance, out publicAccessPrefix));
+            converter.ConvertPhoneNumber("+331234", UccPhoneNumberSource.IsFromUnknownSource, out withoutPublicAccessPrefix, out withoutOwnCountryCode, out canonical);
+            Assert.Equal(new[] { "00331234", "00331234", "+331234" }, new[] { withoutPublicAccessPrefix, withoutOwnCountryCode, canonical });
+        }
+
+        [Fact]
+        public void WildcardPatternsMatchTheWholeTextAndTheirOtherCharactersLiterally()
+        {
+            Assert.True(UccUtils.IsLike("a?c*", "ABCdef"));
+            Assert.False(UccUtils.IsLike("ab", "xaby"));
+            Assert.False(UccUtils.IsLike("1.5", "125"));
+            Assert.True(UccUtils.IsLike("(0721)*", "(0721) 1234"));
+        }
+
+        [Fact]
+        public void HeadsetEventsJoinedInOneReadOrSplitOverTwoAreEachHandled()
+        {
+            var sdk = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            sdk.Start();
+            var headsets = new SennheiserDeviceWrapper();
+            try
+            {
+                headsets.ConnectToSdkPortAsync(((System.Net.IPEndPoint)sdk.LocalEndpoint).Port);
+                using (System.Net.Sockets.Socket socket = sdk.AcceptSocket())
+                {
+                    string events = "<?xml version=\"1.0\"?><EvtHeadsetConnected><HeadsetPath>p1</HeadsetPath></EvtHeadsetConnected>"
+                        + "<?xml version=\"1.0\"?><EvtHeadsetConnected><HeadsetPath>p2</HeadsetPath></EvtHeadsetConnected>";
+                    socket.Send(System.Text.Encoding.UTF8.GetBytes(events.Substring(0, 120)));
+                    System.Threading.Thread.Sleep(300);
+                    socket.Send(System.Text.Encoding.UTF8.GetBytes(events.Substring(120)));
+                    Assert.True(Eventually(() => headsets.IsHeadsetConnected, connected => connected));
+                    socket.Send(System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><EvtHeadsetDisconnected><HeadsetPath>p1</HeadsetPath></EvtHeadsetDisconnected>"));
+                    System.Threading.Thread.Sleep(500);
+                    Assert.True(headsets.IsHeadsetConnected);
+                }
+            }
+            finally
+            {
+                headsets.Dispose();
+                sdk.Stop();
+            }
+        }
+
+        [Fact]
         public void SendFaxShowDialogRaisesThePrintToFaxDialogEventUnchanged()
         {
             var connection = new UccServerConnection(5, false, false, "CyterenUcClient", new Version(1, 0));

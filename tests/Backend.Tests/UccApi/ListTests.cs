@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using Backend.Tests.Uci;
 using de.cyteren.integration.uci.v30.client;
 using UccAPI;
@@ -48,7 +49,7 @@ namespace Backend.Tests.UccApi
             return content;
         }
 
-        private static byte[] ReadAll(FileStream file)
+        private static byte[] ReadAll(Stream file)
         {
             Assert.NotNull(file);
             using (file)
@@ -111,6 +112,18 @@ namespace Backend.Tests.UccApi
 
             Assert.StartsWith("file:", voicemails.GetVoicemailFileUrl("v1"));
             Assert.Equal(recording, ReadAll(voicemails.GetVoicemailFile("v1")));
+            string address = "net.tcp://127.0.0.1:" + Rpc.HttpTransportTests.FreePort() + "/ucclient";
+            var host = new ServiceHost(carol);
+            host.AddServiceEndpoint(typeof(IUccVoicemailListRequests), new NetTcpBinding(), address);
+            host.Open();
+            try
+            {
+                Assert.Equal(recording, ReadAll(new ChannelFactory<IUccVoicemailListRequests>(new NetTcpBinding(), address).CreateChannel().GetVoicemailFile("v1")));
+            }
+            finally
+            {
+                host.Close();
+            }
 
             voicemails.CallMailboxWithPhone("mb2", "4716-desk");
             Assert.Equal("mb2", Next<UccNewCallEvent>(e => e.CallEventParams.IsCaller).CallEventParams.CalledNumber);

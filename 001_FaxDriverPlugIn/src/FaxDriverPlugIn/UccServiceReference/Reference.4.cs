@@ -430,7 +430,7 @@ namespace FaxDriverPlugIn.UccServiceReference {
         string GetMonitorFileUrl(string entryId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://cyteren/ucclient/UccMonitorListRequests/GetMonitorFile", ReplyAction="http://cyteren/ucclient/UccMonitorListRequests/GetMonitorFileResponse")]
-        System.IO.FileStream GetMonitorFile(string voicemailId);
+        System.IO.Stream GetMonitorFile(string voicemailId);
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -41,7 +41,7 @@ namespace FaxDriverPlugIn.UccServiceReference {
             return base.Channel.GetMonitorFileUrl(entryId);
         }
         
-        public System.IO.FileStream GetMonitorFile(string voicemailId) {
+        public System.IO.Stream GetMonitorFile(string voicemailId) {
             return base.Channel.GetMonitorFile(voicemailId);
         }
     }

@@ -286,7 +286,7 @@ namespace FaxDriverPlugIn.UccServiceReference {
         string GetVoicemailFileUrl(string entryId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://cyteren/ucclient/UccVoicemailListRequests/GetVoicemailFile", ReplyAction="http://cyteren/ucclient/UccVoicemailListRequests/GetVoicemailFileResponse")]
-        System.IO.FileStream GetVoicemailFile(string voicemailId);
+        System.IO.Stream GetVoicemailFile(string voicemailId);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://cyteren/ucclient/UccVoicemailListRequests/CallMailboxWithNumber", ReplyAction="http://cyteren/ucclient/UccVoicemailListRequests/CallMailboxWithNumberResponse")]
         void CallMailboxWithNumber(string mailboxId, string originatingNumber);

@@ -49,7 +49,7 @@ namespace FaxDriverPlugIn.UccServiceReference {
             return base.Channel.GetVoicemailFileUrl(entryId);
         }
         
-        public System.IO.FileStream GetVoicemailFile(string voicemailId) {
+        public System.IO.Stream GetVoicemailFile(string voicemailId) {
             return base.Channel.GetVoicemailFile(voicemailId);
         }
         

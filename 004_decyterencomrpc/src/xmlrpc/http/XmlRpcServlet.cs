@@ -14,9 +14,8 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 		}
 
 		/// <summary>
-		/// The class named here needs a public no-argument constructor. Any Java exception is only
-		/// logged, so the servlet then starts without a factory and authentication stays off unless
-		/// it is enabled some other way.
+		/// The class named here needs a public no-argument constructor. Any Java exception is logged
+		/// and rethrown, so init fails instead of the servlet serving calls without authentication.
 		/// </summary>
 		private void createAuthTokenConverterFactory(global::System.String name)
 		{
@@ -35,6 +34,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
 				}
 
 				log.error((global::System.Object)new global::java.lang.StringBuilder().append("Could not create auth token converter factory: ").append(name).toString());
+				throw;
 			}
 		}
 

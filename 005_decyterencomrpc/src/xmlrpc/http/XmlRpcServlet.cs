@@ -32,6 +32,7 @@ namespace de.cyteren.com.rpc.xmlrpc.http
                     throw;
                 }
                 this.log.error("Could not create auth token converter factory: " + authTokenConverterName);
+                throw;
             }
         }
         private de.cyteren.com.rpc.common.authentication.RpcAuthTokenConverter getAuthTokenConverter()
