@@ -100,8 +100,8 @@ namespace de.cyteren.com.rpc.server
 			global::java.util.concurrent.CountDownLatch countDownLatch = new global::java.util.concurrent.CountDownLatch(1);
 			global::java.lang.Runtime.getRuntime().addShutdownHook(new global::de.cyteren.com.rpc.server.RunAndWaitShutdownHook(this, countDownLatch));
 			countDownLatch.@await();
-			// Runs only if the latch is released before the process halts; the hook has shut the
-			// server down already in any case.
+			// Runs only if the latch is released before the process halts. The hook shuts the
+			// server down as well; whichever call comes second only logs that it is not running.
 			shutdown();
 		}
 		
